@@ -1,0 +1,9 @@
+namespace BriroTra.Common
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    class UserTypes
+    {
+    }
+}

@@ -1,0 +1,33 @@
+using System.Xml.Serialization;
+using System.IO;
+using System.Collections.Generic;
+
+namespace BriroTra
+{
+    public class ObjectiveLenPersistence
+    {
+        public static string path { get { return string.Format("{0}\\ObjectiveList.xml", Globals.objectiveFolder); } }
+
+        public static void serializeListToXmlFile(List<ObjectiveLensItem> list, string path )
+        {
+            XmlSerializer serializer = new XmlSerializer(typeof(List<ObjectiveLensItem>));
+            using (FileStream stream = File.OpenWrite(path))
+            {
+                serializer.Serialize(stream, list);
+            }
+        }
+
+        public static void deserializeXmlFileToList(List<ObjectiveLensItem> list, string path )
+        {
+            XmlSerializer serializer = new XmlSerializer(typeof(List<ObjectiveLensItem>));
+            using (FileStream stream = File.OpenRead(path))
+            {
+                // Deserializing into a temporary list first means a malformed or unreadable file
+                // throws before the caller's list is cleared, so that list keeps its old contents.
+                var tmpList = (List<ObjectiveLensItem>)serializer.Deserialize(stream);
+                list.Clear();
+                list.AddRange(tmpList);
+            }
+        }
+    }
+}
