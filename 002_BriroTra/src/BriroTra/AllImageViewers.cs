@@ -187,7 +187,7 @@ namespace BriroTra
                                 if (s.Contains("_T" + tileElement.ToString()))
                                 {
                                     //if yes then display all tiles with images saved saved that only contain the ledchannel and well being displayed
-                                    m_tileButtonMatrix[row, col].Image = Image.FromFile(GartabexShared.ImageFileNaming.createThumbnailPath(s));
+                                    m_tileButtonMatrix[row, col].Image = Image.FromFile(LumaviewShared.ImageFileNaming.createThumbnailPath(s));
                                     m_tileButtonMatrix[row, col].Show();
                                     i++;
 
@@ -223,7 +223,7 @@ namespace BriroTra
                         //if there is only enough photos to make a panel 1x1 large, then just display normal
                         noTilingButton.Text = "No Tiling";
                         noTilingButton.TextImageRelation = TextImageRelation.TextAboveImage;
-                        noTilingButton.Image = Image.FromFile(GartabexShared.ImageFileNaming.createThumbnailPath(s));
+                        noTilingButton.Image = Image.FromFile(LumaviewShared.ImageFileNaming.createThumbnailPath(s));
                         noTilingButton.Show();
                         Trace.WriteLine($"AIV.fTP line 272 tile = {s}");
                     }
@@ -331,7 +331,7 @@ namespace BriroTra
                 sliceButton.Size = new Size(80, 75);
                 sliceButton.BackgroundImageLayout = zSliceButton.BackgroundImageLayout;
                 sliceImages.Add(s);
-                sliceButton.BackgroundImage = Image.FromFile(GartabexShared.ImageFileNaming.createThumbnailPath(s));
+                sliceButton.BackgroundImage = Image.FromFile(LumaviewShared.ImageFileNaming.createThumbnailPath(s));
                 sliceButton.FlatStyle = zSliceButton.FlatStyle;
                 sliceButton.FlatAppearance.BorderColor = zSliceButton.FlatAppearance.BorderColor;
                 sliceButton.Location = location;
@@ -375,7 +375,7 @@ namespace BriroTra
                     Point location = new Point(21, 46 + yOffset);
                     sliceButton.Size = new Size(80, 75);
                     sliceImages.Add(s);
-                    sliceButton.BackgroundImage = Image.FromFile(GartabexShared.ImageFileNaming.createThumbnailPath(s));
+                    sliceButton.BackgroundImage = Image.FromFile(LumaviewShared.ImageFileNaming.createThumbnailPath(s));
                     sliceButton.BackgroundImageLayout = zSliceButton.BackgroundImageLayout;
                     sliceButton.FlatStyle = zSliceButton.FlatStyle;
                     sliceButton.FlatAppearance.BorderColor = zSliceButton.FlatAppearance.BorderColor;

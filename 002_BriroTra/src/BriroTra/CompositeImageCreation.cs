@@ -408,7 +408,7 @@ namespace BriroTra
                 // The name joins the root with the channel tag and the run timestamp; the
                 // extension is appended directly, so it must already include any separator that
                 // the naming helper does not supply.
-                m_f1FilePath = m_configuration.strCompositeColorFolder + "\\" + ImageFileNaming.createOnDemandCompositeFilePrefixName(Globals.filenameRoot + "_F1", m_dateTimeOfComposite) + m_imageFileExtension;
+                m_f1FilePath = m_configuration.strCompositeColorFolder + Path.DirectorySeparatorChar + ImageFileNaming.createOnDemandCompositeFilePrefixName(Globals.filenameRoot + "_F1", m_dateTimeOfComposite) + m_imageFileExtension;
                 // The path is passed by ref, and whatever the saver leaves in it is what the
                 // composite later reads.
                 m_clsILib.BmapSave(bmapSave, ref m_f1FilePath);
@@ -444,7 +444,7 @@ namespace BriroTra
                 bmapSave.image = m_pbox.Image;
                 bmapSave.strExifDescription = exifDescription;
                 bmapSave.strFormat = m_strFormat;
-                m_f2FilePath = m_configuration.strCompositeColorFolder + "\\" + ImageFileNaming.createOnDemandCompositeFilePrefixName(Globals.filenameRoot + "_F2", m_dateTimeOfComposite) + m_imageFileExtension;
+                m_f2FilePath = m_configuration.strCompositeColorFolder + Path.DirectorySeparatorChar + ImageFileNaming.createOnDemandCompositeFilePrefixName(Globals.filenameRoot + "_F2", m_dateTimeOfComposite) + m_imageFileExtension;
                 m_clsILib.BmapSave(bmapSave, ref m_f2FilePath);
                 Globals.CyUsb.LedsManage(E_LED.F2, false);
                 msg = "Snapped green image";
@@ -476,7 +476,7 @@ namespace BriroTra
                 bmapSave.image = m_pbox.Image;
                 bmapSave.strExifDescription = exifDescription;
                 bmapSave.strFormat = m_strFormat;
-                m_f3FilePath = m_configuration.strCompositeColorFolder + "\\" + ImageFileNaming.createOnDemandCompositeFilePrefixName(Globals.filenameRoot + "_F3", m_dateTimeOfComposite) + m_imageFileExtension;
+                m_f3FilePath = m_configuration.strCompositeColorFolder + Path.DirectorySeparatorChar + ImageFileNaming.createOnDemandCompositeFilePrefixName(Globals.filenameRoot + "_F3", m_dateTimeOfComposite) + m_imageFileExtension;
                 m_clsILib.BmapSave(bmapSave, ref m_f3FilePath);
                 Globals.CyUsb.LedsManage(E_LED.F3, false);
                 msg = "Snapped red image";
@@ -507,7 +507,7 @@ namespace BriroTra
                 bmapSave.image = m_pbox.Image;
                 bmapSave.strExifDescription = exifDescription;
                 bmapSave.strFormat = m_strFormat;
-                m_whiteFilePath = m_configuration.strCompositeColorFolder + "\\" + ImageFileNaming.createOnDemandCompositeFilePrefixName(Globals.filenameRoot + "_W", m_dateTimeOfComposite) + m_imageFileExtension;
+                m_whiteFilePath = m_configuration.strCompositeColorFolder + Path.DirectorySeparatorChar + ImageFileNaming.createOnDemandCompositeFilePrefixName(Globals.filenameRoot + "_W", m_dateTimeOfComposite) + m_imageFileExtension;
                 m_clsILib.BmapSave(bmapSave, ref m_whiteFilePath);
                 Globals.CyUsb.LedsManage(E_LED.WHITE, false);
                 msg = "Snapped brightfield LED image";

@@ -1,3 +1,4 @@
+using System.IO;
 namespace BriroTra
 {
     class HotPixelFilePath
@@ -17,7 +18,7 @@ namespace BriroTra
         /// </summary>
         static public string hotPixelMapPath(int imageFrameSize)
         {
-            return string.Format("{0}\\{1}", Globals.pixelMapFolder, hotPixelMapFilename(imageFrameSize));
+            return Path.Combine(Globals.pixelMapFolder, hotPixelMapFilename(imageFrameSize));
         }
     }
 }

@@ -213,7 +213,7 @@ namespace BriroTra
 				// The name is the folder, then the prefix, then the extension. An existing file
 				// with this name is overwritten by Save.
 				m_compositePath =
-					m_destinationFolder + '\\' +
+					m_destinationFolder + Path.DirectorySeparatorChar +
 					m_compositeFilePrefixName +
 					fileExtension;
 

@@ -6,7 +6,7 @@ namespace BriroTra
 {
     public class ObjectiveLenPersistence
     {
-        public static string path { get { return string.Format("{0}\\ObjectiveList.xml", Globals.objectiveFolder); } }
+        public static string path { get { return Path.Combine(Globals.objectiveFolder, "ObjectiveList.xml"); } }
 
         public static void serializeListToXmlFile(List<ObjectiveLensItem> list, string path )
         {

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Collections.Generic;
 
 namespace BriroTra
@@ -181,7 +182,7 @@ namespace BriroTra
         {
             bool rv = false;
             List<ObjectiveLensItem> objectiveList = new List<ObjectiveLensItem>();
-            string objectiveListPath = string.Format("{0}\\ObjectiveList.xml", objectiveFolder );
+            string objectiveListPath = Path.Combine(objectiveFolder, "ObjectiveList.xml");
             if (System.IO.File.Exists(objectiveListPath))
             {
                 ObjectiveLenPersistence.deserializeXmlFileToList(objectiveList, objectiveListPath);

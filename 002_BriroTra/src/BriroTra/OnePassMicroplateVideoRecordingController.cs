@@ -259,7 +259,7 @@ namespace BriroTra
                 // pass directory needs to be in the dir before subfolders
                 if ( -1 != m_microplatePassIndex)
                 {
-                  mostRecentDestinationFolder = mostRecentDestinationFolder + "\\Pass" + (1 + m_microplatePassIndex).ToString();
+                  mostRecentDestinationFolder = mostRecentDestinationFolder + Path.DirectorySeparatorChar + "Pass" + (1 + m_microplatePassIndex).ToString();
                 }
 
                 string destinationFolderAndSubFolder =

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Xml.Serialization;
-using BriroTra.API;
 using System.Drawing;
 
 namespace BriroTra
@@ -24,8 +23,8 @@ namespace BriroTra
             string[] astrSplitWinXYWH;
             Rectangle rectWinXYWH;
             // Set before any window exists, so that Windows does not bitmap-scale the forms on
-            // high-DPI screens. The call exists only on Vista and later, which is major version 6.
-            if (Environment.OSVersion.Version.Major >= 6) SetProcessDPIAware();
+            // high-DPI screens. The call exists only on Windows Vista and later, which is major version 6.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major >= 6) SetProcessDPIAware();
 
             rectWinXYWH = new Rectangle();
             // This code allows us to run our application in an a US English //
@@ -320,7 +319,7 @@ namespace BriroTra
                 frmMain = new MainForm();
 
                 // Create Common Snap Click Sound....globals scope to all .cs files. //                
-                String SnapSoundFile = Globals.strAppPath + "\\SnapClick.wav";
+                String SnapSoundFile = Path.Combine(Globals.strAppPath, "SnapClick.wav");
                 if (File.Exists(SnapSoundFile))
                 {
                     try
@@ -347,7 +346,7 @@ namespace BriroTra
                 }
 
                 //  read in a file placed in app folder;
-                String CameraLogo = Globals.strAppPath + "\\Property.jpg";
+                String CameraLogo = Path.Combine(Globals.strAppPath, "Property.jpg");
                 if (File.Exists(CameraLogo))
                 {
                     try

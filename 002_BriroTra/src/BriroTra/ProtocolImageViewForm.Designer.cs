@@ -327,7 +327,7 @@ namespace BriroTra
             try
             {
                 roiImageReview.Rows.Clear();
-                LumaviewShared.ROIData roiData = LumaviewShared.ROIEditor.GetInstance().Positions;
+                ROIData roiData = ROIEditor.GetInstance().Positions;
                 roiImageReview.DataSource = roiData.XYZDataTable;
                 Trace.WriteLine(string.Format("PIVF.LoadROIWellConfiguration line 240 roi.XYZDataTable = {0}", roiData.XYZDataTable));
                 if (roiImageReview.Columns.Count < 6)
@@ -344,7 +344,7 @@ namespace BriroTra
                 }
                 roiImageReview.CellClick += new DataGridViewCellEventHandler(this.roiImageReview_CellClick);
 
-                if (m_parentForm.ProtocolParameters.imagingPositionBasis == LumaviewShared.ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
+                if (m_parentForm.ProtocolParameters.imagingPositionBasis == ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
                 {
                     roiImageReview.Show();
                 }
@@ -403,7 +403,7 @@ namespace BriroTra
                     m_wellMatrix[row, column].Location = new Point(column * interWellDistance + xStart, row * interWellDistance + yStart);
                     m_wellMatrix[row, column].Size = new Size(64, 64);
 
-                    if (m_parentForm.ProtocolParameters.imagingPositionBasis != LumaviewShared.ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
+                    if (m_parentForm.ProtocolParameters.imagingPositionBasis != ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
                     {
                         panel1.Controls.Add(m_wellMatrix[row, column]);
                     }
@@ -428,7 +428,7 @@ namespace BriroTra
                 m_wellRowLabels[i].Visible = true;
                 m_wellRowLabels[i].Enabled = true;
 
-                if (m_parentForm.ProtocolParameters.imagingPositionBasis != LumaviewShared.ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
+                if (m_parentForm.ProtocolParameters.imagingPositionBasis != ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
                 {
                     panel1.Controls.Add(m_wellRowLabels[i]);
                 }
@@ -444,7 +444,7 @@ namespace BriroTra
                 m_wellColumnLabels[j].Location = new Point(j * interWellDistance + offsetToCenterWell + xStart, yStart - clabelOffset);
                 m_wellColumnLabels[j].Size = new Size(interWellDistance, interWellDistance);
 
-                if (m_parentForm.ProtocolParameters.imagingPositionBasis != LumaviewShared.ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
+                if (m_parentForm.ProtocolParameters.imagingPositionBasis != ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
                 {
                     panel1.Controls.Add(m_wellColumnLabels[j]);
                     roiImageReview.Hide();
@@ -465,7 +465,7 @@ namespace BriroTra
             try
             {
                 PictureBox pictureBox;
-                if (m_parentForm.ProtocolParameters.imagingPositionBasis == LumaviewShared.ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
+                if (m_parentForm.ProtocolParameters.imagingPositionBasis == ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
                 {
                     pictureBox = m_wellMatrix[roiY, roiX];
                 }
@@ -519,11 +519,11 @@ namespace BriroTra
                                                                                   specialFileNameLabel,
                                                                                   ledCode);
 
-                            string imgPath = strDestDir + "\\" + fname;
+                            string imgPath = strDestDir + Path.DirectorySeparatorChar + fname;
                             if (File.Exists(imgPath))
                             {
                                 string titleText;
-                                if (m_parentForm.ProtocolParameters.UseROIZPosition || m_parentForm.ProtocolParameters.imagingPositionBasis == LumaviewShared.ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
+                                if (m_parentForm.ProtocolParameters.UseROIZPosition || m_parentForm.ProtocolParameters.imagingPositionBasis == ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
                                 {
                                     titleText = string.Format("ROI {0}, sequence {1}", (wa.column + 1), activeSequenceNumber.ToString("000000"));
                                 }
@@ -672,7 +672,7 @@ namespace BriroTra
                                                                                         strWellTile,
                                                                                         ledChannelDescription);
 
-                string imgPath = folder + "\\" + fname;
+                string imgPath = folder + Path.DirectorySeparatorChar + fname;
                 Trace.WriteLine(string.Format("PIVF.anyTileImagesExist line 752 chkTilesArray = {0} index = {1} length = {2}", chkTilesArray[i], i, chkTilesArray.Length));
 
                 if (File.Exists(imgPath))
@@ -764,7 +764,7 @@ namespace BriroTra
                             {
                                 string specialFileNameLabel;
                                 specialFileNameLabel = "Well" + testWell.ToString();
-                                if (m_parentForm.ProtocolParameters.imagingPositionBasis == LumaviewShared.ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
+                                if (m_parentForm.ProtocolParameters.imagingPositionBasis == ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
                                 {
                                     specialFileNameLabel = "ROI-" + (testWell.column + 1).ToString() + m_parentForm.ProtocolParameters.ROIPositions.List[testWell.column].id.ToString();
                                 }
@@ -774,12 +774,12 @@ namespace BriroTra
                                                                                       specialFileNameLabel,
                                                                                       ledChannelDescription);
 
-                                string imgPath = strDestDir + "\\" + fname;
+                                string imgPath = strDestDir + Path.DirectorySeparatorChar + fname;
                                 string thumbnailPath = ImageFileNaming.createThumbnailPath(imgPath);
                                 if (File.Exists(thumbnailPath))
                                 {
                                     Image img = Image.FromFile(thumbnailPath);
-                                    if (m_parentForm.ProtocolParameters.imagingPositionBasis == LumaviewShared.ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
+                                    if (m_parentForm.ProtocolParameters.imagingPositionBasis == ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
                                     {
                                         roiImageReview.Rows[j].Cells[5].Value = img;
                                     }
@@ -841,7 +841,7 @@ namespace BriroTra
                 int    activeSequenceNumber = int.Parse(seqNumComboBox.Text);
                 Trace.WriteLine("PIVF.popImgs line 953 ready to hit labware");
 
-                if (m_parentForm.ProtocolParameters.imagingPositionBasis == LumaviewShared.ImagingPositionBasis.IMAGING_POS_BASIS_LABWARE)
+                if (m_parentForm.ProtocolParameters.imagingPositionBasis == ImagingPositionBasis.IMAGING_POS_BASIS_LABWARE)
                 {
                     populateImages(activeSequenceNumber, ledCode);
                 }
@@ -914,7 +914,7 @@ namespace BriroTra
             {
                 DestroyWellPlateMatrix();
                 m_currentMicroPlateConfig.LoadFromFile(m_parentForm.ProtocolParameters.labwareFilePath);
-                if (m_parentForm.ProtocolParameters.imagingPositionBasis == LumaviewShared.ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
+                if (m_parentForm.ProtocolParameters.imagingPositionBasis == ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
                 {
                     LoadROIWellConfiguration(m_currentMicroPlateConfig);
                 }
@@ -925,7 +925,7 @@ namespace BriroTra
                 m_microplateChanged = false;
             }
 
-            if (m_parentForm.ProtocolParameters.imagingPositionBasis == LumaviewShared.ImagingPositionBasis.IMAGING_POS_BASIS_XYZ || m_parentForm.ProtocolParameters.UseROIZPosition == true) 
+            if (m_parentForm.ProtocolParameters.imagingPositionBasis == ImagingPositionBasis.IMAGING_POS_BASIS_XYZ || m_parentForm.ProtocolParameters.UseROIZPosition == true) 
             {
                 roiImageReview.Show();
             }
@@ -974,7 +974,7 @@ namespace BriroTra
                     {
                         Image img_tileIcon = BriroTra.Properties.Resources.TileIcon;
                         // added if statement to handle roi textbox differently
-                        if (m_parentForm.ProtocolParameters.imagingPositionBasis != LumaviewShared.ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
+                        if (m_parentForm.ProtocolParameters.imagingPositionBasis != ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
                         {
                             string[] wellTileId = ImageFileNaming.parseWellTileText(wellTileDescription);
                             MicroPlateView.WellAnalysis wa = new MicroPlateView.WellAnalysis(wellTileId[0]);
@@ -1106,12 +1106,12 @@ namespace BriroTra
                                                                                   specialFileNameLabel,
                                                                                   ledCode);
 
-                            string imgPath = strDestDir + "\\" + fname;
+                            string imgPath = strDestDir + Path.DirectorySeparatorChar + fname;
                             Trace.WriteLine(string.Format("PIVF.roiImageReview_CellClick line 1266 strDestDir = {0}, fname = {1}, imgPath = {2}", strDestDir, fname, imgPath));
                             if (File.Exists(imgPath))
                             {
                                 string titleText;
-                                if (m_parentForm.ProtocolParameters.UseROIZPosition || m_parentForm.ProtocolParameters.imagingPositionBasis == LumaviewShared.ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
+                                if (m_parentForm.ProtocolParameters.UseROIZPosition || m_parentForm.ProtocolParameters.imagingPositionBasis == ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
                                 {
                                     titleText = string.Format("ROI {0}, sequence {1}", (wa.column + 1) + m_parentForm.ProtocolParameters.ROIPositions.List[row].id, activeSequenceNumber.ToString());
                                 }

@@ -402,7 +402,7 @@ namespace BriroTra
         {
             // Joined with a backslash. For example, "C:\p" becomes
             // "C:\p\defaultProtocolParams.xml".
-            string filespec = folderPath + "\\" + DEFAULT_PROTOCOL_PARAMS_FILENAME;
+            string filespec = folderPath + Path.DirectorySeparatorChar + DEFAULT_PROTOCOL_PARAMS_FILENAME;
             SaveDataToFile(filespec);
         }
 
@@ -447,7 +447,7 @@ namespace BriroTra
         {
             // For example, startingDateTime "run1" gives the image folder plus "\run1". A null or
             // empty value yields the image folder followed by a trailing backslash.
-            get { return (Globals.protocolImageDataFolder + "\\" + m_startingDateTime); }
+            get { return (Globals.protocolImageDataFolder + Path.DirectorySeparatorChar + m_startingDateTime); }
         }
 
         public string destinationFolder

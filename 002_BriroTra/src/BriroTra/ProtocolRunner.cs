@@ -93,7 +93,7 @@ namespace BriroTra
                 {
                     m_recordingController = new MultiPassMicroplateImageRecordingController(m_liveImageWindow);
                 }
-                else if (m_protocolParameters.RecordingMode == ProtocolParameters.RecordingModeOptions.SINGLE_IMAGE_OPTION)
+                else if (m_protocolParameters.RecordingMode == ProtocolParameters.RecordingModeOptions.SINGLE_IMAGE_RECORDING_OPTION)
                 {
                     m_recordingController = new OnePassMicroplateImageRecordingController(m_liveImageWindow);
                 }
@@ -118,7 +118,7 @@ namespace BriroTra
                     m_recordingController = new NonMovingTimeLapseRecordingController(m_liveImageWindow);
                     Trace.WriteLine("PR.start line 139 m_recordingController = " + m_recordingController);
                 }
-                else if (m_protocolParameters.RecordingMode == ProtocolParameters.RecordingModeOptions.SINGLE_IMAGE_OPTION)
+                else if (m_protocolParameters.RecordingMode == ProtocolParameters.RecordingModeOptions.SINGLE_IMAGE_RECORDING_OPTION)
                 {
                     // No controller is created for single image in this branch, so the null check
                     // below reports an error and stops the protocol.

@@ -251,7 +251,7 @@ namespace BriroTra
             SaveFileForm saveAsForm = new SaveFileForm("Save Protocol File", Globals.protocolConfigurationFolder, "epf");
             if (saveAsForm.ShowDialog() == DialogResult.OK)
             {
-                m_protocolFilePath = Globals.protocolConfigurationFolder + "\\" + saveAsForm.fileName;
+                m_protocolFilePath = Globals.protocolConfigurationFolder + Path.DirectorySeparatorChar + saveAsForm.fileName;
                 string newProtocolName = Path.ChangeExtension(saveAsForm.fileName, null);
                 m_protocolParameters.ProtocolName = newProtocolName;
                 this.Text = "'" + m_protocolParameters.ProtocolName + "'";
@@ -540,7 +540,7 @@ namespace BriroTra
 
                     // copy protocol file to respective starting dateTime folder
                     string filePathSource = m_protocolFilePath;
-                    string filePathDest = m_protocolParameters.dateTimeDestinationFolder + "\\" + Path.GetFileName(m_protocolFilePath);
+                    string filePathDest = m_protocolParameters.dateTimeDestinationFolder + Path.DirectorySeparatorChar + Path.GetFileName(m_protocolFilePath);
                     Directory.CreateDirectory(m_protocolParameters.dateTimeDestinationFolder);
                     // File.Copy without overwrite throws if the destination file already exists,
                     // and throws if the source path is empty or missing. The catch then reports

@@ -143,7 +143,7 @@ namespace BriroTra
                 string contents = string.Format("#Input file\r\nImageSource( \"{0}_%06d{1}\", start = 0, end = {2}, use_Devil=false, fps={3} )\r\n# Convert to YV12 Colorspace: 'very good for compression.  You don't want to use RGB, bloats the file size'.\r\nConvertToYV12()",
                     m_fileNameRoot, m_strExt, m_indexCounter - 1, frameRate.ToString("0.0", CultureInfo.InvariantCulture));
 
-                m_aviSynthFilePath = string.Format("{0}\\{1}.avs", m_folder, m_fileNameRoot);
+                m_aviSynthFilePath = Path.Combine(m_folder, m_fileNameRoot + ".avs");
 
                 // StreamWriter replaces any existing script at this path.
                 using (StreamWriter outfile = new StreamWriter(m_aviSynthFilePath))
@@ -213,7 +213,7 @@ namespace BriroTra
                         ImageLibClass.GetImageTypeParameters(format, ref iformat, ref m_strExt, ref nBPP, ref success);
 
                         // Index 7 gives root_000007 followed by the extension.
-                        string file_save_name = string.Format("{0}\\{1}_{2}{3}", m_folder, m_fileNameRoot, m_indexCounter.ToString("000000"), m_strExt);
+                        string file_save_name = string.Format("{0}{4}{1}_{2}{3}", m_folder, m_fileNameRoot, m_indexCounter.ToString("000000"), m_strExt, Path.DirectorySeparatorChar);
 
                         Trace.WriteLine(string.Format("RTIS.IDSTF line 252 folder = {0} fnRoot = {1} ctr = {2} ext = {3} path = {4}", m_folder, m_fileNameRoot, this.m_indexCounter, m_strExt, file_save_name));
 

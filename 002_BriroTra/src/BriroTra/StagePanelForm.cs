@@ -1102,7 +1102,7 @@ namespace BriroTra
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             this.panel1 = new System.Windows.Forms.Panel();
             this.StagePanelFormCtrlAccessPanel = new System.Windows.Forms.Panel();
-            this.roiDataGridView = new BriroTra.ProtocolStage.XYZDataGridView();
+            this.roiDataGridView = new XYZDataGridView();
             this.microplatePictureBox = new System.Windows.Forms.PictureBox();
             this.pnlLabwareOrXYPositions = new System.Windows.Forms.Panel();
             this.gbXYFileSelection = new System.Windows.Forms.GroupBox();

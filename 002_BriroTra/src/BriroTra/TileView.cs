@@ -137,7 +137,7 @@ namespace BriroTra
           string wellSubdirectory = m_protocolParameters.saveFilesToSeparateSubFolderForEachWell ? m_well : null;
           string timeLapseTargetFolder = ImageFileNaming.createProtocolTimeLapseFolder(m_ledChannelDescription, m_protocolParameters.dateTimeDestinationFolder, wellSubdirectory, m_protocolParameters.stageEnabled, Globals.ynLedDirectories);
           string imageFilename = ImageFileNaming.createProtocolFileName( Globals.filenameRoot, m_sequenceNumber, Globals.imageFormatDefault, filenameRoot, m_ledChannelDescription );
-          string imageFullPath = timeLapseTargetFolder + "\\" + imageFilename;
+          string imageFullPath = timeLapseTargetFolder + Path.DirectorySeparatorChar + imageFilename;
           string thumbnailImageFilePath = ImageFileNaming.createThumbnailPath(imageFullPath);
 
           if( File.Exists( thumbnailImageFilePath ) )
@@ -187,7 +187,7 @@ namespace BriroTra
         string imageFilename = ImageFileNaming.createProtocolFileName(Globals.filenameRoot, m_sequenceNumber, Globals.imageFormatDefault, filenameRoot, m_ledChannelDescription);
         string wellSubdirectory = m_protocolParameters.saveFilesToSeparateSubFolderForEachWell ? m_well : null;
         string timeLapseTargetFolder = ImageFileNaming.createProtocolTimeLapseFolder(m_ledChannelDescription, m_protocolParameters.dateTimeDestinationFolder, wellSubdirectory, m_protocolParameters.stageEnabled, Globals.ynLedDirectories);
-        string imageFullPath = timeLapseTargetFolder + "\\" + imageFilename;
+        string imageFullPath = timeLapseTargetFolder + Path.DirectorySeparatorChar + imageFilename;
 
         if (File.Exists(imageFullPath))
         {

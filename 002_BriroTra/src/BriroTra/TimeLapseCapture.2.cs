@@ -227,7 +227,7 @@ namespace BriroTra
                     parms.strFormat = Globals.imageFormatDefault;  // assumes that all images are .tif(ff)
 
                     string name = ImageFileNaming.createProtocolFileName(Globals.filenameRoot, sequenceNumber, Globals.imageFormatDefault, specialFileNameLabel, s);
-                    string ledFolderSlashFilename = strDestinationFolder + "\\" + name;
+                    string ledFolderSlashFilename = strDestinationFolder + Path.DirectorySeparatorChar + name;
                     // The path is kept after the save returns, and the same string is queued below
                     // for the end-of-cycle composite.
                     m_imagePath = ledFolderSlashFilename;
@@ -413,12 +413,12 @@ namespace BriroTra
                     m_as32LedStepTable[s32IX++] = (int)(E_LED.SET_EXPOSURE | E_LED.WHITE);
                     m_as32LedStepTable[s32IX++] = (int)E_LED.WHITE;
                     m_as32LedStepTable[s32IX++] = (int)E_LED.SNAP;
-                    m_as32LedStepTable[s32IX++] = (int)(E_LED.LED_OFF | E_LED.WHITE);
+                    m_as32LedStepTable[s32IX++] = (int)(E_LED.OFF | E_LED.WHITE);
                 }
                 else
                 {
                     if (1 < s32Count)
-                        m_as32LedStepTable[s32IX++] = (s32LedPrev | (int)E_LED.LED_OFF);
+                        m_as32LedStepTable[s32IX++] = (s32LedPrev | (int)E_LED.OFF);
 
                     m_as32LedStepTable[s32IX++] = (int)E_LED.WHITE;
                     m_as32LedStepTable[s32IX++] = (int)E_LED.SNAP;
@@ -433,12 +433,12 @@ namespace BriroTra
                     m_as32LedStepTable[s32IX++] = (int)(E_LED.SET_EXPOSURE | E_LED.F1);
                     m_as32LedStepTable[s32IX++] = (int)E_LED.F1;
                     m_as32LedStepTable[s32IX++] = (int)E_LED.SNAP;
-                    m_as32LedStepTable[s32IX++] = (int)(E_LED.LED_OFF | E_LED.F1);
+                    m_as32LedStepTable[s32IX++] = (int)(E_LED.OFF | E_LED.F1);
                 }
                 else
                 {
                     if (1 < s32Count)
-                        m_as32LedStepTable[s32IX++] = (s32LedPrev | (int)E_LED.LED_OFF);
+                        m_as32LedStepTable[s32IX++] = (s32LedPrev | (int)E_LED.OFF);
 
                     s32LedPrev = (int)E_LED.F1;
 
@@ -455,12 +455,12 @@ namespace BriroTra
                     m_as32LedStepTable[s32IX++] = (int)(E_LED.SET_EXPOSURE | E_LED.F2);
                     m_as32LedStepTable[s32IX++] = (int)E_LED.F2;
                     m_as32LedStepTable[s32IX++] = (int)E_LED.SNAP;
-                    m_as32LedStepTable[s32IX++] = (int)(E_LED.LED_OFF | E_LED.F2);
+                    m_as32LedStepTable[s32IX++] = (int)(E_LED.OFF | E_LED.F2);
                 }
                 else
                 {
                     if (1 < s32Count)
-                        m_as32LedStepTable[s32IX++] = (s32LedPrev | (int)E_LED.LED_OFF);
+                        m_as32LedStepTable[s32IX++] = (s32LedPrev | (int)E_LED.OFF);
 
                     s32LedPrev = (int)E_LED.F2;
 
@@ -477,12 +477,12 @@ namespace BriroTra
                     m_as32LedStepTable[s32IX++] = (int)(E_LED.SET_EXPOSURE | E_LED.F3);
                     m_as32LedStepTable[s32IX++] = (int)E_LED.F3;
                     m_as32LedStepTable[s32IX++] = (int)E_LED.SNAP;
-                    m_as32LedStepTable[s32IX++] = (int)(E_LED.LED_OFF | E_LED.F3);
+                    m_as32LedStepTable[s32IX++] = (int)(E_LED.OFF | E_LED.F3);
                 }
                 else
                 {
                     if (1 < s32Count)
-                        m_as32LedStepTable[s32IX++] = (s32LedPrev | (int)E_LED.LED_OFF);
+                        m_as32LedStepTable[s32IX++] = (s32LedPrev | (int)E_LED.OFF);
 
                     s32LedPrev = (int)E_LED.F3;
                     m_as32LedStepTable[s32IX++] = (int)s32LedPrev;

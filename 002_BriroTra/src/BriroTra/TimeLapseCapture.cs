@@ -216,7 +216,7 @@ namespace BriroTra
 
                         string destinationFileFolder = ImageFileNaming.createProtocolFileName(Globals.filenameRoot, sequenceNumber, Globals.imageFormatDefault, specialFileNameLabel,
                             m_mostRecentTimeSeriesLed.ToString());
-                        string imagePath = parentDirectoryPath + "\\" + destinationFileFolder;
+                        string imagePath = parentDirectoryPath + Path.DirectorySeparatorChar + destinationFileFolder;
                         m_imagePath = imagePath;
                         m_parentForm.titleBar = String.Format("{0} [{1}]", "Live Image Window", imagePath);
                         String traceString = "TLCFV.nS line 369 Time Series path generated -> " + imagePath + " ####################";

@@ -92,10 +92,10 @@ namespace BriroTra
             // Only ext is used; the other outputs are discarded.
             ImageLibClass.GetImageTypeParameters(fileTypeTag, ref imageFormat, ref ext, ref jpegQuality, ref useCameraResolution);
 
-            string pathStr = string.Format("{0}\\{1}\\{2}_xxxxxx{3}",
+            string pathStr = string.Format("{0}{4}{1}{4}{2}_xxxxxx{3}",
                 fileDestinationFolder.Text, 
                 "yyyyMMdd_HHmmss",
-                m_filenameRoot, ext);
+                m_filenameRoot, ext, Path.DirectorySeparatorChar);
             fullPathTextBox.Text = pathStr;
         }
 

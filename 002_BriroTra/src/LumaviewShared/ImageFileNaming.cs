@@ -96,17 +96,17 @@ namespace LumaviewShared
             {
                 if (specialFileNameLabel != null && 0 < specialFileNameLabel.Length)
                 {
-                    folder = folder + "\\" + specialFileNameLabel;
+                    folder = folder + Path.DirectorySeparatorChar + specialFileNameLabel;
                 }
             }
             else
             {
-                folder = folder + "\\Interval" + specialFileNameLabel;
+                folder = folder + Path.DirectorySeparatorChar + "Interval" + specialFileNameLabel;
             }
 
             if (saveToOwnLedDirectories)
             {
-                folder = folder + "\\" + ledChannelDescription;
+                folder = folder + Path.DirectorySeparatorChar + ledChannelDescription;
             }
 
             Trace.WriteLine(String.Format("IFN line 123 folder path = {0} led = {1} tlrf = {2} " +
@@ -205,7 +205,7 @@ namespace LumaviewShared
                 // the time-lapse root itself.
                 System.IO.Directory.CreateDirectory(folderPath);
             }
-            filePath = folderPath + "\\" +
+            filePath = folderPath + Path.DirectorySeparatorChar +
                        timeLapseFileName(sequenceNumber, filenameExtension, timeLapseFilenameRoot, ledChannelDescription);
 
             Trace.WriteLine(String.Format("IFN line 276 file path = {0} seqn = {1} ifn = {2} led = {3} tlfnr = {4} tlrf ={5}",
@@ -221,7 +221,7 @@ namespace LumaviewShared
 
         public static string timeLapseFolderName(string ledChannelDescription, string timeLapseRootFolder)
         {
-            return timeLapseRootFolder + "\\" + ledChannelDescription;
+            return timeLapseRootFolder + Path.DirectorySeparatorChar + ledChannelDescription;
         }
 
         public static string timeLapseFileName(int sequenceNumber, string imageFilenameExtension,

@@ -27,8 +27,7 @@ namespace LumaviewShared
                 endingIndex,
                 frameRate.ToString("0.0"));
 
-            string filename = string.Format("{0}\\{1}.avs",
-                folder, fileNamePartialPrefix);
+            string filename = Path.Combine(folder, fileNamePartialPrefix + ".avs");
 
             using (StreamWriter outfile = new StreamWriter(filename))
             {

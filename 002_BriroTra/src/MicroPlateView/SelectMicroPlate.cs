@@ -138,7 +138,7 @@ namespace MicroPlateView
         {
             // What is the current path?
             //
-            string elfPath = m_microplateConfigurationFolder + @"\" + this.microPlateConfigurationListBox.Text;
+            string elfPath = m_microplateConfigurationFolder + System.IO.Path.DirectorySeparatorChar + this.microPlateConfigurationListBox.Text;
 
             // If good, than read it in and show the information about the selected microplate!
             //

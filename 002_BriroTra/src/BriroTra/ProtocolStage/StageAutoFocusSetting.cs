@@ -100,7 +100,7 @@ namespace BriroTra.ProtocolStage
         /// <summary>
         /// returns complete path name of z-map file
         /// </summary>
-        public string zMapPath { get { return (Globals.zMapFolder + "\\" +zMapFileComboBox.Text); } }
+        public string zMapPath { get { return (Globals.zMapFolder + Path.DirectorySeparatorChar +zMapFileComboBox.Text); } }
 
         /// <summary>
         /// Copies protocol values into the controls. The caller decides what to write back using
@@ -655,7 +655,7 @@ namespace BriroTra.ProtocolStage
                 }
             }
 
-            string strZMapFullPathFileName = Globals.zMapFolder + "\\" + zMapFileComboBox.Text;
+            string strZMapFullPathFileName = Globals.zMapFolder + Path.DirectorySeparatorChar + zMapFileComboBox.Text;
             // An empty selection yields the folder path itself, which File.Exists reports as
             // missing.
             if (useZMapCheckBox.Checked && !File.Exists(strZMapFullPathFileName))

@@ -64,14 +64,14 @@ namespace BriroTra.ProtocolStage
         {
             Control control = (Control)sender;
             string keyword = (string)control.Tag;
-            Help.ShowHelp(this, Globals.strGartaBex600HelpPathFile, keyword);
+            Help.ShowHelp(this, Globals.strLumaView600HelpPathFile, keyword);
         }
 
         private void WellSelectorForm_HelpRequested(object sender, HelpEventArgs hlpevent)
         {
             Control control = (Control)sender;
             string keyword = (string)control.Tag;
-            Help.ShowHelp(this, Globals.strGartaBex600HelpPathFile, keyword);
+            Help.ShowHelp(this, Globals.strLumaView600HelpPathFile, keyword);
         }
 
         /// <summary>

@@ -1,0 +1,9 @@
+namespace BriroTra.Http
+{
+    /// <summary>
+    /// The program's embedded web server.
+    /// </summary>
+    public class ServerClass
+    {
+    }
+}

@@ -1,0 +1,277 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using LumaviewShared;
+
+namespace BriroTra
+{
+    /// <summary>
+    /// The live microscope window. It owns the camera and LED board, shows their frames, saves
+    /// snapshots and videos, runs the auto-focus on the live frames, and drives a running protocol
+    /// through theAutoSnapTimer: each tick is one ProtocolRunner.nextStep().
+    /// </summary>
+    public partial class LiveImageWindow : Form
+    {
+        public delegate void StageCompletedMovingDelegate();
+        public delegate void StageThreadExceptionDelegate(string message);
+        public delegate void AutoFocusSessionCompletedDelegate();
+
+        /// <summary>Started and stopped by the recording controllers; a tick steps the protocol.</summary>
+        public Timer theAutoSnapTimer = new Timer();
+
+        public PictureBox pictureBox = new PictureBox();
+
+        protected MenuStrip m_menu = new MenuStrip();
+        protected Timer m_frameTimer = new Timer();
+        protected ImageLibClass m_imageLib = new ImageLibClass();
+        protected ProtocolRunner m_protocolRunner;
+        protected RapidThreadedImageSaver m_videoSaver;
+        protected FocusSharpnessCalculator m_focusSharpnessCalculator = new FocusSharpnessCalculator();
+        protected byte[] m_frameBuffer = new byte[0];
+        protected DateTime m_focusStartTime = DateTime.MinValue;
+        protected DateTime m_focusEndTime = DateTime.MinValue;
+
+        public LiveImageWindow()
+        {
+            Text = "Live Image Window";
+            pictureBox.Dock = DockStyle.Fill;
+            pictureBox.BackColor = Color.Black;
+            Controls.Add(pictureBox);
+            Controls.Add(m_menu);
+            MainMenuStrip = m_menu;
+
+            manualMicroscopeParameters = new ManualMicroscopeParameters();
+            autoFocusController = new AutoFocusController();
+            m_protocolRunner = new ProtocolRunner(this);
+
+            Globals.CyUsb = new UsbClass();
+            Globals.lumaUsb = new LumaUSB_ns.LumaUSB(Globals.CyUsb, Globals.stageController);
+            Globals.ynMicroscopeActive = true;
+
+            theAutoSnapTimer.Tick += theAutoSnapTimer_Tick;
+            m_frameTimer.Interval = 100;
+            m_frameTimer.Tick += delegate { showNextFrame(); };
+            m_frameTimer.Start();
+            FormClosed += delegate
+            {
+                m_frameTimer.Stop();
+                theAutoSnapTimer.Stop();
+                Globals.ynMicroscopeActive = false;
+            };
+            Program.Log(2100, "Live image window opened");
+        }
+
+        #region Public members used by the protocol, stage and auto-focus code
+
+        public ManualMicroscopeParameters manualMicroscopeParameters { get; set; }
+
+        public AutoFocusController autoFocusController { get; private set; }
+
+        /// <summary>The protocol runner this window steps.</summary>
+        public ProtocolRunner protocolRunner { get { return m_protocolRunner; } }
+
+        /// <summary>Side length of the square camera frame.</summary>
+        public int imageSizeInPixels { get { return Globals.s32ImageSidePixelCount; } }
+
+        /// <summary>Sharpness of the most recent frame.</summary>
+        public long focusQualityValue { get; private set; }
+
+        public bool recordingVideo { get { return m_videoSaver != null; } }
+
+        public string titleBar
+        {
+            get { return Text; }
+            set { Text = value; }
+        }
+
+        public int getAutoFocusTimeSeconds()
+        {
+            if (m_focusStartTime == DateTime.MinValue)
+            {
+                return 0;
+            }
+            DateTime end = autoFocusController.enabled ? DateTime.Now : m_focusEndTime;
+            return (int)(end - m_focusStartTime).TotalSeconds;
+        }
+
+        public void startFocus(AutoFocusInitialConditions autoFocusInitialConditions)
+        {
+            m_focusStartTime = DateTime.Now;
+            autoFocusController.start(autoFocusInitialConditions);
+        }
+
+        public void stopFocus()
+        {
+            autoFocusController.stop();
+            m_focusEndTime = DateTime.Now;
+        }
+
+        /// <summary>Writes the samples of the last focus run beside the log file.</summary>
+        public void autoFocusHistory()
+        {
+            autoFocusController.writeHistoryToFile(Path.Combine(Globals.logFileFolder, "FocusHistory.txt"));
+        }
+
+        /// <summary>The stage has homed: the protocol's next step may run.</summary>
+        public void StageInitializationComplete()
+        {
+            Program.Log(2110, "Stage initialization complete");
+            theAutoSnapTimer.Start();
+        }
+
+        /// <summary>The stage reached the next position: the protocol's next step may run.</summary>
+        public void StageCompletedMoving()
+        {
+            theAutoSnapTimer.Start();
+        }
+
+        public void StageThreadException(string message)
+        {
+            Program.Log(7100, "Stage error: " + message);
+            MessageBox.Show(this, message, "Stage error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        /// <summary>The focus (auto-focus or z-map) for this step is done: the protocol goes on.</summary>
+        public void AutoFocusSessionComplete()
+        {
+            m_focusEndTime = DateTime.Now;
+            theAutoSnapTimer.Start();
+        }
+
+        public void ConfigureForRunningProtocol()
+        {
+            foreach (ToolStripItem item in m_menu.Items)
+            {
+                item.Enabled = false;
+            }
+        }
+
+        public void ConfigureForWhenProtocolIsStopped()
+        {
+            theAutoSnapTimer.Stop();
+            foreach (ToolStripItem item in m_menu.Items)
+            {
+                item.Enabled = true;
+            }
+        }
+
+        public void onImageFileSaved(string imagePath, int sequenceNumber, string wellTileDescription, string ledChannelDescription)
+        {
+            Globals.strLastCapturePathFile = imagePath;
+            Program.Log(2200, string.Format("Saved {0} (#{1} {2} {3})", imagePath, sequenceNumber, wellTileDescription, ledChannelDescription));
+        }
+
+        /// <summary>
+        /// Saves parms.image (a copy is taken, so the live image may change meanwhile) to path
+        /// with its EXIF description, then writes its thumbnail.
+        /// </summary>
+        public void saveBitmap(BmapSaveFunctionParameters parms, int sequenceNumber, string path, string specialFileNameLabel, string ledName)
+        {
+            parms.image = new Bitmap(parms.image);
+            string folder = Path.GetDirectoryName(path);
+            if (folder.Length > 0 && !Directory.Exists(folder))
+            {
+                Directory.CreateDirectory(folder);
+            }
+            if (m_imageLib.BmapSave(parms, ref path) && File.Exists(path))
+            {
+                Bitmap thumbnail = ImageLibClass.createThumbnail(path, 160, 160);
+                if (thumbnail != null)
+                {
+                    thumbnail.Save(ImageFileNaming.createThumbnailPath(path), ImageFormat.Jpeg);
+                    thumbnail.Dispose();
+                }
+                Globals.strLastCapturePathFile = path;
+                Program.Log(2210, "Image saved: " + path);
+            }
+            parms.image.Dispose();
+        }
+
+        public void startVideoCapture(string folder, string fileNameRoot, string imageFormat)
+        {
+            Directory.CreateDirectory(folder);
+            RapidThreadedImageSaver saver = new RapidThreadedImageSaver();
+            saver.exifDescriptionWithoutDateTime = ImageDescription.captureImageDescription(E_LED.NONE, null);
+            if (saver.Start(folder, fileNameRoot, imageFormat))
+            {
+                m_videoSaver = saver;
+                m_videoStartTime = DateTime.Now;
+                m_videoFrameCount = 0;
+            }
+        }
+
+        public void stopVideoCapture()
+        {
+            if (m_videoSaver != null)
+            {
+                double seconds = Math.Max(0.001, (DateTime.Now - m_videoStartTime).TotalSeconds);
+                m_videoSaver.Stop((float)(m_videoFrameCount / seconds));
+                m_videoSaver = null;
+            }
+        }
+
+        protected DateTime m_videoStartTime;
+        protected int m_videoFrameCount;
+
+        #endregion
+
+        private void theAutoSnapTimer_Tick(object sender, EventArgs e)
+        {
+            // One tick, one step: the controllers restart the timer when they want another.
+            theAutoSnapTimer.Stop();
+            if (m_protocolRunner.running)
+            {
+                m_protocolRunner.nextStep();
+            }
+        }
+
+        /// <summary>
+        /// Takes a frame from the camera, feeds the auto-focus, and shows it.
+        /// </summary>
+        protected void showNextFrame()
+        {
+            int side = Globals.s32ImageSidePixelCount;
+            Bitmap frame = Globals.lumaUsb.GetFrame(side);
+            copyFrameBuffer(frame);
+            focusQualityValue = m_focusSharpnessCalculator.calculateFocusQuality(m_frameBuffer, side, side);
+            if (autoFocusController.enabled && autoFocusController.atTargetPosition())
+            {
+                float zPositionMillimeters = 0;
+                if (autoFocusController.process(focusQualityValue, ref zPositionMillimeters))
+                {
+                    m_focusEndTime = DateTime.Now;
+                }
+            }
+            if (m_videoSaver != null)
+            {
+                m_videoSaver.AddBitmapFrame(new Bitmap(frame));
+                m_videoFrameCount++;
+            }
+            Image old = pictureBox.Image;
+            pictureBox.Image = frame;
+            if (old != null)
+            {
+                old.Dispose();
+            }
+        }
+
+        /// <summary>Copies the frame's 3-byte pixels, row after row, into m_frameBuffer.</summary>
+        protected void copyFrameBuffer(Bitmap frame)
+        {
+            int rowBytes = frame.Width * 3;
+            if (m_frameBuffer.Length != rowBytes * frame.Height)
+            {
+                m_frameBuffer = new byte[rowBytes * frame.Height];
+            }
+            BitmapData data = frame.LockBits(new Rectangle(0, 0, frame.Width, frame.Height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+            for (int y = 0; y < frame.Height; ++y)
+            {
+                Marshal.Copy(new IntPtr(data.Scan0.ToInt64() + (long)y * data.Stride), m_frameBuffer, y * rowBytes, rowBytes);
+            }
+            frame.UnlockBits(data);
+        }
+    }
+}

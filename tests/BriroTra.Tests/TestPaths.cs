@@ -1,0 +1,42 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+namespace BriroTra.Tests
+{
+    /// <summary>Finds the repository's folders and starts the built programs under Mono.</summary>
+    static class TestPaths
+    {
+        public static string RepoRoot
+        {
+            get
+            {
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                while (!Directory.Exists(Path.Combine(dir, "stubs", "devices")))
+                {
+                    dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+                }
+                return dir;
+            }
+        }
+
+        public static string NewTempFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "brirotra-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>Starts an exe of the test's output folder with mono in workingFolder.</summary>
+        public static Process StartExe(string exeName, string workingFolder, string arguments)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exeName) + "\" " + arguments);
+            info.UseShellExecute = false;
+            info.WorkingDirectory = workingFolder;
+            info.RedirectStandardOutput = true;
+            info.RedirectStandardError = true;
+            info.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(RepoRoot, "stubs", "registry");
+            return Process.Start(info);
+        }
+    }
+}
