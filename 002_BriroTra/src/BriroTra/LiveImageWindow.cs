@@ -190,6 +190,26 @@ namespace BriroTra
             parms.image.Dispose();
         }
 
+        /// <summary>
+        /// Saves the live image into the manual single-channel folder, named from the file name
+        /// root and the time, in the default image format. Returns the path.
+        /// </summary>
+        public string snapImage()
+        {
+            DateTime now = DateTime.Now;
+            BmapSaveFunctionParameters parms = new BmapSaveFunctionParameters();
+            parms.playSound = Globals.audioFeedbackForManualImageSnap;
+            parms.showSaveDialogBox = false;
+            parms.image = pictureBox.Image;
+            parms.strFormat = Globals.imageFormatDefault;
+            parms.strExifDescription = ImageDescription.completeExifImageDescription(now, "Manual capture");
+            string path = Path.Combine(Globals.strOnDemandSingleChannelFolder,
+                string.Format("{0}_{1}{2}", Globals.filenameRoot, now.ToString("yyyyMMdd_HHmmssfff"), ImageFileNaming.imageFormatToExtension(Globals.imageFormatDefault)));
+            saveBitmap(parms, 0, path, string.Empty, string.Empty);
+            Globals.strLastMauallyCapturedPathFile = path;
+            return path;
+        }
+
         public void startVideoCapture(string folder, string fileNameRoot, string imageFormat)
         {
             Directory.CreateDirectory(folder);
