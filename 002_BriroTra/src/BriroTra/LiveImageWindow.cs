@@ -51,6 +51,11 @@ namespace BriroTra
             Globals.lumaUsb = new LumaUSB_ns.LumaUSB(Globals.CyUsb, Globals.stageController);
             Globals.ynMicroscopeActive = true;
 
+            // Each part of the window adds its own menu entries.
+            addCaptureMenu();
+            addProtocolMenu();
+            addStageMenu();
+
             theAutoSnapTimer.Tick += theAutoSnapTimer_Tick;
             m_frameTimer.Interval = 100;
             m_frameTimer.Tick += delegate { showNextFrame(); };
@@ -237,6 +242,10 @@ namespace BriroTra
         protected int m_videoFrameCount;
 
         #endregion
+
+        partial void addCaptureMenu();
+        partial void addProtocolMenu();
+        partial void addStageMenu();
 
         private void theAutoSnapTimer_Tick(object sender, EventArgs e)
         {
