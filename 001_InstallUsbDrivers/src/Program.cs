@@ -15,7 +15,7 @@ namespace InstallUsbDrivers
         static void Main(string[] args)
         {
             // Open the results file immediately, no matter what happens below, there will be a file that describes what happened.
-            var swResults = new StreamWriter(args[0] + @"\UsbInstallResults.txt");
+            var swResults = new StreamWriter(args[0] + Path.DirectorySeparatorChar + "UsbInstallResults.txt");
             try
             {
                 var now = DateTime.Now;
@@ -26,10 +26,11 @@ namespace InstallUsbDrivers
 
                 // Install the LibUsbK drivers.
                 {
-                    // The path is wrapped in quotes so a folder containing spaces still reaches
-                    // Process.Start as a single file name.
-                    var fileName = string.Format("\"{0}Drivers\\LumaScope_USB_Driver_PID1004\\InstallDriver.exe\"", args[0]);
-                    swResults.WriteLine(string.Format("Installing LibUsbK USB driver (PID = 1004), path = {0}.", fileName));
+                    // Process.Start takes the whole path as the file name, so a folder containing
+                    // spaces needs no quotes (Mono's shell execute refuses a quoted name); the log
+                    // shows the path in quotes.
+                    var fileName = string.Format("{0}Drivers{1}LumaScope_USB_Driver_PID1004{1}InstallDriver.exe", args[0], Path.DirectorySeparatorChar);
+                    swResults.WriteLine(string.Format("Installing LibUsbK USB driver (PID = 1004), path = \"{0}\".", fileName));
                     // Flushing before launching the installer leaves the step on disk even if the
                     // process hangs or the program is killed while waiting.
                     swResults.Flush();
@@ -42,8 +43,8 @@ namespace InstallUsbDrivers
                     swResults.WriteLine(logMsg);
                 }
                 {
-                    var fileName = string.Format("\"{0}Drivers\\LumaScope_USB_Driver_PID8613\\InstallDriver.exe\"", args[0]);
-                    swResults.WriteLine(string.Format("Installing LibUsbK USB driver (PID = 8613), path = {0}.", fileName));
+                    var fileName = string.Format("{0}Drivers{1}LumaScope_USB_Driver_PID8613{1}InstallDriver.exe", args[0], Path.DirectorySeparatorChar);
+                    swResults.WriteLine(string.Format("Installing LibUsbK USB driver (PID = 8613), path = \"{0}\".", fileName));
                     var proc = Process.Start(fileName);
                     proc.WaitForExit();
                     var exitCode = proc.ExitCode;
@@ -60,8 +61,8 @@ namespace InstallUsbDrivers
                     // read.
                     proc.StartInfo.RedirectStandardOutput = true;
                     proc.StartInfo.RedirectStandardError = true;
-                    proc.StartInfo.FileName = string.Format("{0}Drivers\\Trinamic\\pnputil.exe", args[0]);
-                    var infPath = string.Format("{0}Drivers\\Trinamic\\Trinamic.inf", args[0]);
+                    proc.StartInfo.FileName = string.Format("{0}Drivers{1}Trinamic{1}pnputil.exe", args[0], Path.DirectorySeparatorChar);
+                    var infPath = string.Format("{0}Drivers{1}Trinamic{1}Trinamic.inf", args[0], Path.DirectorySeparatorChar);
                     proc.StartInfo.Arguments = string.Format(" -a \"{0}\"", infPath);
                     var logMsg = "Trinamic driver installation command line: " + proc.StartInfo.Arguments;
                     swResults.WriteLine(logMsg);
