@@ -47,6 +47,12 @@ namespace BriroTra
                 LiveImageWindow liveImageWindow = new LiveImageWindow();
                 liveImageWindow.MdiParent = this;
                 liveImageWindow.Show();
+                if (Globals.ynHttpServerAutoStart)
+                {
+                    Globals.httpServer = new Http.ServerClass(liveImageWindow);
+                    Globals.httpServer.Start();
+                    FormClosed += delegate { Globals.httpServer.Stop(); };
+                }
             }
         }
 
