@@ -21,10 +21,10 @@ namespace BriroTra.Http
             DateTime s32Time = new DateTime(2000, 1, 1);
             foreach (FileInfo finfoFile in finfoFiles)
             {
-                if (finfoFile.LastAccessTime > s32Time)
+                if (finfoFile.LastWriteTime > s32Time)
                 {
                     strFile = finfoFile.FullName;
-                    s32Time = finfoFile.LastAccessTime;
+                    s32Time = finfoFile.LastWriteTime;
                 }
             }
             return strFile;
