@@ -78,16 +78,16 @@ namespace BriroTra
             SizeF fontSize = gr.MeasureString(displayText, font);
             int width = 0;
 
-            // The bar length in pixels is the bar's share of the field of view across a 1200-pixel
-            // frame. For example, 0.1 mm with fov 0.6 gives 200 px. fov must be non-zero and in
-            // the same unit as the bar width.
+            // The bar length in pixels is the bar's share of the field of view across the frame.
+            // For example, 0.1 mm with fov 0.6 on a 1200-pixel frame gives 200 px. fov must be
+            // non-zero and in the same unit as the bar width.
             if(BriroTra.Properties.Settings.Default.lumascopeVersion == 3 || BriroTra.Properties.Settings.Default.lumascopeVersion == 2)    // LS620, LS620M, LSIII
             {
-                width = (int)(scaleBarWidthMillimeters * 1200.0 / fov); //1200 is the number of pixels on the frame.
+                width = (int)(scaleBarWidthMillimeters * bmap.Width / fov);
             }
             else // LS600 and 620LC
             {
-                width = (int)(scaleBarWidthMillimeters * 1200.0 / fov); //1200 is the number of pixels on the frame.
+                width = (int)(scaleBarWidthMillimeters * bmap.Width / fov);
             }
 
             int height = 0;

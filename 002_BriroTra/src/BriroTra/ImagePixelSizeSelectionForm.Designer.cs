@@ -44,7 +44,7 @@ namespace BriroTra
             // 
             // changeImageSizeButton
             // 
-            this.changeImageSizeButton.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.changeImageSizeButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.changeImageSizeButton.Location = new System.Drawing.Point(99, 138);
             this.changeImageSizeButton.Name = "changeImageSizeButton";
             this.changeImageSizeButton.Size = new System.Drawing.Size(75, 23);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -33,14 +34,43 @@ namespace BriroTra
         protected byte[] m_frameBuffer = new byte[0];
         protected DateTime m_focusStartTime = DateTime.MinValue;
         protected DateTime m_focusEndTime = DateTime.MinValue;
+        protected Panel m_imagePanel = new Panel();
+        protected StatusStrip m_statusStrip = new StatusStrip();
+        protected ToolStripStatusLabel m_frameRateLabel = new ToolStripStatusLabel();
+        protected ToolStripStatusLabel m_messageLabel = new ToolStripStatusLabel();
+        ImageDataRate m_imageDataRate = new ImageDataRate(10);
+        protected DateTime m_lastFrameTime = DateTime.MinValue;
+        protected ManualGainExposureIlluminationImageForm m_gainExposureForm;
+        /// <summary>Hot pixels of the map for frames of side m_hotPixelMapSide (-1: to be read).</summary>
+        protected List<Point> m_hotPixels = new List<Point>();
+        protected int m_hotPixelMapSide = -1;
 
         public LiveImageWindow()
         {
             Text = "Live Image Window";
             pictureBox.Dock = DockStyle.Fill;
             pictureBox.BackColor = Color.Black;
-            Controls.Add(pictureBox);
+            m_imagePanel.Dock = DockStyle.Fill;
+            m_imagePanel.AutoScroll = true;
+            m_imagePanel.Controls.Add(pictureBox);
+            Controls.Add(m_imagePanel);
+            m_statusStrip.Items.Add(m_frameRateLabel);
+            m_statusStrip.Items.Add(m_messageLabel);
+            m_statusStrip.Visible = Globals.ynMicroscopeStatusStrip;
+            Controls.Add(m_statusStrip);
             Controls.Add(m_menu);
+            // Globals.strMicroXYWH is "X,Y,W,H,state", kept like the main window's.
+            string[] astrXYWH = Globals.strMicroXYWH.Split(',');
+            if (astrXYWH.Length > 3)
+            {
+                StartPosition = FormStartPosition.Manual;
+                Bounds = new Rectangle(Convert.ToInt32(astrXYWH[0]), Convert.ToInt32(astrXYWH[1]),
+                                       Convert.ToInt32(astrXYWH[2]), Convert.ToInt32(astrXYWH[3]));
+            }
+            if (astrXYWH.Length > 4 && astrXYWH[4] == "Max")
+            {
+                WindowState = FormWindowState.Maximized;
+            }
             MainMenuStrip = m_menu;
 
             manualMicroscopeParameters = new ManualMicroscopeParameters();
@@ -49,6 +79,10 @@ namespace BriroTra
 
             Globals.CyUsb = new UsbClass();
             Globals.lumaUsb = new LumaUSB_ns.LumaUSB(Globals.CyUsb, Globals.stageController);
+            // The saved master gain and exposure override the manual defaults.
+            manualMicroscopeParameters.masterLedGain = Globals.s32M600Gain;
+            manualMicroscopeParameters.masterLedExposure = Globals.s32AptinaShutterWidthLower;
+            ManualGainExposureIlluminationImageForm.applyToBoard(manualMicroscopeParameters);
             Globals.ynMicroscopeActive = true;
 
             // Each part of the window adds its own menu entries.
@@ -64,6 +98,10 @@ namespace BriroTra
             {
                 m_frameTimer.Stop();
                 theAutoSnapTimer.Stop();
+                stopVideoCapture();
+                Rectangle rect = (WindowState == FormWindowState.Normal) ? Bounds : RestoreBounds;
+                Globals.strMicroXYWH = String.Format("{0},{1},{2},{3},{4}", rect.X, rect.Y, rect.Width, rect.Height,
+                                                    WindowState == FormWindowState.Maximized ? "Max" : "Norm");
                 Globals.ynMicroscopeActive = false;
             };
             Program.Log(2100, "Live image window opened");
@@ -186,7 +224,9 @@ namespace BriroTra
                 Bitmap thumbnail = ImageLibClass.createThumbnail(path, 160, 160);
                 if (thumbnail != null)
                 {
-                    thumbnail.Save(ImageFileNaming.createThumbnailPath(path), ImageFormat.Jpeg);
+                    string thumbnailPath = ImageFileNaming.createThumbnailPath(path);
+                    Directory.CreateDirectory(Path.GetDirectoryName(thumbnailPath));
+                    thumbnail.Save(thumbnailPath, ImageFormat.Jpeg);
                     thumbnail.Dispose();
                 }
                 Globals.strLastCapturePathFile = path;
@@ -258,12 +298,17 @@ namespace BriroTra
         }
 
         /// <summary>
-        /// Takes a frame from the camera, feeds the auto-focus, and shows it.
+        /// Takes a frame from the camera, removes its hot pixels, feeds the auto-focus and auto-gain
+        /// with it, then rotates, colours and labels it as the settings say, and shows it.
         /// </summary>
-        protected void showNextFrame()
+        protected internal void showNextFrame()
         {
             int side = Globals.s32ImageSidePixelCount;
             Bitmap frame = Globals.lumaUsb.GetFrame(side);
+            if (Globals.hotPixelRemoval)
+            {
+                removeHotPixels(frame);
+            }
             copyFrameBuffer(frame);
             focusQualityValue = m_focusSharpnessCalculator.calculateFocusQuality(m_frameBuffer, side, side);
             if (autoFocusController.enabled && autoFocusController.atTargetPosition())
@@ -274,17 +319,128 @@ namespace BriroTra
                     m_focusEndTime = DateTime.Now;
                 }
             }
+            // Auto-gain pauses while a composite or a protocol sets gain and exposure.
+            bool autoGain = m_gainExposureForm != null && !m_gainExposureForm.IsDisposed && m_gainExposureForm.autoGainEnabled
+                            && m_compositeImageCreation == null && !m_protocolRunner.running;
+            if (autoGain)
+            {
+                m_gainExposureForm.adjustGain(m_frameBuffer);
+            }
+            if (Globals.s32ImageRotation == 1)
+            {
+                frame.RotateFlip(RotateFlipType.Rotate180FlipNone);
+            }
+            if (Globals.ynEnableFalseColoring && Globals.gSingleColorSelected != Globals.SingleFalseColor.SINGLE_FALSE_COLOR_NONE)
+            {
+                falseColor(frame);
+            }
+            if (Globals.timeStampLabelEnable)
+            {
+                ImageLabeling.AddTimeStamp(frame);
+            }
+            ObjectiveLensItem objective = new ObjectiveLensItem(Globals.selectedObjective);
+            if (Globals.displayScaleBar && objective.objectiveFieldOfView > 0 && objective.objectiveImageSize > 0)
+            {
+                ImageLabeling.ShowScaleBar(frame, Globals.scaleBarWidthMillimeters, objective.objectiveMagnification,
+                    objective.objectiveFieldOfView * side / objective.objectiveImageSize, Globals.scaleBarColor, Globals.displayObjectivePowerWithScaleBar);
+            }
+            if (Globals.showAutoFocusRegion)
+            {
+                int margin = side / FocusSharpnessCalculator.FOCUS_REGION_MARGIN_FRACTION;
+                ImageLabeling.ShowFocusRegion(frame, margin, margin, side - 2 * margin, side - 2 * margin);
+            }
+            if (autoGain)
+            {
+                ImageLabeling.displayAveragePixelIntensity(frame, m_gainExposureForm.averagePixelIntensity);
+            }
             if (m_videoSaver != null)
             {
                 m_videoSaver.AddBitmapFrame(new Bitmap(frame));
                 m_videoFrameCount++;
             }
+            showFrameRate(frame, autoGain ? string.Format(", average pixel intensity {0}", m_gainExposureForm.averagePixelIntensity) : "");
+            pictureBox.SizeMode = Globals.ynFitToScreen ? PictureBoxSizeMode.Zoom : PictureBoxSizeMode.AutoSize;
+            pictureBox.Dock = Globals.ynFitToScreen ? DockStyle.Fill : DockStyle.None;
             Image old = pictureBox.Image;
             pictureBox.Image = frame;
             if (old != null)
             {
                 old.Dispose();
             }
+        }
+
+        /// <summary>Shows the average frame and data rates of the last ten frames, then more.</summary>
+        protected void showFrameRate(Bitmap frame, string more)
+        {
+            DateTime now = DateTime.Now;
+            double seconds = (now - m_lastFrameTime).TotalSeconds;
+            m_lastFrameTime = now;
+            if (seconds <= 0 || seconds > 10)
+            {
+                return;
+            }
+            m_imageDataRate.AddFrameRateSample((float)(1 / seconds));
+            m_imageDataRate.AddBytesPerSecondSample((ulong)(frame.Width * frame.Height * 3 / seconds));
+            m_frameRateLabel.Text = string.Format("{0:F1} frames/s, {1:F1} MB/s, {2}x{3}{4}", m_imageDataRate.GetAverageFrameRate(),
+                m_imageDataRate.GetAverageBytesPerSecond() / 1e6, frame.Width, frame.Height, more);
+        }
+
+        /// <summary>Replaces each pixel of the hot-pixel map for this frame size by the mean of its row neighbours.</summary>
+        protected void removeHotPixels(Bitmap frame)
+        {
+            if (m_hotPixelMapSide != frame.Width)
+            {
+                m_hotPixels = readHotPixelMap(HotPixelFilePath.hotPixelMapPath(frame.Width));
+                m_hotPixelMapSide = frame.Width;
+            }
+            foreach (Point p in m_hotPixels)
+            {
+                if (p.X < frame.Width && p.Y < frame.Height)
+                {
+                    Color left = frame.GetPixel(Math.Max(0, p.X - 1), p.Y);
+                    Color right = frame.GetPixel(Math.Min(frame.Width - 1, p.X + 1), p.Y);
+                    frame.SetPixel(p.X, p.Y, Color.FromArgb((left.R + right.R) / 2, (left.G + right.G) / 2, (left.B + right.B) / 2));
+                }
+            }
+        }
+
+        /// <summary>The points of a hot-pixel map, one "x,y" a line; none when there is no map.</summary>
+        protected static List<Point> readHotPixelMap(string path)
+        {
+            List<Point> points = new List<Point>();
+            if (File.Exists(path))
+            {
+                foreach (string line in File.ReadAllLines(path))
+                {
+                    string[] xy = line.Split(',');
+                    if (xy.Length == 2)
+                    {
+                        points.Add(new Point(int.Parse(xy[0]), int.Parse(xy[1])));
+                    }
+                }
+            }
+            return points;
+        }
+
+        /// <summary>Shows the brightest channel of each pixel in the colour of Globals.gSingleColorSelected only.</summary>
+        protected static void falseColor(Bitmap frame)
+        {
+            int channel = Globals.gSingleColorSelected == Globals.SingleFalseColor.SINGLE_FALSE_COLOR_BLUE ? 0
+                        : Globals.gSingleColorSelected == Globals.SingleFalseColor.SINGLE_FALSE_COLOR_GREEN ? 1 : 2;
+            BitmapData data = frame.LockBits(new Rectangle(0, 0, frame.Width, frame.Height), ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
+            byte[] pixels = new byte[data.Stride * frame.Height];
+            Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
+            for (int y = 0; y < frame.Height; ++y)
+            {
+                for (int o = y * data.Stride, end = o + frame.Width * 3; o < end; o += 3)
+                {
+                    byte v = Math.Max(pixels[o], Math.Max(pixels[o + 1], pixels[o + 2]));
+                    pixels[o] = pixels[o + 1] = pixels[o + 2] = 0;
+                    pixels[o + channel] = v;
+                }
+            }
+            Marshal.Copy(pixels, 0, data.Scan0, pixels.Length);
+            frame.UnlockBits(data);
         }
 
         /// <summary>Copies the frame's 3-byte pixels, row after row, into m_frameBuffer.</summary>

@@ -1,0 +1,157 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BriroTra.Tests
+{
+    /// <summary>The live window's capture jobs on the camera and board stand-ins, in a fresh data root each.</summary>
+    public class LiveImageTests
+    {
+        static LiveImageWindow openWindow()
+        {
+            Directory.SetCurrentDirectory(TestPaths.NewTempFolder());
+            Globals.s32ImageSidePixelCount = 512;
+            Globals.s32ImageRotation = 0;
+            Globals.filenameRoot = "LiveTest";
+            Globals.imageFormatDefault = "Tiff";
+            LiveImageWindow window = new LiveImageWindow();
+            window.Show();
+            return window;
+        }
+
+        /// <summary>Share of the colour bytes of a raw camera frame at 255.</summary>
+        static double saturatedShare()
+        {
+            using (Bitmap frame = Globals.lumaUsb.GetFrame(512))
+            {
+                BitmapData data = frame.LockBits(new Rectangle(0, 0, 512, 512), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+                byte[] bytes = new byte[data.Stride * 512];
+                Marshal.Copy(data.Scan0, bytes, 0, bytes.Length);
+                frame.UnlockBits(data);
+                return bytes.Count(b => b == 255) / (double)bytes.Length;
+            }
+        }
+
+        [Fact]
+        public void SnapWritesTheNamedImageAndItsThumbnail()
+        {
+            LiveImageWindow window = openWindow();
+            window.showNextFrame();
+            string path = window.snapImage();
+            window.Close();
+            Assert.StartsWith(Path.Combine(Globals.strOnDemandSingleChannelFolder, "LiveTest_"), path);
+            Assert.EndsWith(".tif", path);
+            Assert.True(File.Exists(path));
+            Assert.True(File.Exists(Path.Combine(Globals.strOnDemandSingleChannelFolder, "thumbnail", Path.GetFileNameWithoutExtension(path) + ".thumbnail.tif")));
+            Assert.Equal(path, Globals.strLastCapturePathFile);
+        }
+
+        [Fact]
+        public void TwoChannelCompositeIsWrittenAndTheManualLightComesBack()
+        {
+            LiveImageWindow window = openWindow();
+            Globals.ynCompositeColorCaptureLedsActiveF1 = true;
+            Globals.ynCompositeColorCaptureLedsActiveF2 = true;
+            Globals.ynCompositeColorCaptureLedsActiveF3 = false;
+            Globals.ynCompositeColorCaptureLedsActiveWhite = false;
+            Globals.strCompositeColorFormatDefault = "Tiff";
+            Globals.decCompositeColorLedOnTimeSecs = 0.3m;
+            Globals.strLastCapturePathFile = "";
+            window.startComposite();
+            for (DateTime end = DateTime.Now.AddSeconds(30); !Globals.strLastCapturePathFile.Contains("Composite") && DateTime.Now < end; )
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            window.Close();
+            string[] files = Directory.GetFiles(Globals.strOnDemandCompositeFolder).Select(Path.GetFileName).OrderBy(f => f).ToArray();
+            Assert.Equal(3, files.Length);
+            Assert.Matches(@"^LiveTest_Composite_.*\.tif$", files[0]);
+            Assert.Matches(@"^LiveTest_F1_Composite_.*\.tif$", files[1]);
+            Assert.Matches(@"^LiveTest_F2_Composite_.*\.tif$", files[2]);
+            Assert.Equal(Path.Combine(Globals.strOnDemandCompositeFolder, files[0]), Globals.strLastCapturePathFile);
+            Assert.Equal(0, Globals.CyUsb.LitIntensity(E_LED.F1) + Globals.CyUsb.LitIntensity(E_LED.F2));
+        }
+
+        [Fact]
+        public void ShortVideoWritesNumberedFramesAndTheAviSynthScript()
+        {
+            LiveImageWindow window = openWindow();
+            string folder = Path.Combine(Globals.strOnDemandVideoFolder, "clip");
+            window.startVideoCapture(folder, "Clip", "Tiff");
+            Assert.True(window.recordingVideo);
+            for (int i = 0; i < 5; ++i)
+            {
+                window.showNextFrame();
+            }
+            window.stopVideoCapture();
+            window.Close();
+            Assert.False(window.recordingVideo);
+            Assert.Equal(new[] { "Clip.avs", "Clip_000000.tif", "Clip_000001.tif", "Clip_000002.tif", "Clip_000003.tif", "Clip_000004.tif" },
+                Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f, StringComparer.Ordinal).ToArray());
+            Assert.Contains("ImageSource( \"Clip_%06d.tif\", start = 0, end = 4,", File.ReadAllText(Path.Combine(folder, "Clip.avs")));
+        }
+
+        [Fact]
+        public void AutoGainBringsASaturatedImageBelowSaturation()
+        {
+            LiveImageWindow window = openWindow();
+            window.showGainExposureIlluminationForm();
+            Form form = window.OwnedForms.OfType<ManualGainExposureIlluminationImageForm>().Single();
+            Func<string, Control> control = name => form.Controls.Find(name, true).Single();
+            ((NumericUpDown)control("whiteLedIllumination")).Value = 255;
+            ((CheckBox)control("whiteLedCheckBox")).Checked = true;
+            ((NumericUpDown)control("gainUpDown")).Value = 40;
+            ((NumericUpDown)control("exposureUpDown")).Value = 1900;
+            Assert.True(saturatedShare() > 0.5);
+            ((CheckBox)control("autoGainCheckBox")).Checked = true;
+            for (int i = 0; i < 200 && saturatedShare() > 0.001; ++i)
+            {
+                window.showNextFrame();
+            }
+            double share = saturatedShare();
+            window.Close();
+            Assert.True(share <= 0.001, "still saturated: " + share);
+            Assert.Equal(Globals.CyUsb.m_u8MasterGain, window.manualMicroscopeParameters.whiteLedGain);
+            Assert.Equal(Globals.CyUsb.ExposureSteps, window.manualMicroscopeParameters.masterLedExposure);
+        }
+
+        [Fact]
+        public void HotPixelDetectionMapsTheStandInsHotPixelsAndTheLiveImageLosesThem()
+        {
+            LiveImageWindow window = openWindow();
+            try
+            {
+                Assert.Equal(5, window.detectHotPixels(100));
+                string[] expected = LumaUSB_ns.LumaUSB.HotPixelFractions.Select(f => string.Format("{0},{1}", (int)(f.X * 512), (int)(f.Y * 512))).OrderBy(s => s).ToArray();
+                Assert.Equal(expected, File.ReadAllLines(HotPixelFilePath.hotPixelMapPath(512)).OrderBy(s => s).ToArray());
+                Assert.EndsWith(Path.Combine("PixelMapFiles", "hot_pixel_map_512x512.txt"), HotPixelFilePath.hotPixelMapPath(512));
+                window.showNextFrame();
+                Bitmap shown = (Bitmap)window.pictureBox.Image;
+                Assert.Equal(Color.FromArgb(0, 0, 0).ToArgb(), shown.GetPixel(64, 128).ToArgb());
+            }
+            finally
+            {
+                window.Close();
+                Globals.hotPixelRemoval = false;
+            }
+        }
+
+        [Fact]
+        public void ScaleBarLengthIsItsShareOfTheFieldOfViewAcrossTheFrame()
+        {
+            using (Bitmap frame = new Bitmap(400, 400, PixelFormat.Format24bppRgb))
+            {
+                ImageLabeling.ShowScaleBar(frame, 0.1f, 10, 0.4f, Color.White, false);
+                int row = Enumerable.Range(0, 400).Last(y => frame.GetPixel(399 - 60, y).R == 255);
+                Assert.Equal(100, Enumerable.Range(0, 400).Count(x => frame.GetPixel(x, row).R == 255));
+            }
+        }
+    }
+}
