@@ -13,8 +13,7 @@ namespace BriroTra
         }
 
         /// <summary>
-        /// Joins the file name onto Globals.pixelMapFolder with a backslash, giving a Windows-style
-        /// path.
+        /// Joins the file name onto Globals.pixelMapFolder with the platform's separator.
         /// </summary>
         static public string hotPixelMapPath(int imageFrameSize)
         {
