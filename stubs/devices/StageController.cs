@@ -16,7 +16,9 @@ namespace LandezaStage
         static readonly Stopwatch s_clock = Stopwatch.StartNew();
         readonly Axis m_x = new Axis(XYMillimetersPerSecond), m_y = new Axis(XYMillimetersPerSecond), m_z = new Axis(ZMillimetersPerSecond);
         StreamWriter m_log, m_errorLog;
-        bool m_initialized;
+        bool m_initialized, m_homed;
+        double m_homingStart;
+        public const double HomingSeconds = 0.5;
 
         /// <summary>One axis: a move from m_from to m_to that started at m_start and lasts m_seconds.</summary>
         sealed class Axis
@@ -66,13 +68,14 @@ namespace LandezaStage
         public bool OneStepInitialization(out string msg)
         {
             m_x.MoveTo(0); m_y.MoveTo(0); m_z.MoveTo(0);
-            m_initialized = true;
+            m_initialized = true; m_homed = false; m_homingStart = s_clock.Elapsed.TotalSeconds;
             msg = "Stage initialization started: homing X, Y and Z to 0 mm.";
             Write(m_log, msg);
             return true;
         }
 
-        public bool OneStepInitializationComplete() => m_initialized && m_x.Done && m_y.Done && m_z.Done;
+        /// <summary>True from the end of homing (which takes at least HomingSeconds) on, whatever moves follow.</summary>
+        public bool OneStepInitializationComplete() => m_homed || (m_homed = m_initialized && m_x.Done && m_y.Done && m_z.Done && s_clock.Elapsed.TotalSeconds - m_homingStart >= HomingSeconds);
 
         bool Move(Axis axis, string name, float mm)
         {
