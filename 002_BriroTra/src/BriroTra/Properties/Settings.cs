@@ -8,6 +8,21 @@ namespace BriroTra.Properties
     {
         private static Settings defaultInstance = (Settings)global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings());
 
+        /// <summary>
+        /// Mono's settings provider saves a setting that was neither read nor set as an empty value
+        /// and then holds it empty in memory, so each one is set to itself before a save.
+        /// </summary>
+        public Settings()
+        {
+            SettingsSaving += delegate
+            {
+                foreach (global::System.Configuration.SettingsProperty property in Properties)
+                {
+                    this[property.Name] = this[property.Name];
+                }
+            };
+        }
+
         public static Settings Default
         {
             get { return defaultInstance; }
