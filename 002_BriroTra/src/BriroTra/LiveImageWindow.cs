@@ -11,7 +11,8 @@ namespace BriroTra
     /// <summary>
     /// The live microscope window. It owns the camera and LED board, shows their frames, saves
     /// snapshots and videos, runs the auto-focus on the live frames, and drives a running protocol
-    /// through theAutoSnapTimer: each tick is one ProtocolRunner.nextStep().
+    /// through theAutoSnapTimer: each tick is one ProtocolRunner.nextStep() (or, for a z-map, one
+    /// ZMapRunner.nextStep()).
     /// </summary>
     public partial class LiveImageWindow : Form
     {
@@ -254,6 +255,10 @@ namespace BriroTra
             if (m_protocolRunner.running)
             {
                 m_protocolRunner.nextStep();
+            }
+            else if (zMapRunner != null && zMapRunner.running)
+            {
+                zMapRunner.nextStep();
             }
         }
 

@@ -345,6 +345,9 @@ namespace BriroTra
                     }
                 }
 
+                // The ROI editor (opened from the stage panel too) reads and moves this stage.
+                ManualStageControlForm.connectROIEditorToStage(ROIEditor.GetInstance());
+
                 //  read in a file placed in app folder;
                 String CameraLogo = Path.Combine(Globals.strAppPath, "Property.jpg");
                 if (File.Exists(CameraLogo))

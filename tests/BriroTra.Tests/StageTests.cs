@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BriroTra.ProtocolStage;
+using MicroPlateView;
+using Xunit;
+
+namespace BriroTra.Tests
+{
+    public class StageTests
+    {
+        static readonly float FocusZ = LumaUSB_ns.LumaUSB.FocusZMillimeters;
+
+        static Control find(Control parent, Func<Control, bool> match)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                Control found = match(child) ? child : find(child, match);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        static Button button(Control parent, string text)
+        {
+            return (Button)find(parent, c => c is Button && c.Text == text);
+        }
+
+        /// <summary>Pumps the UI until done() or the time limit; returns done().</summary>
+        static bool pump(Func<bool> done, double seconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            return done();
+        }
+
+        static bool stageStopped()
+        {
+            return Globals.stageController.xReachedCommandedPosition() && Globals.stageController.yReachedCommandedPosition() && Globals.stageController.zReachedCommandedPosition();
+        }
+
+        static float stageZ()
+        {
+            float z = 0;
+            Globals.stageController.GetAbsoluteZPositionMillimeters(ref z);
+            return z;
+        }
+
+        /// <summary>The live window with white light on, so its frames show the scene.</summary>
+        static LiveImageWindow newLitLiveImageWindow()
+        {
+            LiveImageWindow window = new LiveImageWindow();
+            window.Show();
+            Globals.CyUsb.SetLedIntensity(E_LED.WHITE, 255);
+            Globals.CyUsb.ExposureSet(1500);
+            return window;
+        }
+
+        /// <summary>Writes a 96-well plate and selects an objective (20 µm first step, 5 µm last).</summary>
+        static string writePlateAndObjective()
+        {
+            Directory.CreateDirectory(Globals.labwareFolder);
+            Directory.CreateDirectory(Globals.objectiveFolder);
+            Directory.CreateDirectory(Globals.zMapFolder);
+            MicroPlateParameters plate = new MicroPlateParameters() { name = "Test 96", rowCount = 8, columnCount = 12, rowOffsetMillimeters = 11.24f, columnOffsetMillimeters = 14.38f, distanceBetweenWellsMillimeters = 9f, wellDiameterMillimeters = 6.4f };
+            string platePath = Path.Combine(Globals.labwareFolder, "StageTest96.ELF");
+            plate.SaveMicroplateParamsToFile(platePath);
+            ObjectiveLensItem objective = new ObjectiveLensItem(10f, "StageTest", 2.0f, 1024, 0.25f, 0.02f, 0.005f);
+            File.Delete(ObjectiveLenPersistence.path);
+            ObjectiveLenPersistence.serializeListToXmlFile(new List<ObjectiveLensItem> { objective }, ObjectiveLenPersistence.path);
+            Globals.selectedObjective = objective.formatForPersistence();
+            return platePath;
+        }
+
+        [Fact]
+        public void AutofocusFromAnOutOfFocusZEndsNearTheFocusZ()
+        {
+            LiveImageWindow window = newLitLiveImageWindow();
+            ManualStageControlForm form = new ManualStageControlForm(window);
+            form.Show();
+            try
+            {
+                Globals.stageController.MoveZStageToAbsolutePositionMillimeters(4.0f);
+                Assert.True(pump(stageStopped, 5));
+
+                button(form, "Autofocus").PerformClick();
+                Assert.True(window.autoFocusController.enabled);
+                Assert.True(pump(() => window.autoFocusController.atFinalTargetPosition(), 30));
+
+                Assert.Equal(AutoFocusTerminationReason.REACHED_MIN_RESOLUTION, window.autoFocusController.autoFocusStatistics.terminationReason);
+                Assert.InRange(stageZ(), FocusZ - 0.005f, FocusZ + 0.005f);
+            }
+            finally
+            {
+                form.Close();
+                window.Close();
+            }
+        }
+
+        [Fact]
+        public void ZMapOverTwoWellsWritesTheFocusZOfEach()
+        {
+            string platePath = writePlateAndObjective();
+            string zMapPath = Path.Combine(Globals.zMapFolder, "StageTest.zmp");
+            File.Delete(zMapPath);
+            LiveImageWindow window = newLitLiveImageWindow();
+            ManualStageControlForm form = new ManualStageControlForm(window);
+            form.Show();
+            try
+            {
+                form.startZMapping(platePath, new List<WellAnalysis> { new WellAnalysis(0, 0), new WellAnalysis(1, 2) }, zMapPath);
+                Assert.True(pump(() => !window.zMapRunner.running, 60));
+            }
+            finally
+            {
+                form.Close();
+                window.Close();
+            }
+
+            List<ZMapItem> items = new List<ZMapItem>();
+            ZMapItemPersistence.deserializeXmlFileToList(items, zMapPath);
+            Assert.Equal(new[] { "0:0", "2:1" }, items.Select(i => i.wellColumnIndex + ":" + i.wellRowIndex));
+            Assert.All(items, i => Assert.InRange(i.zAxisPositionMillimeters, FocusZ - 0.005f, FocusZ + 0.005f));
+        }
+
+        [Fact]
+        public void RoiAddedAfterAStageMoveHoldsThatPositionAndMoveReturnsThere()
+        {
+            ROIEditor editor = ROIEditor.GetInstance();
+            ManualStageControlForm.connectROIEditorToStage(editor);
+            editor.Show();
+            button(editor, "New").PerformClick();
+            Globals.stageController.MoveXRelativeToViewableArea(12.5f);
+            Globals.stageController.MoveYRelativeToViewableArea(-7.25f);
+            Globals.stageController.MoveZStageToAbsolutePositionMillimeters(3.2f);
+            Assert.True(pump(stageStopped, 5));
+
+            button(editor, "Add").PerformClick();
+            ROIData.XYZPosition added = editor.Positions.List.Last();
+            Assert.Equal(12.5, added.x, 3);
+            Assert.Equal(-7.25, added.y, 3);
+            Assert.Equal(3.2, added.z, 3);
+
+            Globals.stageController.MoveXRelativeToViewableArea(0f);
+            Globals.stageController.MoveZStageToAbsolutePositionMillimeters(1f);
+            Assert.True(pump(stageStopped, 5));
+            DataGridView grid = (DataGridView)find(editor, c => c is DataGridView);
+            grid.Rows[grid.Rows.Count - 1].Selected = true;
+            button(editor, "Move stage to selected coords").PerformClick();
+            Assert.True(pump(stageStopped, 5));
+            float x;
+            ManualStageControlForm.getXPositionMillimeters(out x);
+            Assert.Equal(12.5, x, 3);
+            Assert.Equal(3.2, stageZ(), 3);
+            editor.Hide();
+        }
+
+        [Fact]
+        public void ProtocolFocusTestFindsTheFocusZAndAChosenWellMovesTheStageThere()
+        {
+            string platePath = writePlateAndObjective();
+            LiveImageWindow window = newLitLiveImageWindow();
+            ProtocolParameters protocolParameters = new ProtocolParameters() { labwareFilePath = platePath };
+            Globals.ynEngineeringMode = true;
+            StageAutoFocusSetting setting = new StageAutoFocusSetting(protocolParameters, window);
+            setting.Show();
+            try
+            {
+                Globals.stageController.MoveZStageToAbsolutePositionMillimeters(6.0f);
+                Assert.True(pump(stageStopped, 5));
+                button(setting, "Test AF").PerformClick();
+                Assert.NotNull(button(setting, "Stop AF"));
+                Assert.True(pump(() => button(setting, "Test AF") != null, 30));
+                Assert.InRange(stageZ(), FocusZ - 0.005f, FocusZ + 0.005f);
+
+                MicroPlateParameters plate = new MicroPlateParameters();
+                plate.LoadFromFile(platePath);
+                new UponSelectedWellForStageAutoFocusSetting(setting, plate).onWellSelected(1, 2);
+                Assert.True(pump(stageStopped, 5));
+                float x, y;
+                ManualStageControlForm.getXPositionMillimeters(out x);
+                ManualStageControlForm.getYPositionMillimeters(out y);
+                Assert.Equal(-(14.38 + 2 * 9), x, 3);
+                Assert.Equal(11.24 + 9, y, 3);
+                Assert.NotNull(find(setting, c => c.Text == "Well: B3"));
+            }
+            finally
+            {
+                Globals.ynEngineeringMode = false;
+                setting.Close();
+                window.Close();
+            }
+        }
+    }
+}
