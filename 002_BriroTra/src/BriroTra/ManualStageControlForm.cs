@@ -28,7 +28,7 @@ namespace BriroTra
         {
             m_liveImageWindow = liveImageWindow;
             Text = "Manual Stage Control";
-            Width = 460;
+            Width = 560;
             Height = 300;
             StartPosition = FormStartPosition.CenterParent;
 
@@ -265,6 +265,10 @@ namespace BriroTra
         public void stopZMapping()
         {
             ProtocolStatus protocolStatus;
+            if (m_liveImageWindow.autoFocusController.enabled)
+            {
+                m_liveImageWindow.stopFocus();
+            }
             m_liveImageWindow.zMapRunner.stop();
             m_liveImageWindow.zMapRunner.status(out protocolStatus);
             m_zMapButton.Text = "Create Z-Map...";

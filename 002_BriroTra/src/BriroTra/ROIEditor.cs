@@ -853,6 +853,9 @@ namespace BriroTra
             roiDataGridView.Margin = new System.Windows.Forms.Padding(2);
             roiDataGridView.Name = "roiDataGridView";
             roiDataGridView.RowHeadersVisible = false;
+            // A click selects its whole row: under Mono the grid's own cell selection comes after
+            // CellClick and would clear the row selected there, so Move found no selected row.
+            roiDataGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             roiDataGridView.RowTemplate.Height = 24;
             roiDataGridView.Size = new System.Drawing.Size(419, 271);
             roiDataGridView.TabIndex = 26;
