@@ -178,6 +178,7 @@ namespace BriroTra.Tests
                 Assert.NotNull(button(setting, "Stop AF"));
                 Assert.True(pump(() => button(setting, "Test AF") != null, 30));
                 Assert.InRange(stageZ(), FocusZ - 0.005f, FocusZ + 0.005f);
+                Assert.NotNull(find(setting, c => c.Text == "Z-Axis Range: 4900 \u03bcm to 5100 \u03bcm"));
 
                 MicroPlateParameters plate = new MicroPlateParameters();
                 plate.LoadFromFile(platePath);

@@ -535,7 +535,8 @@ namespace BriroTra.ProtocolStage
                 zRangeLabel.Text = "Z-Axis Range: incorrect parameters, re-enter.";
                 return;
             }
-            zRangeLabel.Text = string.Format("Z-Axis Range: {0} μm to {1} μm", startingMicrons - rangeMicrons, startingMicrons + rangeMicrons);
+            // The test and the protocol search the center ± half the range.
+            zRangeLabel.Text = string.Format("Z-Axis Range: {0} μm to {1} μm", startingMicrons - rangeMicrons / 2, startingMicrons + rangeMicrons / 2);
         }
 
         /// <summary>
