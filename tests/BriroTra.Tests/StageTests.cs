@@ -55,6 +55,7 @@ namespace BriroTra.Tests
         /// <summary>The live window with white light on, so its frames show the scene.</summary>
         static LiveImageWindow newLitLiveImageWindow()
         {
+            Directory.CreateDirectory(Globals.logFileFolder);
             LiveImageWindow window = new LiveImageWindow();
             window.Show();
             Globals.CyUsb.SetLedIntensity(E_LED.WHITE, 255);
