@@ -437,10 +437,17 @@ public class ImageViewForm : System.Windows.Forms.Form
         // and leaves m_s32FileIXNext unchanged.
         m_alstFiles.Clear();
         String   strPath;
-        if (Globals.eShow == E_SHOW.TIME_SERIES_OPEN ||
-            Globals.eShow == E_SHOW.DIRECTORY_OPEN)
+        if (Globals.eShow == E_SHOW.TIME_SERIES_OPEN)
         {
             strPath             = Globals.strOnDemandSingleChannelFolder;
+        }
+        else if (Globals.eShow == E_SHOW.DIRECTORY_OPEN)
+        {
+            strPath             = Globals.strLastCapturePathFile;   // the folder SelectDirectory chose
+        }
+        else if (Globals.strLastCapturePathFile.Length == 0)
+        {
+            return;     // nothing saved or opened yet
         }
         else
         {
@@ -451,11 +458,13 @@ public class ImageViewForm : System.Windows.Forms.Form
         {
             return;
         }
-        // On Windows the pattern match ignores case. A three-letter extension pattern also matches
-        // longer extensions, so "*.JPG" picks up .jpeg and "*.TIF" picks up .tiff.
+        // The extension is matched as Windows matches these patterns: ignoring case (Mono's own
+        // pattern match is exact), and a three-letter extension also matches longer ones, so
+        // "*.TIF" picks up .tiff.
         foreach(String strWild in m_alstImageExts)
         {
-            strPaths        = Directory.GetFiles(strPath, strWild);
+            strPaths        = Array.FindAll(Directory.GetFiles(strPath),
+                                s => Path.GetExtension(s).ToUpper().StartsWith(strWild.Substring(1)));
             if (strPaths.Length == 0)
             {
                 continue;
@@ -699,6 +708,7 @@ public class ImageViewForm : System.Windows.Forms.Form
     {
         if (SelectImageFileToOpen())
         {
+            Globals.eShow = E_SHOW.IMAGE_OPEN;  // list the chosen file's folder, whatever opened this viewer
             ImageFileOpen();
         }
     }

@@ -94,7 +94,29 @@ namespace BriroTra
         {
             // The dialog is positioned from the context menu's location.
             LoggerOptsForm loggerOptionsForm = new LoggerOptsForm(cmnuLogger.Location);
-            loggerOptionsForm.ShowDialog(this);   
+            loggerOptionsForm.logFileLevel = Globals.strLogFileLevel;
+            loggerOptionsForm.logDisplayLevel = Globals.strLogDisplayLevel;
+            loggerOptionsForm.logFilePath = Globals.strLogFilePathFile;
+            loggerOptionsForm.httpPort = Globals.strHttpPort;
+            loggerOptionsForm.httpServerAutoStart = Globals.ynHttpServerAutoStart;
+            loggerOptionsForm.logHttpConnections = Globals.ynLogConnections;
+            loggerOptionsForm.logHttpRequests = Globals.ynLogRequests;
+            loggerOptionsForm.startWithLogVisible = Globals.ynStartWithLogVisible;
+            loggerOptionsForm.disableStageLogging = Globals.disableStageLogging;
+            loggerOptionsForm.stageLogPathDisplay = Globals.stageLogFilePath;
+            if (loggerOptionsForm.ShowDialog(this) == DialogResult.OK)
+            {
+                // The levels act at once; the web settings are read when the server starts.
+                Globals.strLogFileLevel = loggerOptionsForm.logFileLevel;
+                Globals.eFileLevel = Program.StringTo_elog(Globals.strLogFileLevel);
+                Globals.strLogDisplayLevel = loggerOptionsForm.logDisplayLevel;
+                Globals.eDisplayLevel = Program.StringTo_elog(Globals.strLogDisplayLevel);
+                Globals.strHttpPort = loggerOptionsForm.httpPort;
+                Globals.ynHttpServerAutoStart = loggerOptionsForm.httpServerAutoStart;
+                Globals.ynLogConnections = loggerOptionsForm.logHttpConnections;
+                Globals.ynLogRequests = loggerOptionsForm.logHttpRequests;
+                Globals.ynStartWithLogVisible = loggerOptionsForm.startWithLogVisible;
+            }
         }
 
         private void cmnuLoggerHide_Click(object sender, EventArgs e)

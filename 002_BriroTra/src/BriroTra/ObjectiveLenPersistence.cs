@@ -11,7 +11,7 @@ namespace BriroTra
         public static void serializeListToXmlFile(List<ObjectiveLensItem> list, string path )
         {
             XmlSerializer serializer = new XmlSerializer(typeof(List<ObjectiveLensItem>));
-            using (FileStream stream = File.OpenWrite(path))
+            using (FileStream stream = File.Create(path))   // truncates: a shorter list leaves no tail of the old one
             {
                 serializer.Serialize(stream, list);
             }

@@ -288,6 +288,11 @@ namespace BriroTra
                     Globals.strWinXYWH = modifiedWinXYWH;
                 }
 
+                // The splash centres itself on the window rectangle fitted above; MainForm closes
+                // it once the main window is shown.
+                SplashClass.Status = "Starting...";
+                SplashClass.Show(typeof(SplashForm));
+
                 #region InitializeLumaUSBInterface
                 // Here We Initialize our New LumaUSB Interface....
 

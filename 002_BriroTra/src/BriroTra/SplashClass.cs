@@ -22,6 +22,7 @@ namespace BriroTra
 														//  necessary because we set status below 
 														//  before m_frmSplash exists.
 			private static int m_s32Percentage = 0;
+			private static ManualResetEvent m_evtShown = new ManualResetEvent( false );
 			private static int m_s32X = 100;
 			private static int m_s32Y = 100;
 
@@ -56,6 +57,9 @@ namespace BriroTra
 				m_thrdSplash.SetApartmentState( ApartmentState.STA ); // m_thrdSplash runs on single
 																//  threaded apartment
 				m_thrdSplash.Start();                                   // start it
+				// The caller goes on only once the splash is up: two threads building forms at
+				// once measure text together, which Mono's libgdiplus does not survive.
+				m_evtShown.WaitOne( 5000 );
 				return;
 			}
 			/*-----------------------------------------------------------------*/
@@ -185,6 +189,8 @@ namespace BriroTra
 				// arrives.
 				if ( m_s32Percentage != 0 )
 					m_ifaceSplash.PercentageSet( m_s32Percentage );     // can't do in constructor
+
+				m_frmSplash.Shown += delegate { m_evtShown.Set(); };
 
 				// The stored position is applied before Load runs. Load moves the form again when
 				// a main-window rectangle is known.
