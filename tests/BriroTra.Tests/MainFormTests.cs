@@ -1,0 +1,254 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BriroTra.Tests
+{
+    /// <summary>The main window's menus and the windows they open, in a fresh data root each.</summary>
+    public class MainFormTests
+    {
+        /// <summary>The main window without the live window (eShow is not MICROSCOPE).</summary>
+        static MainForm openMainForm()
+        {
+            Directory.SetCurrentDirectory(TestPaths.NewTempFolder());
+            Globals.eShow = E_SHOW.NOTHING;
+            Program.frmMain = new MainForm();
+            Program.frmMain.Show();
+            Application.DoEvents();
+            return Program.frmMain;
+        }
+
+        static object field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        static void call(object target, string method, params object[] args)
+        {
+            target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+        }
+
+        /// <summary>Runs a modal dialog's opener; act works on the dialog once it is up.</summary>
+        static void withDialog<T>(Action open, Action<T> act) where T : Form
+        {
+            EventHandler idle = null;
+            idle = delegate
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                Application.Idle -= idle;
+                act(dialog);
+            };
+            Application.Idle += idle;
+            open();
+            Application.Idle -= idle;
+        }
+
+        static ToolStripMenuItem menuItem(MainForm form, string menu, string item)
+        {
+            ToolStripMenuItem top = form.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(i => i.Text == menu);
+            return top.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == item);
+        }
+
+        static string rgbImage(string folder, string name, Color color, ImageFormat format)
+        {
+            string path = Path.Combine(folder, name);
+            using (Bitmap bitmap = new Bitmap(40, 30, PixelFormat.Format32bppArgb))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap)) g.Clear(color);
+                bitmap.Save(path, format);
+            }
+            return path;
+        }
+
+        [Fact]
+        public void CompositeFromTwoImageFilesIsWrittenAndOpenedInAViewer()
+        {
+            MainForm main = openMainForm();
+            string folder = TestPaths.NewTempFolder(), output = Path.Combine(folder, "out");
+            // 32-bit PNGs: the composite reads them as the 24-bit image it writes.
+            string blue = rgbImage(folder, "blue.png", Color.FromArgb(10, 20, 200), ImageFormat.Png);
+            string green = rgbImage(folder, "green.png", Color.FromArgb(30, 150, 40), ImageFormat.Png);
+
+            CompositeImageFromDiskFiles composite = new CompositeImageFromDiskFiles(main);
+            composite.Show(main);
+            ((CheckBox)field(composite, "m_checkBoxWhite")).Checked = false;
+            ((CheckBox)field(composite, "m_checkBoxRed")).Checked = false;
+            ((TextBox)field(composite, "m_tbxBluePath")).Text = blue;
+            ((TextBox)field(composite, "m_tbxGreenPath")).Text = green;
+            ((TextBox)field(composite, "m_textBoxOutputFolder")).Text = output;
+            call(composite, "Create_Click", composite, EventArgs.Empty);
+            Application.DoEvents();
+
+            string written = Directory.GetFiles(output).Single();
+            Assert.Matches(@"Composite_\d{11}\.png$", written);
+            using (Bitmap result = new Bitmap(written))
+            {
+                Assert.Equal(Color.FromArgb(0, 150, 200), result.GetPixel(5, 5));
+            }
+            ImageViewForm viewer = main.MdiChildren.OfType<ImageViewForm>().Single();
+            Assert.Equal("Image View: " + Path.GetFileName(written), viewer.Text);
+            composite.Close();
+            main.Close();
+        }
+
+        [Fact]
+        public void ObjectiveListSavedFromTheSelectionIsReadBackAndSelected()
+        {
+            MainForm main = openMainForm();
+            Directory.CreateDirectory(Globals.objectiveFolder);
+            ObjectiveLenPersistence.serializeListToXmlFile(new List<ObjectiveLensItem>
+            {
+                new ObjectiveLensItem(4f, "Plan with a long description", 2.2f, 512, 0.1f, 0.05f, 0.005f),
+                new ObjectiveLensItem(10f, "Fluor", 0.9f, 512, 0.25f, 0.02f, 0.002f),
+                new ObjectiveLensItem(40f, "Plan", 0.22f, 512, 0.65f, 0.005f, 0.001f),
+            }, ObjectiveLenPersistence.path);
+
+            // Delete the first lens and choose the 40x: the list saved is shorter than the file.
+            withDialog<ObjectiveLensSelection>(() => menuItem(main, "&Configuration", "Select &Objective...").PerformClick(), dialog =>
+            {
+                ListBox list = (ListBox)field(dialog, "objectiveListBox");
+                list.SelectedIndex = 0;
+                call(dialog, "deleteSelectedItemButton_Click", dialog, EventArgs.Empty);
+                list.SelectedIndex = 1;
+                ((Button)field(dialog, "okButton")).PerformClick();
+            });
+
+            List<ObjectiveLensItem> read = new List<ObjectiveLensItem>();
+            ObjectiveLenPersistence.deserializeXmlFileToList(read, ObjectiveLenPersistence.path);
+            Assert.Equal(new[] { "10.0x, Fluor", "40.0x, Plan" }, read.Select(i => i.ToString()));
+            Assert.Equal("40.0,Plan,0.220,512,0.65,0.005000,0.001000", Globals.selectedObjective);
+            Assert.True(ObjectiveLensItem.itemExist(Globals.selectedObjective, Globals.objectiveFolder));
+            main.Close();
+        }
+
+        [Fact]
+        public void LogLineReachesTheLoggerWindowOnceItExists()
+        {
+            bool visibleAtStart = Globals.ynStartWithLogVisible;
+            Globals.ynStartWithLogVisible = true;
+            Globals.pfncLog = null;
+            Globals.eDisplayLevel = E_LOG_LEVEL.INFO;
+            try
+            {
+                // "Main window created" is logged before the logger exists.
+                MainForm main = openMainForm();
+                LoggerForm logger = main.MdiChildren.OfType<LoggerForm>().Single();
+                Assert.True(logger.Visible);
+                logger.Close();     // only hides it
+                menuItem(main, "&Window", "&Logger").PerformClick();
+                Assert.True(logger.Visible);
+                Program.Log(2600, "after the logger");
+                Application.DoEvents();
+
+                string text = ((RichTextBox)field(logger, "m_rtbx1")).Text;
+                Assert.Contains("2600 ", text);
+                Assert.Contains("after the logger", text);
+                Assert.DoesNotContain("Main window created", text);
+                main.Close();
+            }
+            finally
+            {
+                Globals.ynStartWithLogVisible = visibleAtStart;
+            }
+        }
+
+        [Fact]
+        public void LoggerOptionsChangeTheLevelsInGlobals()
+        {
+            string display = Globals.strLogDisplayLevel, file = Globals.strLogFileLevel;
+            LoggerForm logger = new LoggerForm();
+            logger.Show();
+            Globals.strLogDisplayLevel = "Information";
+            string shown = null;
+            try
+            {
+                withDialog<LoggerOptsForm>(() => call(logger, "cmnuLoggerProperties_Click", logger, EventArgs.Empty), options =>
+                {
+                    shown = options.logDisplayLevel;
+                    options.logDisplayLevel = "Error";
+                    options.logFileLevel = "Warning";
+                    ((Button)field(options, "btnClose")).PerformClick();
+                });
+                Assert.Equal("Information", shown);
+                Assert.Equal(E_LOG_LEVEL.ERROR, Globals.eDisplayLevel);
+                Assert.Equal(E_LOG_LEVEL.WARNING, Globals.eFileLevel);
+                Assert.Equal("Error", Globals.strLogDisplayLevel);
+
+                // Information no longer reaches the logger; an error does.
+                Program.Log(3000, "an information line");
+                Program.Log(7000, "an error line");
+                Application.DoEvents();
+                string text = ((RichTextBox)field(logger, "m_rtbx1")).Text;
+                Assert.DoesNotContain("an information line", text);
+                Assert.Contains("an error line", text);
+            }
+            finally
+            {
+                Globals.strLogDisplayLevel = display;
+                Globals.strLogFileLevel = file;
+                Globals.eDisplayLevel = Program.StringTo_elog(display);
+                Globals.eFileLevel = Program.StringTo_elog(file);
+                logger.Hide();
+                logger.Close();
+            }
+        }
+
+        [Fact]
+        public void ViewerOpenedOnADirectoryStepsToTheNextImage()
+        {
+            MainForm main = openMainForm();
+            string folder = TestPaths.NewTempFolder();
+            // Extensions in either case; the single-channel folder holds an image too, which is not listed.
+            rgbImage(folder, "a.png", Color.Red, ImageFormat.Png);
+            rgbImage(folder, "b.JPG", Color.Green, ImageFormat.Jpeg);
+            rgbImage(folder, "c.tif", Color.Blue, ImageFormat.Tiff);
+            Directory.CreateDirectory(Globals.strOnDemandSingleChannelFolder);
+            rgbImage(Globals.strOnDemandSingleChannelFolder, "other.png", Color.White, ImageFormat.Png);
+
+            // What Open Directory does once the folder is chosen (SelectDirectory stores it).
+            Globals.strLastCapturePathFile = folder;
+            Globals.eShow = E_SHOW.DIRECTORY_OPEN;
+            ImageViewForm viewer = new ImageViewForm();
+            viewer.MdiParent = main;
+            viewer.Show();
+            Application.DoEvents();
+            Assert.Equal(Path.Combine(folder, "a.png"), Globals.strLastCapturePathFile);
+
+            call(main, "MainForm_KeyDown", main, new KeyEventArgs(Keys.PageDown));
+            Assert.Equal(Path.Combine(folder, "b.JPG"), Globals.strLastCapturePathFile);
+            Assert.Equal("Image View: b.JPG", viewer.Text);
+            call(main, "MainForm_KeyDown", main, new KeyEventArgs(Keys.PageDown));
+            call(main, "MainForm_KeyDown", main, new KeyEventArgs(Keys.PageDown));
+            Assert.Equal(Path.Combine(folder, "a.png"), Globals.strLastCapturePathFile);
+            main.Close();
+        }
+
+        [Fact]
+        public void FileSentByASecondCopyOpensInAViewer()
+        {
+            MainForm main = openMainForm();
+            string file = rgbImage(TestPaths.NewTempFolder(), "sent.png", Color.Red, ImageFormat.Png);
+
+            // The message as Program.Main's second copy builds it (no message crosses processes under Mono).
+            DEFS.COPYDATASTRUCT stCDS = new DEFS.COPYDATASTRUCT();
+            stCDS.s32DataSize = file.Length;
+            stCDS.iptrLP = Marshal.StringToHGlobalAnsi(file);
+            IntPtr iptrData = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(DEFS.COPYDATASTRUCT)));
+            Marshal.StructureToPtr(stCDS, iptrData, false);
+            call(main, "WndProc", Message.Create(main.Handle, DEFS.WM_COPYDATA, IntPtr.Zero, iptrData));
+            Marshal.FreeHGlobal(stCDS.iptrLP);
+            Marshal.FreeHGlobal(iptrData);
+
+            Assert.Equal("Image View: sent.png", main.MdiChildren.OfType<ImageViewForm>().Single().Text);
+            main.Close();
+        }
+    }
+}
