@@ -115,8 +115,8 @@ namespace BriroTra
         }
 
         /// <summary>
-        /// Configuration / Select Objective: edits the list in ObjectiveFiles/ObjectiveList.xml and
-        /// keeps the chosen lens in Globals.selectedObjective, in the form ObjectiveLensItem parses.
+        /// Configuration / Select Objective: the lens chosen from ObjectiveFiles/ObjectiveList.xml goes
+        /// into Globals.selectedObjective, in the form ObjectiveLensItem parses; the list is saved back.
         /// </summary>
         private void objectiveSelect()
         {
