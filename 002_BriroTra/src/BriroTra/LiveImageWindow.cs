@@ -50,6 +50,12 @@ namespace BriroTra
             Globals.CyUsb = new UsbClass();
             Globals.lumaUsb = new LumaUSB_ns.LumaUSB(Globals.CyUsb, Globals.stageController);
             Globals.ynMicroscopeActive = true;
+            // The stage homes once at start; protocols and the focus settings wait for it.
+            string stageMessage;
+            if (Globals.lumascopeVersion == 3 && Globals.stageController.OneStepInitialization(out stageMessage))
+            {
+                Program.Log(2105, stageMessage);
+            }
 
             // Each part of the window adds its own menu entries.
             addCaptureMenu();
@@ -167,6 +173,10 @@ namespace BriroTra
         {
             Globals.strLastCapturePathFile = imagePath;
             Program.Log(2200, string.Format("Saved {0} (#{1} {2} {3})", imagePath, sequenceNumber, wellTileDescription, ledChannelDescription));
+            if (m_protocolTabbedForm != null)
+            {
+                m_protocolTabbedForm.onImageFileSaved(imagePath, sequenceNumber, wellTileDescription, ledChannelDescription);
+            }
         }
 
         /// <summary>
@@ -191,6 +201,10 @@ namespace BriroTra
                 }
                 Globals.strLastCapturePathFile = path;
                 Program.Log(2210, "Image saved: " + path);
+                if (m_protocolRunner.running)
+                {
+                    onImageFileSaved(path, sequenceNumber, specialFileNameLabel, ledName);
+                }
             }
             parms.image.Dispose();
         }

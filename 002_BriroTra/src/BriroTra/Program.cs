@@ -70,6 +70,20 @@ namespace BriroTra
             Directory.CreateDirectory(Globals.zMapFolder);
             Directory.CreateDirectory(Globals.roiPositionsFolder);
 
+            // The plate definitions shipped beside the exe are copied into an empty labware folder.
+            string shippedLabwareFolder = Path.Combine(Application.StartupPath, "LabwareFiles");
+            if (Directory.Exists(shippedLabwareFolder))
+            {
+                foreach (string shippedPlate in Directory.GetFiles(shippedLabwareFolder, "*.ELF"))
+                {
+                    string plate = Path.Combine(Globals.labwareFolder, Path.GetFileName(shippedPlate));
+                    if (!File.Exists(plate))
+                    {
+                        File.Copy(shippedPlate, plate);
+                    }
+                }
+            }
+
             // Checks a registry key for .NET 2.0 and quits if it is absent, after showing a
             // message box.
             if (IsFrameworkInstalled_yn() == false)
