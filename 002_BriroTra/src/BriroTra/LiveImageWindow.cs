@@ -196,6 +196,7 @@ namespace BriroTra
                 Bitmap thumbnail = ImageLibClass.createThumbnail(path, 160, 160);
                 if (thumbnail != null)
                 {
+                    Directory.CreateDirectory(Path.GetDirectoryName(ImageFileNaming.createThumbnailPath(path)));
                     thumbnail.Save(ImageFileNaming.createThumbnailPath(path), ImageFormat.Jpeg);
                     thumbnail.Dispose();
                 }

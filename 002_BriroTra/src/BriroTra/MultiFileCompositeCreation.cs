@@ -114,7 +114,9 @@ namespace BriroTra
 
                     Bitmap fileBmp = new Bitmap(imageFile.path);
                     Rectangle rect = new Rectangle(0, 0, fileBmp.Width, fileBmp.Height);
-                    BitmapData bmpData = fileBmp.LockBits(rect, ImageLockMode.ReadOnly, fileBmp.PixelFormat);
+                    // Read as 24-bit RGB, the layout the combiners and the saved composite use (a TIFF
+                    // may load as 32-bit ARGB).
+                    BitmapData bmpData = fileBmp.LockBits(rect, ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
                     IntPtr Scan0 = bmpData.Scan0;
                     // Stride is taken as an absolute value because bottom-up bitmaps report a
                     // negative stride.
@@ -156,7 +158,7 @@ namespace BriroTra
                     String.Format("Bitmap: w = {0}, h = {1}.", fileBmp.Width, fileBmp.Height));
 
                 Rectangle rect = new Rectangle(0, 0, fileBmp.Width, fileBmp.Height);
-                BitmapData bmpData = fileBmp.LockBits(rect, ImageLockMode.ReadOnly, fileBmp.PixelFormat);
+                BitmapData bmpData = fileBmp.LockBits(rect, ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
                 IntPtr Scan0 = bmpData.Scan0;
                 int size = Math.Abs(bmpData.Stride) * fileBmp.Height;
 

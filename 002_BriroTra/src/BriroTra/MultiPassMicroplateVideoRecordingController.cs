@@ -95,6 +95,8 @@ namespace BriroTra
                     }
                     else
                     {
+                        // Another pass follows, so this finished pass does not end the protocol.
+                        complete = false;
 
                         // Calculate the desired between microplate "capture every" wait.
                         // In the last completed microplate scan we were working on we determined how many seconds that microplate scan

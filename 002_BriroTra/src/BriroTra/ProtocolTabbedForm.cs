@@ -631,6 +631,13 @@ namespace BriroTra
         /// </summary>
         private void createAviSynthScriptFiles()
         {
+            // Video clips get their own script beside their frames; there is no image series here.
+            if (m_protocolParameters.RecordingMode == ProtocolParameters.RecordingModeOptions.VIDEO_RECORDING_OPTION
+                || m_protocolParameters.RecordingMode == ProtocolParameters.RecordingModeOptions.VIDEO_TIME_LAPSE_RECORDING_OPTION)
+            {
+                return;
+            }
+
             int FIRST_FILE_SEQUENCE_NUMBER = 0;
             int lastValidSequenceNumber = m_protocolRunner.nextFileSequenceNumber - 1;
 

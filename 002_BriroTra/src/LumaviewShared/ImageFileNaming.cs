@@ -36,7 +36,7 @@ namespace LumaviewShared
             fileNameRoot = Path.ChangeExtension(fileRootName, null);
 
             // Assemble thumbnail path
-            thumbnailPath = pathName + "\\thumbnail\\" + fileNameRoot + ".thumbnail" + Path.GetExtension(nonThumbnailPath);
+            thumbnailPath = Path.Combine(pathName, "thumbnail", fileNameRoot + ".thumbnail" + Path.GetExtension(nonThumbnailPath));
 
             return (thumbnailPath);
         }
