@@ -70,7 +70,7 @@ namespace BriroTra
             Directory.CreateDirectory(Globals.zMapFolder);
             Directory.CreateDirectory(Globals.roiPositionsFolder);
 
-            // The plate definitions shipped beside the exe are copied into an empty labware folder.
+            // A plate definition shipped beside the exe is copied into the labware folder when missing.
             string shippedLabwareFolder = Path.Combine(Application.StartupPath, "LabwareFiles");
             if (Directory.Exists(shippedLabwareFolder))
             {
