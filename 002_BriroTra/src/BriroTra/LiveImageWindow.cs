@@ -85,6 +85,12 @@ namespace BriroTra
             manualMicroscopeParameters.masterLedExposure = Globals.s32AptinaShutterWidthLower;
             ManualGainExposureIlluminationImageForm.applyToBoard(manualMicroscopeParameters);
             Globals.ynMicroscopeActive = true;
+            // The stage homes once at start; protocols and the focus settings wait for it.
+            string stageMessage;
+            if (Globals.lumascopeVersion == 3 && Globals.stageController.OneStepInitialization(out stageMessage))
+            {
+                Program.Log(2105, stageMessage);
+            }
 
             // Each part of the window adds its own menu entries.
             addCaptureMenu();
@@ -206,6 +212,10 @@ namespace BriroTra
         {
             Globals.strLastCapturePathFile = imagePath;
             Program.Log(2200, string.Format("Saved {0} (#{1} {2} {3})", imagePath, sequenceNumber, wellTileDescription, ledChannelDescription));
+            if (m_protocolTabbedForm != null)
+            {
+                m_protocolTabbedForm.onImageFileSaved(imagePath, sequenceNumber, wellTileDescription, ledChannelDescription);
+            }
         }
 
         /// <summary>
@@ -232,6 +242,10 @@ namespace BriroTra
                 }
                 Globals.strLastCapturePathFile = path;
                 Program.Log(2210, "Image saved: " + path);
+                if (m_protocolRunner.running)
+                {
+                    onImageFileSaved(path, sequenceNumber, specialFileNameLabel, ledName);
+                }
             }
             parms.image.Dispose();
         }
