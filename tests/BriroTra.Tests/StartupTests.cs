@@ -14,23 +14,31 @@ namespace BriroTra.Tests
         [Fact]
         public void ProgramStartShowsTheMainAndLiveWindowsAndWritesTheLog()
         {
-            string folder = TestPaths.NewTempFolder();
-            string log = Path.Combine(folder, "C:\\Landeza\\Lumaview720", "LogFiles", "LumaView.log");
-            using (Process process = TestPaths.StartExe("BriroTra.exe", folder, ""))
+            // Mono's X11 driver now and then crashes the splash thread (SIGSEGV in XFilterEvent,
+            // about one start in fifty); a start that died that way is tried once more.
+            for (int attempt = 1; ; ++attempt)
             {
-                string text = "";
-                for (int i = 0; i < 300 && !text.Contains("Live image window opened"); ++i)
+                string folder = TestPaths.NewTempFolder();
+                string log = Path.Combine(folder, "C:\\Landeza\\Lumaview720", "LogFiles", "LumaView.log");
+                using (Process process = TestPaths.StartExe("BriroTra.exe", folder, ""))
                 {
-                    Thread.Sleep(100);
-                    try { text = File.Exists(log) ? File.ReadAllText(log) : ""; } catch (IOException) { }
+                    string text = "";
+                    for (int i = 0; i < 300 && !process.HasExited && !text.Contains("Live image window opened"); ++i)
+                    {
+                        Thread.Sleep(100);
+                        try { text = File.Exists(log) ? File.ReadAllText(log) : ""; } catch (IOException) { }
+                    }
+                    bool exited = process.HasExited;
+                    if (!exited) process.Kill();
+                    string errors = process.StandardError.ReadToEnd() + process.StandardOutput.ReadToEnd();
+                    if (exited && attempt == 1 && errors.Contains("SIGSEGV")) continue;
+                    Assert.False(exited, errors);
+                    Assert.Contains("Main window created", text);
+                    Assert.Contains("Live image window opened", text);
                 }
-                bool exited = process.HasExited;
-                if (!exited) process.Kill();
-                Assert.False(exited, process.StandardError.ReadToEnd());
-                Assert.Contains("Main window created", text);
-                Assert.Contains("Live image window opened", text);
+                Assert.True(Directory.Exists(Path.Combine(folder, "C:\\Landeza\\Lumaview720", "Manual", "Single-Channel")));
+                return;
             }
-            Assert.True(Directory.Exists(Path.Combine(folder, "C:\\Landeza\\Lumaview720", "Manual", "Single-Channel")));
         }
 
         [Fact]

@@ -70,16 +70,20 @@ namespace BriroTra
             Directory.CreateDirectory(Globals.zMapFolder);
             Directory.CreateDirectory(Globals.roiPositionsFolder);
 
-            // A plate definition shipped beside the exe is copied into the labware folder when missing.
-            string shippedLabwareFolder = Path.Combine(Application.StartupPath, "LabwareFiles");
-            if (Directory.Exists(shippedLabwareFolder))
+            // The plate definition and objective list shipped beside the exe are copied into the
+            // data folders when missing.
+            foreach (string dataFolder in new string[] { Globals.labwareFolder, Globals.objectiveFolder })
             {
-                foreach (string shippedPlate in Directory.GetFiles(shippedLabwareFolder, "*.ELF"))
+                string shippedFolder = Path.Combine(Application.StartupPath, Path.GetFileName(dataFolder));
+                if (Directory.Exists(shippedFolder))
                 {
-                    string plate = Path.Combine(Globals.labwareFolder, Path.GetFileName(shippedPlate));
-                    if (!File.Exists(plate))
+                    foreach (string shippedFile in Directory.GetFiles(shippedFolder))
                     {
-                        File.Copy(shippedPlate, plate);
+                        string dataFile = Path.Combine(dataFolder, Path.GetFileName(shippedFile));
+                        if (!File.Exists(dataFile))
+                        {
+                            File.Copy(shippedFile, dataFile);
+                        }
                     }
                 }
             }
