@@ -42,6 +42,23 @@ namespace BriroTra.Tests
         }
 
         [Fact]
+        public void DialogHelpButtonHandsTheHelpFileAndTopicToTheHelpViewer()
+        {
+            string folder = TestPaths.NewTempFolder();
+            string helpLog = Path.Combine(folder, "help.log");
+            Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", Path.Combine(TestPaths.RepoRoot, "stubs", "help-viewer"));
+            Environment.SetEnvironmentVariable("HELP_VIEWER_LOG", helpLog);
+            Globals.strAppPath = folder;
+            using (VideoConfiguration form = new VideoConfiguration("Image", "Tiff"))
+            {
+                typeof(Form).GetMethod("OnHelpButtonClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { new System.ComponentModel.CancelEventArgs() });
+            }
+            for (int i = 0; i < 50 && !File.Exists(helpLog); ++i) Thread.Sleep(100);
+            Assert.Contains(Path.Combine(folder, "Lumaview720.chm") + "::/VideoCreation.htm#", File.ReadAllText(helpLog));
+        }
+
+        [Fact]
         public void LogFileRollsOverIntoBackupsWithoutSplittingWrites()
         {
             string path = Path.Combine(TestPaths.NewTempFolder(), "test.log");
