@@ -629,7 +629,7 @@ namespace BriroTra.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("60,60,520,420,150,80,240")]
+        [global::System.Configuration.DefaultSettingValueAttribute("60,60,767,343,152,154,432")]
         public string strPropXYWHCW
         {
             get { return ((string)(this["strPropXYWHCW"])); }
