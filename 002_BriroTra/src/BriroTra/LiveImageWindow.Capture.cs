@@ -208,16 +208,13 @@ namespace BriroTra
             List<string> lines = new List<string>();
             using (Bitmap frame = Globals.lumaUsb.GetFrame(side))
             {
-                for (int y = 0; y < side; ++y)
+                copyFrameBuffer(frame);
+            }
+            for (int i = 0; i < m_frameBuffer.Length; i += 3)
+            {
+                if (Math.Max(m_frameBuffer[i], Math.Max(m_frameBuffer[i + 1], m_frameBuffer[i + 2])) > threshold)
                 {
-                    for (int x = 0; x < side; ++x)
-                    {
-                        Color c = frame.GetPixel(x, y);
-                        if (Math.Max(c.R, Math.Max(c.G, c.B)) > threshold)
-                        {
-                            lines.Add(string.Format("{0},{1}", x, y));
-                        }
-                    }
+                    lines.Add(string.Format("{0},{1}", (i / 3) % side, (i / 3) / side));
                 }
             }
             Directory.CreateDirectory(Globals.pixelMapFolder);

@@ -60,18 +60,8 @@ namespace BriroTra
             m_statusStrip.Visible = Globals.ynMicroscopeStatusStrip;
             Controls.Add(m_statusStrip);
             Controls.Add(m_menu);
-            // Globals.strMicroXYWH is "X,Y,W,H,state", kept like the main window's.
-            string[] astrXYWH = Globals.strMicroXYWH.Split(',');
-            if (astrXYWH.Length > 3)
-            {
-                StartPosition = FormStartPosition.Manual;
-                Bounds = new Rectangle(Convert.ToInt32(astrXYWH[0]), Convert.ToInt32(astrXYWH[1]),
-                                       Convert.ToInt32(astrXYWH[2]), Convert.ToInt32(astrXYWH[3]));
-            }
-            if (astrXYWH.Length > 4 && astrXYWH[4] == "Max")
-            {
-                WindowState = FormWindowState.Maximized;
-            }
+            // Globals.strMicroXYWH is kept like the main window's.
+            MainForm.restorePlacement(this, Globals.strMicroXYWH);
             MainMenuStrip = m_menu;
 
             manualMicroscopeParameters = new ManualMicroscopeParameters();
@@ -106,9 +96,7 @@ namespace BriroTra
                 m_frameTimer.Stop();
                 theAutoSnapTimer.Stop();
                 stopVideoCapture();
-                Rectangle rect = (WindowState == FormWindowState.Normal) ? Bounds : RestoreBounds;
-                Globals.strMicroXYWH = String.Format("{0},{1},{2},{3},{4}", rect.X, rect.Y, rect.Width, rect.Height,
-                                                    WindowState == FormWindowState.Maximized ? "Max" : "Norm");
+                Globals.strMicroXYWH = MainForm.placement(this);
                 Globals.ynMicroscopeActive = false;
             };
             Program.Log(2100, "Live image window opened");

@@ -46,15 +46,8 @@ namespace BriroTra
             Controls.Add(m_menuMain);
             MainMenuStrip = m_menuMain;
 
-            // Globals.strWinXYWH is "X,Y,W,H,state", already fitted to the screens by Program.Main.
-            string[] astrXYWH = Globals.strWinXYWH.Split(',');
-            StartPosition = FormStartPosition.Manual;
-            Bounds = new Rectangle(Convert.ToInt32(astrXYWH[0]), Convert.ToInt32(astrXYWH[1]),
-                                   Convert.ToInt32(astrXYWH[2]), Convert.ToInt32(astrXYWH[3]));
-            if (astrXYWH.Length > 4 && astrXYWH[4] == "Max")
-            {
-                WindowState = FormWindowState.Maximized;
-            }
+            // Globals.strWinXYWH is already fitted to the screens by Program.Main.
+            restorePlacement(this, Globals.strWinXYWH);
             // Key presses of the child windows reach MainForm_KeyDown/KeyUp first.
             KeyPreview = true;
             KeyDown += MainForm_KeyDown;
@@ -187,9 +180,34 @@ namespace BriroTra
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Rectangle rect = (WindowState == FormWindowState.Normal) ? Bounds : RestoreBounds;
-            Globals.strWinXYWH = String.Format("{0},{1},{2},{3},{4}", rect.X, rect.Y, rect.Width, rect.Height,
-                                               WindowState == FormWindowState.Maximized ? "Max" : "Norm");
+            Globals.strWinXYWH = placement(this);
+        }
+
+        /// <summary>
+        /// Places form from a saved "X,Y,W,H,state" string ("Max" maximises it); with fewer than
+        /// four fields the form keeps its own place.
+        /// </summary>
+        internal static void restorePlacement(Form form, string strXYWH)
+        {
+            string[] astrXYWH = strXYWH.Split(',');
+            if (astrXYWH.Length > 3)
+            {
+                form.StartPosition = FormStartPosition.Manual;
+                form.Bounds = new Rectangle(Convert.ToInt32(astrXYWH[0]), Convert.ToInt32(astrXYWH[1]),
+                                            Convert.ToInt32(astrXYWH[2]), Convert.ToInt32(astrXYWH[3]));
+            }
+            if (astrXYWH.Length > 4 && astrXYWH[4] == "Max")
+            {
+                form.WindowState = FormWindowState.Maximized;
+            }
+        }
+
+        /// <summary>The form's normal bounds and state as "X,Y,W,H,Max|Norm", as restorePlacement reads them.</summary>
+        internal static string placement(Form form)
+        {
+            Rectangle rect = (form.WindowState == FormWindowState.Normal) ? form.Bounds : form.RestoreBounds;
+            return String.Format("{0},{1},{2},{3},{4}", rect.X, rect.Y, rect.Width, rect.Height,
+                                 form.WindowState == FormWindowState.Maximized ? "Max" : "Norm");
         }
     }
 }
