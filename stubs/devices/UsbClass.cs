@@ -10,33 +10,85 @@ namespace BriroTra
         public byte m_u8MasterGain = 1;
         readonly byte[] m_intensity = new byte[4];   // F1, F2, F3, WHITE
         readonly bool[] m_on = new bool[4];
+        int m_exposureSteps = 1;
 
         /// <summary>Current exposure steps (sensor shutter width), 1 to 1943.</summary>
-        public int ExposureSteps { get; private set; } = 1;
+        public int ExposureSteps
+        {
+            get
+            {
+                return m_exposureSteps;
+            }
+        }
 
-        public void GainSet(int gain) { m_u8MasterGain = (byte)System.Math.Max(1, System.Math.Min(MaxGain, gain)); }
-        public void ExposureSet(int exposure) { ExposureSteps = System.Math.Max(1, System.Math.Min(MaxExposureSteps, exposure)); }
+        public void GainSet(int gain)
+        {
+            m_u8MasterGain = (byte)System.Math.Max(1, System.Math.Min(MaxGain, gain));
+        }
+
+        public void ExposureSet(int exposure)
+        {
+            m_exposureSteps = System.Math.Max(1, System.Math.Min(MaxExposureSteps, exposure));
+        }
 
         /// <summary>Switches the LED(s) named by the bits of led on or off, keeping their intensity.</summary>
-        public void LedsManage(E_LED led, bool on) { ForEach(led, i => m_on[i] = on); }
+        public void LedsManage(E_LED led, bool on)
+        {
+            for (int i = 0; i < 4; i++)
+            {
+                if (isNamed(led, i))
+                {
+                    m_on[i] = on;
+                }
+            }
+        }
+
         /// <summary>Sets the intensity (0-255) and lights the LED(s); 0 switches them off.</summary>
-        public void SetLedIntensity(E_LED led, byte intensity) { ForEach(led, i => { m_intensity[i] = intensity; m_on[i] = intensity != 0; }); }
-        public void ledControllerWrite(E_LED led, byte value) { SetLedIntensity(led, value); }
-        public void LedsOff() { LedsManage(E_LED.LED_MASK, false); }
-        public void SetLedsStatusToOff() { LedsOff(); }
+        public void SetLedIntensity(E_LED led, byte intensity)
+        {
+            for (int i = 0; i < 4; i++)
+            {
+                if (isNamed(led, i))
+                {
+                    m_intensity[i] = intensity;
+                    m_on[i] = intensity != 0;
+                }
+            }
+        }
+
+        public void ledControllerWrite(E_LED led, byte value)
+        {
+            SetLedIntensity(led, value);
+        }
+
+        public void LedsOff()
+        {
+            LedsManage(E_LED.LED_MASK, false);
+        }
+
+        public void SetLedsStatusToOff()
+        {
+            LedsOff();
+        }
 
         /// <summary>Intensity of a single LED as it shines now: 0 when it is off.</summary>
         public byte LitIntensity(E_LED led)
         {
-            byte v = 0;
-            ForEach(led, i => { if (m_on[i]) v = m_intensity[i]; });
-            return v;
+            byte value = 0;
+            for (int i = 0; i < 4; i++)
+            {
+                if (isNamed(led, i) && m_on[i])
+                {
+                    value = m_intensity[i];
+                }
+            }
+            return value;
         }
 
-        static void ForEach(E_LED led, System.Action<int> action)
+        /// <summary>True when bit i (F1, F2, F3, WHITE) of led is set.</summary>
+        static bool isNamed(E_LED led, int i)
         {
-            for (int i = 0; i < 4; i++)
-                if (((int)led & (1 << i)) != 0) action(i);
+            return ((int)led & (1 << i)) != 0;
         }
     }
 }

@@ -73,9 +73,9 @@ namespace BriroTra.Tests
         {
             MainForm main = openMainForm();
             string folder = TestPaths.NewTempFolder(), output = Path.Combine(folder, "out");
-            // 32-bit PNGs: the composite reads them as the 24-bit image it writes.
+            // A 32-bit PNG (read as the 24-bit image written) and, last, a JPEG: the output takes the last file's type.
             string blue = rgbImage(folder, "blue.png", Color.FromArgb(10, 20, 200), ImageFormat.Png);
-            string green = rgbImage(folder, "green.png", Color.FromArgb(30, 150, 40), ImageFormat.Png);
+            string green = rgbImage(folder, "green.jpg", Color.FromArgb(30, 150, 40), ImageFormat.Jpeg);
 
             CompositeImageFromDiskFiles composite = new CompositeImageFromDiskFiles(main);
             composite.Show(main);
@@ -88,10 +88,12 @@ namespace BriroTra.Tests
             Application.DoEvents();
 
             string written = Directory.GetFiles(output).Single();
-            Assert.Matches(@"Composite_\d{11}\.png$", written);
+            Assert.Matches(@"Composite_\d{11}\.jpg$", written);
+            Assert.True(File.Exists(Path.Combine(output, "thumbnail", Path.GetFileNameWithoutExtension(written) + ".thumbnail.jpg")));
             using (Bitmap result = new Bitmap(written))
             {
-                Assert.Equal(Color.FromArgb(0, 150, 200), result.GetPixel(5, 5));
+                Color pixel = result.GetPixel(5, 5);
+                Assert.True(pixel.R < 12 && Math.Abs(pixel.G - 150) < 12 && Math.Abs(pixel.B - 200) < 12, pixel.ToString());
             }
             ImageViewForm viewer = main.MdiChildren.OfType<ImageViewForm>().Single();
             Assert.Equal("Image View: " + Path.GetFileName(written), viewer.Text);

@@ -349,7 +349,7 @@ namespace BriroTra
             }
             else if (".jpg" == extension || ".jpeg" == extension)
             {
-                imageType = "Jpg";
+                imageType = "Jpeg";
             }
 
             return imageType;

@@ -368,8 +368,10 @@ namespace BriroTra
                     }
                 }
 
-                // The ROI editor (opened from the stage panel too) reads and moves this stage.
+                // The ROI editor (opened from the stage panel too) reads and moves this stage, and
+                // saves and opens its files in ROIPositionFiles.
                 ManualStageControlForm.connectROIEditorToStage(ROIEditor.GetInstance());
+                ROIEditor.GetInstance().InitialFileSaveFolder = Globals.roiPositionsFolder;
 
                 //  read in a file placed in app folder;
                 String CameraLogo = Path.Combine(Globals.strAppPath, "Property.jpg");

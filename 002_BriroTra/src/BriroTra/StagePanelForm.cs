@@ -1273,7 +1273,6 @@ namespace BriroTra
             this.btnOpenROIEditor.TabIndex = 403;
             this.btnOpenROIEditor.Text = "Open ROI Editor";
             this.btnOpenROIEditor.UseVisualStyleBackColor = true;
-            this.btnOpenROIEditor.Visible = false;
             this.btnOpenROIEditor.Click += new System.EventHandler(this.btnOpenROIEditor_Click);
             // 
             // gbSelectLabware
