@@ -1,17 +1,26 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using BriroTra.ProtocolStage;
 using MicroPlateView;
 using Xunit;
 
 namespace BriroTra.Tests
 {
+    /// <summary>The stage jobs on the stage and camera stand-ins, in a fresh data root each.</summary>
     public class StageTests
     {
         static readonly float FocusZ = LumaUSB_ns.LumaUSB.FocusZMillimeters;
+
+        public StageTests()
+        {
+            Directory.SetCurrentDirectory(TestPaths.NewTempFolder());
+        }
 
         static Control find(Control parent, Func<Control, bool> match)
         {
@@ -77,6 +86,59 @@ namespace BriroTra.Tests
             ObjectiveLenPersistence.serializeListToXmlFile(new List<ObjectiveLensItem> { objective }, ObjectiveLenPersistence.path);
             Globals.selectedObjective = objective.formatForPersistence();
             return platePath;
+        }
+
+        /// <summary>
+        /// Run inside the started program (ProgramStarter): moves the stage to well A1 of the
+        /// shipped plate as the program does; returns the target it computed and where the stage ended.
+        /// </summary>
+        public static string moveToWellA1()
+        {
+            MicroPlateParameters plate = new MicroPlateParameters();
+            plate.LoadFromFile(Path.Combine(Globals.labwareFolder, "96_Well_Plate.ELF"));
+            pump(() => Globals.stageController.OneStepInitializationComplete(), 10);
+            WellNavigation well = new WellNavigation(plate);
+            float x = well.moveXStageToWell(0), y = well.moveYStageToWell(0);
+            pump(stageStopped, 10);
+            return string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3}", x, y, Globals.stageController.XMillimeters, Globals.stageController.YMillimeters);
+        }
+
+        /// <summary>Starts the program in a fresh folder, with the offset file when offsets is given; the result of moveToWellA1.</summary>
+        static float[] startAndMoveToWellA1(WellCalibrationPair offsets)
+        {
+            for (int attempt = 1; ; ++attempt)
+            {
+                string folder = TestPaths.NewTempFolder(), calibration = Path.Combine(folder, "C:\\Landeza\\Lumaview720", "CalibrationFiles");
+                Directory.CreateDirectory(calibration);
+                if (offsets != null)
+                {
+                    using (FileStream file = File.Create(Path.Combine(calibration, "WellCalibrationOffset.xml")))
+                        new XmlSerializer(typeof(WellCalibrationPair)).Serialize(file, offsets);
+                }
+                using (Process process = TestPaths.StartExe("ProgramStarter.exe", folder, "BriroTra.Tests.StageTests moveToWellA1"))
+                {
+                    System.Threading.Tasks.Task<string> output = process.StandardOutput.ReadToEndAsync(), errors = process.StandardError.ReadToEndAsync();
+                    if (!process.WaitForExit(60000)) process.Kill();
+                    // Mono's X11 driver now and then crashes the splash thread at start: try once more.
+                    if (output.Result.Trim().Length == 0 && attempt == 1 && errors.Result.Contains("SIGSEGV")) continue;
+                    Assert.True(output.Result.Trim().Length > 0, errors.Result);
+                    return output.Result.Trim().Split(' ').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+                }
+            }
+        }
+
+        [Fact]
+        public void WellCalibrationFileReadAtStartOffsetsTheWellTargetAndTheStageEndsThere()
+        {
+            float[] plain = startAndMoveToWellA1(null);
+            float[] offset = startAndMoveToWellA1(new WellCalibrationPair() { xWellCalibrationOffsetMillimeters = 1.25f, yWellCalibrationOffsetMillimeters = -0.75f });
+
+            Assert.Equal(new[] { -14.38, 11.24 }, new double[] { Math.Round(plain[0], 3), Math.Round(plain[1], 3) });
+            Assert.Equal(new[] { -14.38 - 1.25, 11.24 - 0.75 }, new double[] { Math.Round(offset[0], 3), Math.Round(offset[1], 3) });
+            Assert.Equal(plain[0], plain[2], 3);
+            Assert.Equal(plain[1], plain[3], 3);
+            Assert.Equal(offset[0], offset[2], 3);
+            Assert.Equal(offset[1], offset[3], 3);
         }
 
         [Fact]

@@ -36,6 +36,8 @@ namespace BriroTra.Tests
             info.RedirectStandardOutput = true;
             info.RedirectStandardError = true;
             info.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(RepoRoot, "stubs", "registry");
+            // Its user settings stay in the working folder.
+            info.EnvironmentVariables["HOME"] = workingFolder;
             return Process.Start(info);
         }
     }
