@@ -103,28 +103,9 @@ namespace BriroTra.Tests
             return string.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3}", x, y, Globals.stageController.XMillimeters, Globals.stageController.YMillimeters);
         }
 
-        /// <summary>Starts the program in a fresh folder, with the offset file when offsets is given; the result of moveToWellA1.</summary>
         static float[] startAndMoveToWellA1(WellCalibrationPair offsets)
         {
-            for (int attempt = 1; ; ++attempt)
-            {
-                string folder = TestPaths.NewTempFolder(), calibration = Path.Combine(folder, "C:\\Landeza\\Lumaview720", "CalibrationFiles");
-                Directory.CreateDirectory(calibration);
-                if (offsets != null)
-                {
-                    using (FileStream file = File.Create(Path.Combine(calibration, "WellCalibrationOffset.xml")))
-                        new XmlSerializer(typeof(WellCalibrationPair)).Serialize(file, offsets);
-                }
-                using (Process process = TestPaths.StartExe("ProgramStarter.exe", folder, "BriroTra.Tests.StageTests moveToWellA1"))
-                {
-                    System.Threading.Tasks.Task<string> output = process.StandardOutput.ReadToEndAsync(), errors = process.StandardError.ReadToEndAsync();
-                    if (!process.WaitForExit(60000)) process.Kill();
-                    // Mono's X11 driver now and then crashes the splash thread at start: try once more.
-                    if (output.Result.Trim().Length == 0 && attempt == 1 && errors.Result.Contains("SIGSEGV")) continue;
-                    Assert.True(output.Result.Trim().Length > 0, errors.Result);
-                    return output.Result.Trim().Split(' ').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
-                }
-            }
+            return startAndRun("moveToWellA1", offsets).Split(' ').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
         }
 
         [Fact]
@@ -139,6 +120,93 @@ namespace BriroTra.Tests
             Assert.Equal(plain[1], plain[3], 3);
             Assert.Equal(offset[0], offset[2], 3);
             Assert.Equal(offset[1], offset[3], 3);
+        }
+
+        /// <summary>
+        /// Run inside the started program (ProgramStarter): in the protocol window's stage tab the
+        /// ROI basis is chosen and the editor opened by its button; two positions are added with a
+        /// stage move between them, saved as two.roi and attached by Select ROI File. The file
+        /// dialogs are answered as they appear. Returns the saved file, its positions and the
+        /// protocol's ROI file, one a line.
+        /// </summary>
+        public static string roiFileFromTheStageTab()
+        {
+            // A file dialog is answered from the tick after it is first seen until it closes.
+            Timer fileDialogAnswer = new Timer() { Interval = 300 };
+            List<Form> seen = new List<Form>();
+            fileDialogAnswer.Tick += delegate
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().FullName.Contains("CommonDialog+DialogForm")).ToList())
+                {
+                    if (seen.Contains(dialog))
+                    {
+                        dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("(*.")).Text = "two.roi";
+                        ((Button)dialog.AcceptButton).PerformClick();
+                    }
+                    seen.Add(dialog);
+                }
+            };
+            fileDialogAnswer.Start();
+            pump(() => Globals.stageController.OneStepInitializationComplete(), 10);
+            ProtocolTabbedForm protocolWindow = Program.frmMain.MdiChildren.OfType<LiveImageWindow>().Single().showProtocolWindow();
+            Func<string, Control> control = name => protocolWindow.Controls.Find(name, true).Single();
+            TabControl tabs = (TabControl)find(protocolWindow, c => c is TabControl);
+            tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(page => page.Text == "X Y Z");
+            ((CheckBox)control("enableStageCheckBox")).Checked = true;
+            ((RadioButton)control("rbXYZPositionBasis")).Checked = true;
+            ((Button)control("btnOpenROIEditor")).PerformClick();
+            ROIEditor editor = Application.OpenForms.OfType<ROIEditor>().Single(f => f.Visible);
+            button(editor, "New").PerformClick();
+            foreach (float[] position in new[] { new[] { -15f, 12f, 5f }, new[] { -24f, 21f, 5.5f } })
+            {
+                Globals.stageController.MoveXRelativeToViewableArea(position[0]);
+                Globals.stageController.MoveYRelativeToViewableArea(position[1]);
+                Globals.stageController.MoveZStageToAbsolutePositionMillimeters(position[2]);
+                pump(stageStopped, 5);
+                button(editor, "Add").PerformClick();
+            }
+            button(editor, "Save").PerformClick();
+            ((Button)control("btnLoadXYZPositionsFile")).PerformClick();
+            fileDialogAnswer.Stop();
+            string saved = Path.GetFullPath(Path.Combine(Globals.roiPositionsFolder, "two.roi"));
+            ROIData read = new ROIData();
+            read.LoadFromFile(saved);
+            return saved + "\n" + string.Join(";", read.List.Select(p => string.Format(CultureInfo.InvariantCulture, "{0:F2},{1:F2},{2:F2}", p.x, p.y, p.z))) +
+                   "\n" + protocolWindow.ProtocolParameters.ROIFilespec + " " + protocolWindow.ProtocolParameters.ROIFileStatus;
+        }
+
+        /// <summary>Starts the program in a fresh folder, with the offset file when offsets is given; what the step printed.</summary>
+        static string startAndRun(string step, WellCalibrationPair offsets)
+        {
+            for (int attempt = 1; ; ++attempt)
+            {
+                string folder = TestPaths.NewTempFolder(), calibration = Path.Combine(folder, "C:\\Landeza\\Lumaview720", "CalibrationFiles");
+                Directory.CreateDirectory(calibration);
+                if (offsets != null)
+                {
+                    using (FileStream file = File.Create(Path.Combine(calibration, "WellCalibrationOffset.xml")))
+                        new XmlSerializer(typeof(WellCalibrationPair)).Serialize(file, offsets);
+                }
+                using (Process process = TestPaths.StartExe("ProgramStarter.exe", folder, "BriroTra.Tests.StageTests " + step))
+                {
+                    System.Threading.Tasks.Task<string> output = process.StandardOutput.ReadToEndAsync(), errors = process.StandardError.ReadToEndAsync();
+                    if (!process.WaitForExit(60000)) process.Kill();
+                    // Mono's X11 driver now and then crashes at start (SIGSEGV in XFilterEvent): try once more.
+                    string printed = output.Result.Trim();
+                    if (attempt == 1 && (printed + errors.Result).Contains("SIGSEGV")) continue;
+                    Assert.False(printed.Length == 0 || printed.Contains("Exception"), printed + errors.Result);
+                    return printed;
+                }
+            }
+        }
+
+        [Fact]
+        public void RoiFileMadeFromTheStageTabHoldsThePositionsAndIsAttachedToTheProtocol()
+        {
+            string[] lines = startAndRun("roiFileFromTheStageTab", null).Split('\n');
+            Assert.EndsWith(Path.Combine("ROIPositionFiles", "two.roi"), lines[0]);
+            Assert.Equal("-15.00,12.00,5.00;-24.00,21.00,5.50", lines[1]);
+            Assert.Equal(lines[0] + " LOADED", lines[2]);
         }
 
         [Fact]

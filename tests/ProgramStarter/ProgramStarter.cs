@@ -1,7 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace BriroTra.Tests
@@ -9,8 +9,8 @@ namespace BriroTra.Tests
     /// <summary>
     /// For tests of what the program does at its start: runs BriroTra's own Program.Main in this
     /// process and, once the main window is up, calls the static method args[1] of the test class
-    /// args[0] (in BriroTra.Tests.dll beside this exe) on the window's thread, prints what it
-    /// returns and exits.
+    /// args[0] (in BriroTra.Tests.dll beside this exe) when the window's thread is first idle
+    /// after the splash has closed, prints what it returns and exits.
     /// </summary>
     static class ProgramStarter
     {
@@ -20,19 +20,19 @@ namespace BriroTra.Tests
             MethodInfo step = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BriroTra.Tests.dll")).GetType(args[0]).GetMethod(args[1]);
             Type program = Assembly.Load("BriroTra").GetType("BriroTra.Program");
             FieldInfo mainWindow = program.GetField("frmMain");
-            Thread thread = new Thread(delegate ()
+            EventHandler runStep = null;
+            runStep = delegate
             {
-                Form form = null;
-                while (form == null || !form.IsHandleCreated || !(bool)form.Invoke(new Func<bool>(delegate { return form.Visible; })))
+                Form form = (Form)mainWindow.GetValue(null);
+                // The splash has its own thread: the step waits until it has closed.
+                if (form != null && form.Visible && !Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "SplashForm"))
                 {
-                    Thread.Sleep(100);
-                    form = (Form)mainWindow.GetValue(null);
+                    Application.Idle -= runStep;
+                    Console.WriteLine(step.Invoke(null, null));
+                    Environment.Exit(0);
                 }
-                Console.WriteLine(form.Invoke(new Func<object>(delegate { return step.Invoke(null, null); })));
-                Environment.Exit(0);
-            });
-            thread.IsBackground = true;
-            thread.Start();
+            };
+            Application.Idle += runStep;
             program.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] });
         }
     }
