@@ -11,59 +11,17 @@ namespace BriroTra
     /// The main window: an MDI container whose menu holds the program's top-level commands and a
     /// Window menu listing the open child windows.
     /// </summary>
-    public class MainForm : Form
+    public partial class MainForm : Form
     {
-        private MenuStrip m_menuMain;
-        private ToolStripMenuItem m_mnuWindow;
         /// <summary>Created when first shown; it then takes the log lines (Globals.pfncLog).</summary>
         private LoggerForm m_frmLogger;
 
         public MainForm()
         {
-            m_menuMain = new MenuStrip();
-            ToolStripMenuItem mnuFile = new ToolStripMenuItem("&File");
-            mnuFile.DropDownItems.Add("Open &Image...", null, delegate { imageViewOpen(E_SHOW.IMAGE_OPEN); });
-            mnuFile.DropDownItems.Add("Open &Directory...", null, delegate { imageViewOpen(E_SHOW.DIRECTORY_OPEN); });
-            mnuFile.DropDownItems.Add("&Last Image", null, delegate { imageViewOpen(E_SHOW.LAST_IMAGE); });
-            mnuFile.DropDownItems.Add("Last Di&rectory", null, delegate { imageViewOpen(E_SHOW.DIRECTORY_LAST); });
-            mnuFile.DropDownItems.Add("Last &Time Series", null, delegate { imageViewOpen(E_SHOW.TIME_SERIES_OPEN); });
-            mnuFile.DropDownItems.Add(new ToolStripSeparator());
-            mnuFile.DropDownItems.Add("&Composite From Disk Files...", null, delegate { new CompositeImageFromDiskFiles(this).Show(this); });
-            mnuFile.DropDownItems.Add(new ToolStripSeparator());
-            mnuFile.DropDownItems.Add("E&xit", null, delegate { Close(); });
-            ToolStripMenuItem mnuConfiguration = new ToolStripMenuItem("&Configuration");
-            mnuConfiguration.DropDownItems.Add("Select &Objective...", null, delegate { objectiveSelect(); });
-            ToolStripMenuItem mnuHelp = new ToolStripMenuItem("&Help");
-            mnuHelp.DropDownItems.Add("&About...", null, delegate { new AboutForm().ShowDialog(this); });
-            m_mnuWindow = new ToolStripMenuItem("&Window");
-            m_mnuWindow.DropDownItems.Add("&Cascade", null, delegate { LayoutMdi(MdiLayout.Cascade); });
-            m_mnuWindow.DropDownItems.Add("&Logger", null, delegate { loggerShow(); });
-            m_menuMain.Items.AddRange(new ToolStripItem[] { mnuFile, mnuConfiguration, m_mnuWindow, mnuHelp });
-            m_menuMain.MdiWindowListItem = m_mnuWindow;
-
-            IsMdiContainer = true;
-            Text = "Lumaview 720";
-            Controls.Add(m_menuMain);
-            MainMenuStrip = m_menuMain;
+            InitializeComponent();
 
             // Globals.strWinXYWH is already fitted to the screens by Program.Main.
             restorePlacement(this, Globals.strWinXYWH);
-            // Key presses of the child windows reach MainForm_KeyDown/KeyUp first.
-            KeyPreview = true;
-            KeyDown += MainForm_KeyDown;
-            KeyUp += MainForm_KeyUp;
-            FormClosing += MainForm_FormClosing;
-            Load += MainForm_Load;
-            // The splash started by Program.Main closes once this window is up.
-            Shown += delegate
-            {
-                SplashClass.Close();
-                if (Globals.ynStartWithLogVisible)
-                {
-                    loggerShow();
-                    LayoutMdi(MdiLayout.Cascade);
-                }
-            };
             Program.Log(2000, "Main window created");
         }
 
@@ -78,9 +36,99 @@ namespace BriroTra
                 {
                     Globals.httpServer = new Http.ServerClass(liveImageWindow);
                     Globals.httpServer.Start();
-                    FormClosed += delegate { Globals.httpServer.Stop(); };
+                    // The server started here stops when this window has closed.
+                    FormClosed += new FormClosedEventHandler(MainForm_FormClosed);
                 }
             }
+        }
+
+        private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            Globals.httpServer.Stop();
+        }
+
+        /// <summary>
+        /// The splash started by Program.Main closes once this window is up.
+        /// </summary>
+        private void MainForm_Shown(object sender, EventArgs e)
+        {
+            SplashClass.Close();
+            if (Globals.ynStartWithLogVisible)
+            {
+                loggerShow();
+                LayoutMdi(MdiLayout.Cascade);
+            }
+        }
+
+        private void openImageToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            imageViewOpen(E_SHOW.IMAGE_OPEN);
+        }
+
+        private void openDirectoryToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            imageViewOpen(E_SHOW.DIRECTORY_OPEN);
+        }
+
+        private void lastImageToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            imageViewOpen(E_SHOW.LAST_IMAGE);
+        }
+
+        private void lastDirectoryToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            imageViewOpen(E_SHOW.DIRECTORY_LAST);
+        }
+
+        private void lastTimeSeriesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            imageViewOpen(E_SHOW.TIME_SERIES_OPEN);
+        }
+
+        private void compositeFromDiskFilesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new CompositeImageFromDiskFiles(this).Show(this);
+        }
+
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        /// <summary>
+        /// Configuration / Select Objective: the lens chosen from ObjectiveFiles/ObjectiveList.xml goes
+        /// into Globals.selectedObjective, in the form ObjectiveLensItem parses; the list is saved back.
+        /// </summary>
+        private void selectObjectiveToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            List<ObjectiveLensItem> objectiveList = new List<ObjectiveLensItem>();
+            if (File.Exists(ObjectiveLenPersistence.path))
+            {
+                ObjectiveLenPersistence.deserializeXmlFileToList(objectiveList, ObjectiveLenPersistence.path);
+            }
+            ObjectiveLensSelection frmSelection = new ObjectiveLensSelection(ref objectiveList,
+                new ObjectiveLensItem(Globals.selectedObjective), Globals.s32ImageSidePixelCount);
+            if (frmSelection.ShowDialog(this) == DialogResult.OK)
+            {
+                ObjectiveLenPersistence.serializeListToXmlFile(objectiveList, ObjectiveLenPersistence.path);
+                Globals.selectedObjective = frmSelection.selectedObjective.formatForPersistence();
+                Program.Log(2010, "Objective selected: " + Globals.selectedObjective);
+            }
+        }
+
+        private void cascadeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            LayoutMdi(MdiLayout.Cascade);
+        }
+
+        private void loggerToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            loggerShow();
+        }
+
+        private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new AboutForm().ShowDialog(this);
         }
 
         /// <summary>
@@ -114,29 +162,9 @@ namespace BriroTra
         }
 
         /// <summary>
-        /// Configuration / Select Objective: the lens chosen from ObjectiveFiles/ObjectiveList.xml goes
-        /// into Globals.selectedObjective, in the form ObjectiveLensItem parses; the list is saved back.
-        /// </summary>
-        private void objectiveSelect()
-        {
-            List<ObjectiveLensItem> objectiveList = new List<ObjectiveLensItem>();
-            if (File.Exists(ObjectiveLenPersistence.path))
-            {
-                ObjectiveLenPersistence.deserializeXmlFileToList(objectiveList, ObjectiveLenPersistence.path);
-            }
-            ObjectiveLensSelection frmSelection = new ObjectiveLensSelection(ref objectiveList,
-                new ObjectiveLensItem(Globals.selectedObjective), Globals.s32ImageSidePixelCount);
-            if (frmSelection.ShowDialog(this) == DialogResult.OK)
-            {
-                ObjectiveLenPersistence.serializeListToXmlFile(objectiveList, ObjectiveLenPersistence.path);
-                Globals.selectedObjective = frmSelection.selectedObjective.formatForPersistence();
-                Program.Log(2010, "Objective selected: " + Globals.selectedObjective);
-            }
-        }
-
-        /// <summary>
-        /// Hands key codes to the active image viewer with the modifier state it reads from
-        /// Globals; the release of Control is sent as 1.
+        /// With KeyPreview, the key presses of the child windows reach here first. Hands key codes
+        /// to the active image viewer with the modifier state it reads from Globals; the release of
+        /// Control is sent as 1.
         /// </summary>
         private void MainForm_KeyDown(object sender, KeyEventArgs e)
         {
