@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace BriroTra
@@ -12,67 +11,51 @@ namespace BriroTra
     /// </summary>
     public partial class ManualGainExposureIlluminationImageForm : Form
     {
-        static readonly E_LED[] s_leds = { E_LED.WHITE, E_LED.F1, E_LED.F2, E_LED.F3 };
-        static readonly string[] s_ledNames = { "White", "Blue (F1)", "Green (F2)", "Red (F3)" };
-        /// <summary>Property name prefixes of each LED in ManualMicroscopeParameters.</summary>
-        static readonly string[] s_parameterPrefixes = { "whiteLed", "f1Led", "f2Led", "f3Led" };
+        private ManualMicroscopeParameters m_parameters;
+        private AutoGain m_autoGain;
 
-        ManualMicroscopeParameters m_parameters;
-        CheckBox[] m_ledCheckBoxes = new CheckBox[4];
-        NumericUpDown[] m_illuminationUpDowns = new NumericUpDown[4];
-        NumericUpDown m_gainUpDown;
-        NumericUpDown m_exposureUpDown;
-        Label m_gainLabel;
-        Label m_exposureLabel;
-        CheckBox m_autoGainCheckBox;
-        AutoGain m_autoGain;
+        // True while the constructor puts the saved values into the controls; the change handlers
+        // then leave the board and the parameters alone.
+        private bool m_loadingControls;
 
         public ManualGainExposureIlluminationImageForm(ManualMicroscopeParameters parameters)
         {
+            m_loadingControls = true;
+            InitializeComponent();
+
             m_parameters = parameters;
-            Text = "Gain / Exposure / Illumination";
-            FormBorderStyle = FormBorderStyle.FixedToolWindow;
-            ClientSize = new Size(330, 250);
-            Controls.Add(new Label { Text = "LED on", Location = new Point(10, 10), AutoSize = true });
-            Controls.Add(new Label { Text = "Illumination (0-255)", Location = new Point(130, 10), AutoSize = true });
-            for (int i = 0; i < 4; ++i)
-            {
-                int led = i;
-                m_ledCheckBoxes[i] = new CheckBox { Name = s_parameterPrefixes[i] + "CheckBox", Text = s_ledNames[i], Location = new Point(10, 35 + 28 * i), AutoSize = true };
-                m_ledCheckBoxes[i].Checked = (bool)getParameter(i, "State");
-                m_ledCheckBoxes[i].CheckedChanged += delegate { ledCheckedChanged(led); };
-                m_illuminationUpDowns[i] = new NumericUpDown { Name = s_parameterPrefixes[i] + "Illumination", Maximum = 255, Location = new Point(130, 33 + 28 * i), Width = 70 };
-                m_illuminationUpDowns[i].Value = (int)getParameter(i, "Illumination");
-                m_illuminationUpDowns[i].ValueChanged += delegate { illuminationChanged(led); };
-                Controls.Add(m_ledCheckBoxes[i]);
-                Controls.Add(m_illuminationUpDowns[i]);
-            }
-            Controls.Add(new Label { Text = "Gain", Location = new Point(10, 155), AutoSize = true });
-            m_gainUpDown = new NumericUpDown { Name = "gainUpDown", Minimum = 1, Maximum = 161, Location = new Point(130, 153), Width = 70 };
-            m_gainLabel = new Label { Location = new Point(210, 155), AutoSize = true };
-            Controls.Add(new Label { Text = "Exposure", Location = new Point(10, 185), AutoSize = true });
-            m_exposureUpDown = new NumericUpDown { Name = "exposureUpDown", Minimum = 1, Maximum = 1943, Location = new Point(130, 183), Width = 70 };
-            m_exposureLabel = new Label { Location = new Point(210, 185), AutoSize = true };
-            m_autoGainCheckBox = new CheckBox { Name = "autoGainCheckBox", Text = "Auto gain", Location = new Point(10, 215), AutoSize = true };
-            Controls.AddRange(new Control[] { m_gainUpDown, m_gainLabel, m_exposureUpDown, m_exposureLabel, m_autoGainCheckBox });
+            whiteLedCheckBox.Checked = m_parameters.whiteLedState;
+            whiteLedIllumination.Value = m_parameters.whiteLedIllumination;
+            f1LedCheckBox.Checked = m_parameters.f1LedState;
+            f1LedIllumination.Value = m_parameters.f1LedIllumination;
+            f2LedCheckBox.Checked = m_parameters.f2LedState;
+            f2LedIllumination.Value = m_parameters.f2LedIllumination;
+            f3LedCheckBox.Checked = m_parameters.f3LedState;
+            f3LedIllumination.Value = m_parameters.f3LedIllumination;
             showGainAndExposure(m_parameters.masterLedGain, m_parameters.masterLedExposure);
-            gainChanged();
-            exposureChanged();
-            m_gainUpDown.ValueChanged += delegate { gainChanged(); };
-            m_exposureUpDown.ValueChanged += delegate { exposureChanged(); };
-            m_autoGainCheckBox.CheckedChanged += delegate { autoGainCheckedChanged(); };
+            m_loadingControls = false;
+
+            // The master gain and exposure shown go to the board, and to the LEDs that are lit.
+            setGain();
+            setExposure();
         }
 
         /// <summary>True while auto-gain adjusts gain and exposure from the live frames.</summary>
         public bool autoGainEnabled
         {
-            get { return m_autoGain != null; }
+            get
+            {
+                return m_autoGain != null;
+            }
         }
 
         /// <summary>Average intensity of the last frame auto-gain looked at.</summary>
         public uint averagePixelIntensity
         {
-            get { return m_autoGain.averagePixelIntensity; }
+            get
+            {
+                return m_autoGain.averagePixelIntensity;
+            }
         }
 
         /// <summary>One auto-gain step on a raw frame (3 bytes a pixel); the controls follow the board.</summary>
@@ -88,10 +71,10 @@ namespace BriroTra
         /// </summary>
         public static void applyToBoard(ManualMicroscopeParameters parameters)
         {
-            for (int i = 0; i < 4; ++i)
-            {
-                setLed(i, (bool)getParameter(parameters, i, "State"), (int)getParameter(parameters, i, "Illumination"));
-            }
+            setLed(E_LED.WHITE, parameters.whiteLedState, parameters.whiteLedIllumination);
+            setLed(E_LED.F1, parameters.f1LedState, parameters.f1LedIllumination);
+            setLed(E_LED.F2, parameters.f2LedState, parameters.f2LedIllumination);
+            setLed(E_LED.F3, parameters.f3LedState, parameters.f3LedIllumination);
             Globals.CyUsb.GainSet(parameters.masterLedGain);
             Globals.CyUsb.ExposureSet(parameters.masterLedExposure);
             Globals.s32M600Gain = parameters.masterLedGain;
@@ -99,119 +82,258 @@ namespace BriroTra
             selectFalseColor(parameters);
         }
 
-        static void setLed(int led, bool on, int illumination)
+        private static void setLed(E_LED led, bool on, int illumination)
         {
             if (on)
             {
-                Globals.CyUsb.SetLedIntensity(s_leds[led], (byte)illumination);
+                Globals.CyUsb.SetLedIntensity(led, (byte)illumination);
             }
             else
             {
-                Globals.CyUsb.LedsManage(s_leds[led], false);
+                Globals.CyUsb.LedsManage(led, false);
             }
         }
 
         /// <summary>The live image is coloured as the one fluorescence LED that is lit, if only one LED is lit.</summary>
-        static void selectFalseColor(ManualMicroscopeParameters parameters)
+        private static void selectFalseColor(ManualMicroscopeParameters parameters)
         {
-            Globals.SingleFalseColor[] colors = { Globals.SingleFalseColor.SINGLE_FALSE_COLOR_NONE, Globals.SingleFalseColor.SINGLE_FALSE_COLOR_BLUE,
-                                                  Globals.SingleFalseColor.SINGLE_FALSE_COLOR_GREEN, Globals.SingleFalseColor.SINGLE_FALSE_COLOR_RED };
-            int lit = -1, count = 0;
-            for (int i = 0; i < 4; ++i)
+            Globals.SingleFalseColor litColor = Globals.SingleFalseColor.SINGLE_FALSE_COLOR_NONE;
+            int litCount = 0;
+            if (parameters.whiteLedState)
             {
-                if ((bool)getParameter(parameters, i, "State"))
-                {
-                    lit = i;
-                    count++;
-                }
+                litColor = Globals.SingleFalseColor.SINGLE_FALSE_COLOR_NONE;
+                litCount++;
             }
-            Globals.gSingleColorSelected = (count == 1) ? colors[lit] : Globals.SingleFalseColor.SINGLE_FALSE_COLOR_NONE;
+            if (parameters.f1LedState)
+            {
+                litColor = Globals.SingleFalseColor.SINGLE_FALSE_COLOR_BLUE;
+                litCount++;
+            }
+            if (parameters.f2LedState)
+            {
+                litColor = Globals.SingleFalseColor.SINGLE_FALSE_COLOR_GREEN;
+                litCount++;
+            }
+            if (parameters.f3LedState)
+            {
+                litColor = Globals.SingleFalseColor.SINGLE_FALSE_COLOR_RED;
+                litCount++;
+            }
+            Globals.gSingleColorSelected = (litCount == 1) ? litColor : Globals.SingleFalseColor.SINGLE_FALSE_COLOR_NONE;
         }
 
-        static object getParameter(ManualMicroscopeParameters parameters, int led, string name)
-        {
-            return typeof(ManualMicroscopeParameters).GetProperty(s_parameterPrefixes[led] + name).GetValue(parameters, null);
-        }
+        #region LED Control Events
 
-        object getParameter(int led, string name)
+        private void whiteLedCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            return getParameter(m_parameters, led, name);
-        }
-
-        void setParameter(int led, string name, object value)
-        {
-            typeof(ManualMicroscopeParameters).GetProperty(s_parameterPrefixes[led] + name).SetValue(m_parameters, value, null);
-        }
-
-        void ledCheckedChanged(int led)
-        {
-            bool on = m_ledCheckBoxes[led].Checked;
-            setParameter(led, "State", on);
-            setLed(led, on, (int)m_illuminationUpDowns[led].Value);
+            if (m_loadingControls)
+            {
+                return;
+            }
+            m_parameters.whiteLedState = whiteLedCheckBox.Checked;
+            setLed(E_LED.WHITE, whiteLedCheckBox.Checked, (int)whiteLedIllumination.Value);
             selectFalseColor(m_parameters);
-            if (on)
+            if (whiteLedCheckBox.Checked)
             {
-                showGainAndExposure((int)getParameter(led, "Gain"), (int)getParameter(led, "Exposure"));
+                showGainAndExposure(m_parameters.whiteLedGain, m_parameters.whiteLedExposure);
             }
         }
 
-        void illuminationChanged(int led)
+        private void whiteLedIllumination_ValueChanged(object sender, EventArgs e)
         {
-            setParameter(led, "Illumination", (int)m_illuminationUpDowns[led].Value);
-            if (m_ledCheckBoxes[led].Checked)
+            if (m_loadingControls)
             {
-                setLed(led, true, (int)m_illuminationUpDowns[led].Value);
+                return;
+            }
+            m_parameters.whiteLedIllumination = (int)whiteLedIllumination.Value;
+            if (whiteLedCheckBox.Checked)
+            {
+                setLed(E_LED.WHITE, true, (int)whiteLedIllumination.Value);
             }
         }
 
-        void gainChanged()
+        private void f1LedCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            int gain = (int)m_gainUpDown.Value;
+            if (m_loadingControls)
+            {
+                return;
+            }
+            m_parameters.f1LedState = f1LedCheckBox.Checked;
+            setLed(E_LED.F1, f1LedCheckBox.Checked, (int)f1LedIllumination.Value);
+            selectFalseColor(m_parameters);
+            if (f1LedCheckBox.Checked)
+            {
+                showGainAndExposure(m_parameters.f1LedGain, m_parameters.f1LedExposure);
+            }
+        }
+
+        private void f1LedIllumination_ValueChanged(object sender, EventArgs e)
+        {
+            if (m_loadingControls)
+            {
+                return;
+            }
+            m_parameters.f1LedIllumination = (int)f1LedIllumination.Value;
+            if (f1LedCheckBox.Checked)
+            {
+                setLed(E_LED.F1, true, (int)f1LedIllumination.Value);
+            }
+        }
+
+        private void f2LedCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            if (m_loadingControls)
+            {
+                return;
+            }
+            m_parameters.f2LedState = f2LedCheckBox.Checked;
+            setLed(E_LED.F2, f2LedCheckBox.Checked, (int)f2LedIllumination.Value);
+            selectFalseColor(m_parameters);
+            if (f2LedCheckBox.Checked)
+            {
+                showGainAndExposure(m_parameters.f2LedGain, m_parameters.f2LedExposure);
+            }
+        }
+
+        private void f2LedIllumination_ValueChanged(object sender, EventArgs e)
+        {
+            if (m_loadingControls)
+            {
+                return;
+            }
+            m_parameters.f2LedIllumination = (int)f2LedIllumination.Value;
+            if (f2LedCheckBox.Checked)
+            {
+                setLed(E_LED.F2, true, (int)f2LedIllumination.Value);
+            }
+        }
+
+        private void f3LedCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            if (m_loadingControls)
+            {
+                return;
+            }
+            m_parameters.f3LedState = f3LedCheckBox.Checked;
+            setLed(E_LED.F3, f3LedCheckBox.Checked, (int)f3LedIllumination.Value);
+            selectFalseColor(m_parameters);
+            if (f3LedCheckBox.Checked)
+            {
+                showGainAndExposure(m_parameters.f3LedGain, m_parameters.f3LedExposure);
+            }
+        }
+
+        private void f3LedIllumination_ValueChanged(object sender, EventArgs e)
+        {
+            if (m_loadingControls)
+            {
+                return;
+            }
+            m_parameters.f3LedIllumination = (int)f3LedIllumination.Value;
+            if (f3LedCheckBox.Checked)
+            {
+                setLed(E_LED.F3, true, (int)f3LedIllumination.Value);
+            }
+        }
+
+        #endregion
+
+        #region Gain and Exposure Control Events
+
+        private void gainUpDown_ValueChanged(object sender, EventArgs e)
+        {
+            if (m_loadingControls)
+            {
+                return;
+            }
+            setGain();
+        }
+
+        private void exposureUpDown_ValueChanged(object sender, EventArgs e)
+        {
+            if (m_loadingControls)
+            {
+                return;
+            }
+            setExposure();
+        }
+
+        /// <summary>
+        /// The gain shown goes to the board, the master gain and the gain of each LED that is lit.
+        /// </summary>
+        private void setGain()
+        {
+            int gain = (int)gainUpDown.Value;
             Globals.CyUsb.GainSet(gain);
             Globals.s32M600Gain = gain;
             m_parameters.masterLedGain = gain;
-            setLitLedParameters("Gain", gain);
-            m_gainLabel.Text = LumaUSB_ns.LumaUSB.GetGainMultiplierText((ushort)gain);
+            if (whiteLedCheckBox.Checked)
+            {
+                m_parameters.whiteLedGain = gain;
+            }
+            if (f1LedCheckBox.Checked)
+            {
+                m_parameters.f1LedGain = gain;
+            }
+            if (f2LedCheckBox.Checked)
+            {
+                m_parameters.f2LedGain = gain;
+            }
+            if (f3LedCheckBox.Checked)
+            {
+                m_parameters.f3LedGain = gain;
+            }
+            gainMultiplierLabel.Text = LumaUSB_ns.LumaUSB.GetGainMultiplierText((ushort)gain);
         }
 
-        void exposureChanged()
+        /// <summary>
+        /// The exposure shown goes to the board, the master exposure and the exposure of each LED
+        /// that is lit.
+        /// </summary>
+        private void setExposure()
         {
-            int exposure = (int)m_exposureUpDown.Value;
+            int exposure = (int)exposureUpDown.Value;
             Globals.CyUsb.ExposureSet(exposure);
             Globals.s32AptinaShutterWidthLower = exposure;
             m_parameters.masterLedExposure = exposure;
-            setLitLedParameters("Exposure", exposure);
-            m_exposureLabel.Text = LumaUSB_ns.LumaUSB.ExposureTimeMilliseconds(Globals.s32PixClkIX, exposure).ToString("0.0") + " ms";
-        }
-
-        void setLitLedParameters(string name, int value)
-        {
-            for (int i = 0; i < 4; ++i)
+            if (whiteLedCheckBox.Checked)
             {
-                if (m_ledCheckBoxes[i].Checked)
-                {
-                    setParameter(i, name, value);
-                }
+                m_parameters.whiteLedExposure = exposure;
             }
+            if (f1LedCheckBox.Checked)
+            {
+                m_parameters.f1LedExposure = exposure;
+            }
+            if (f2LedCheckBox.Checked)
+            {
+                m_parameters.f2LedExposure = exposure;
+            }
+            if (f3LedCheckBox.Checked)
+            {
+                m_parameters.f3LedExposure = exposure;
+            }
+            exposureTimeLabel.Text = LumaUSB_ns.LumaUSB.ExposureTimeMilliseconds(Globals.s32PixClkIX, exposure).ToString("0.0") + " ms";
         }
 
         /// <summary>Sets the controls; a control whose value changes sends it to the board.</summary>
-        void showGainAndExposure(int gain, int exposure)
+        private void showGainAndExposure(int gain, int exposure)
         {
-            m_gainUpDown.Value = Math.Max(m_gainUpDown.Minimum, Math.Min(m_gainUpDown.Maximum, gain));
-            m_exposureUpDown.Value = Math.Max(m_exposureUpDown.Minimum, Math.Min(m_exposureUpDown.Maximum, exposure));
+            gainUpDown.Value = Math.Max(gainUpDown.Minimum, Math.Min(gainUpDown.Maximum, gain));
+            exposureUpDown.Value = Math.Max(exposureUpDown.Minimum, Math.Min(exposureUpDown.Maximum, exposure));
         }
 
-        void autoGainCheckedChanged()
+        private void autoGainCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             m_autoGain = null;
-            if (m_autoGainCheckBox.Checked)
+            if (autoGainCheckBox.Checked)
             {
                 m_autoGain = new AutoGain(this);
                 m_autoGain.Initialize();
             }
-            m_gainUpDown.Enabled = !m_autoGainCheckBox.Checked;
-            m_exposureUpDown.Enabled = !m_autoGainCheckBox.Checked;
+            gainUpDown.Enabled = !autoGainCheckBox.Checked;
+            exposureUpDown.Enabled = !autoGainCheckBox.Checked;
         }
+
+        #endregion
     }
 }
