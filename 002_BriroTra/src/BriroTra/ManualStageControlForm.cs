@@ -14,65 +14,24 @@ namespace BriroTra
     public partial class ManualStageControlForm : Form
     {
         private LiveImageWindow m_liveImageWindow;
-        private Label m_positionLabel = new Label() { AutoSize = true };
-        private NumericUpDown m_xyStepMillimeters = new NumericUpDown() { DecimalPlaces = 3, Minimum = 0.001m, Maximum = 10m, Increment = 0.1m, Value = 1m, Width = 70 };
-        private NumericUpDown m_zStepMicrometers = new NumericUpDown() { DecimalPlaces = 1, Minimum = 0.1m, Maximum = 1000m, Value = 5m, Width = 70 };
-        private Button m_autoFocusButton = new Button() { Text = "Autofocus", AutoSize = true };
-        private Label m_autoFocusLabel = new Label() { AutoSize = true };
-        private Button m_zMapButton = new Button() { Text = "Create Z-Map...", AutoSize = true };
-        private Label m_zMapLabel = new Label() { AutoSize = true };
-        private Timer m_positionTimer = new Timer() { Interval = 200 };
         private bool m_focusing;
 
         public ManualStageControlForm(LiveImageWindow liveImageWindow)
         {
+            InitializeComponent();
+
             m_liveImageWindow = liveImageWindow;
-            Text = "Manual Stage Control";
-            Width = 560;
-            Height = 300;
-            StartPosition = FormStartPosition.CenterParent;
-
-            FlowLayoutPanel rows = new FlowLayoutPanel() { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, Padding = new Padding(8) };
-            rows.Controls.Add(m_positionLabel);
-            rows.Controls.Add(makeRow(new Label() { Text = "X/Y step (mm):", AutoSize = true }, m_xyStepMillimeters,
-                makeButton("X -", delegate { moveX(-1); }), makeButton("X +", delegate { moveX(1); }),
-                makeButton("Y -", delegate { moveY(-1); }), makeButton("Y +", delegate { moveY(1); })));
-            rows.Controls.Add(makeRow(new Label() { Text = "Z step (μm):", AutoSize = true }, m_zStepMicrometers,
-                makeButton("Z -", delegate { moveZ(-1); }), makeButton("Z +", delegate { moveZ(1); })));
-            rows.Controls.Add(makeRow(makeButton("Autofocus Setup...", autoFocusSetupButton_Click), m_autoFocusButton,
-                makeButton("Save Focus History", autoFocusHistoryButton_Click)));
-            rows.Controls.Add(m_autoFocusLabel);
-            rows.Controls.Add(m_zMapButton);
-            rows.Controls.Add(m_zMapLabel);
-            Controls.Add(rows);
-
-            m_autoFocusButton.Click += autoFocusButton_Click;
-            m_zMapButton.Click += zMapButton_Click;
-            m_positionTimer.Tick += positionTimer_Tick;
-            m_positionTimer.Start();
-            FormClosed += delegate
-            {
-                m_positionTimer.Stop();
-                if (zMapping)
-                {
-                    stopZMapping();
-                }
-            };
+            positionTimer.Start();
             showPosition();
         }
 
-        private static FlowLayoutPanel makeRow(params Control[] controls)
+        private void ManualStageControlForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            FlowLayoutPanel row = new FlowLayoutPanel() { AutoSize = true, WrapContents = false };
-            row.Controls.AddRange(controls);
-            return row;
-        }
-
-        private static Button makeButton(string text, EventHandler click)
-        {
-            Button button = new Button() { Text = text, AutoSize = true };
-            button.Click += click;
-            return button;
+            positionTimer.Stop();
+            if (zMapping)
+            {
+                stopZMapping();
+            }
         }
 
         #region Stage position
@@ -108,23 +67,53 @@ namespace BriroTra
             roiEditor.MoveZStageToAbsolutePositionMillimetersDel = Globals.stageController.MoveZStageToAbsolutePositionMillimeters;
         }
 
+        private void xMinusButton_Click(object sender, EventArgs e)
+        {
+            moveX(-1);
+        }
+
+        private void xPlusButton_Click(object sender, EventArgs e)
+        {
+            moveX(1);
+        }
+
+        private void yMinusButton_Click(object sender, EventArgs e)
+        {
+            moveY(-1);
+        }
+
+        private void yPlusButton_Click(object sender, EventArgs e)
+        {
+            moveY(1);
+        }
+
+        private void zMinusButton_Click(object sender, EventArgs e)
+        {
+            moveZ(-1);
+        }
+
+        private void zPlusButton_Click(object sender, EventArgs e)
+        {
+            moveZ(1);
+        }
+
         private void moveX(int direction)
         {
             float x;
             getXPositionMillimeters(out x);
-            Globals.stageController.MoveXRelativeToViewableArea(x + direction * (float)m_xyStepMillimeters.Value);
+            Globals.stageController.MoveXRelativeToViewableArea(x + direction * (float)xyStepMillimetersUpDown.Value);
         }
 
         private void moveY(int direction)
         {
             float y;
             getYPositionMillimeters(out y);
-            Globals.stageController.MoveYRelativeToViewableArea(y + direction * (float)m_xyStepMillimeters.Value);
+            Globals.stageController.MoveYRelativeToViewableArea(y + direction * (float)xyStepMillimetersUpDown.Value);
         }
 
         private void moveZ(int direction)
         {
-            Globals.stageController.MoveZStageToRelativePositionMilliMeters(direction * (float)m_zStepMicrometers.Value / 1000.0f);
+            Globals.stageController.MoveZStageToRelativePositionMilliMeters(direction * (float)zStepMicrometersUpDown.Value / 1000.0f);
         }
 
         private void showPosition()
@@ -133,7 +122,7 @@ namespace BriroTra
             getXPositionMillimeters(out x);
             getYPositionMillimeters(out y);
             Globals.stageController.GetAbsoluteZPositionMillimeters(ref z);
-            m_positionLabel.Text = string.Format("X: {0:F3} mm    Y: {1:F3} mm    Z: {2:F1} μm", x, y, z * 1000.0f);
+            positionLabel.Text = string.Format("X: {0:F3} mm    Y: {1:F3} mm    Z: {2:F1} μm", x, y, z * 1000.0f);
         }
 
         private void positionTimer_Tick(object sender, EventArgs e)
@@ -143,9 +132,9 @@ namespace BriroTra
             if (m_focusing && !m_liveImageWindow.autoFocusController.enabled)
             {
                 m_focusing = false;
-                m_autoFocusButton.Text = "Autofocus";
+                autoFocusButton.Text = "Autofocus";
                 AutoFocusStatistics statistics = m_liveImageWindow.autoFocusController.autoFocusStatistics;
-                m_autoFocusLabel.Text = statistics.terminationReason == AutoFocusTerminationReason.ABORTED ? "Autofocus stopped."
+                autoFocusLabel.Text = statistics.terminationReason == AutoFocusTerminationReason.ABORTED ? "Autofocus stopped."
                     : string.Format("Focus at {0:F1} μm ({1}, {2} secs)", statistics.focusPositionMillimeters * 1000.0f, statistics.terminationReason, m_liveImageWindow.getAutoFocusTimeSeconds());
             }
         }
@@ -190,14 +179,14 @@ namespace BriroTra
             autoFocusInitialConditions.maximumZPositionMillimeters = (parameters.autoFocusCenterPositionMicrometers + parameters.autoFocusRangeMicrometers / 2.0f) / 1000.0f;
             m_liveImageWindow.startFocus(autoFocusInitialConditions);
             m_focusing = true;
-            m_autoFocusButton.Text = "Stop Autofocus";
-            m_autoFocusLabel.Text = "Focusing ...";
+            autoFocusButton.Text = "Stop Autofocus";
+            autoFocusLabel.Text = "Focusing ...";
         }
 
         private void autoFocusHistoryButton_Click(object sender, EventArgs e)
         {
             m_liveImageWindow.autoFocusHistory();
-            m_autoFocusLabel.Text = "Focus history written to " + Path.Combine(Globals.logFileFolder, "FocusHistory.txt");
+            autoFocusLabel.Text = "Focus history written to " + Path.Combine(Globals.logFileFolder, "FocusHistory.txt");
         }
 
         #endregion
@@ -206,7 +195,10 @@ namespace BriroTra
 
         private bool zMapping
         {
-            get { return m_liveImageWindow.zMapRunner != null && m_liveImageWindow.zMapRunner.running; }
+            get
+            {
+                return m_liveImageWindow.zMapRunner != null && m_liveImageWindow.zMapRunner.running;
+            }
         }
 
         private void zMapButton_Click(object sender, EventArgs e)
@@ -257,8 +249,8 @@ namespace BriroTra
 
             m_liveImageWindow.zMapRunner = new ZMapRunner(m_liveImageWindow);
             m_liveImageWindow.zMapRunner.start(protocolParameters, this, Globals.xWellCalibrationOffsetMillimeters, Globals.yWellCalibrationOffsetMillimeters, zMapPath);
-            m_zMapButton.Text = "Stop Z-Map";
-            m_zMapLabel.Text = string.Format("Z-mapping {0} wells into {1} ...", wells.Count, Path.GetFileName(zMapPath));
+            zMapButton.Text = "Stop Z-Map";
+            zMapLabel.Text = string.Format("Z-mapping {0} wells into {1} ...", wells.Count, Path.GetFileName(zMapPath));
         }
 
         /// <summary>Ends the z-map: called by the runner after the last well, or to stop it.</summary>
@@ -271,8 +263,8 @@ namespace BriroTra
             }
             m_liveImageWindow.zMapRunner.stop();
             m_liveImageWindow.zMapRunner.status(out protocolStatus);
-            m_zMapButton.Text = "Create Z-Map...";
-            m_zMapLabel.Text = string.Format("Z-map ended: {0} wells mapped.", protocolStatus.totalWellsProcessed);
+            zMapButton.Text = "Create Z-Map...";
+            zMapLabel.Text = string.Format("Z-map ended: {0} wells mapped.", protocolStatus.totalWellsProcessed);
         }
 
         #endregion
