@@ -69,7 +69,7 @@ namespace BriroTra
             m_protocolRunner = new ProtocolRunner(this);
 
             Globals.CyUsb = new UsbClass();
-            Globals.lumaUsb = new LumaUSB_ns.LumaUSB(Globals.CyUsb, Globals.stageController);
+            Globals.lumaUsb = new LumaUSB_ns.LumaUSB(Globals.CyUsb);
             // The saved master gain and exposure override the manual defaults.
             manualMicroscopeParameters.masterLedGain = Globals.s32M600Gain;
             manualMicroscopeParameters.masterLedExposure = Globals.s32AptinaShutterWidthLower;
