@@ -220,13 +220,20 @@ namespace BriroTra
             }
             if (m_imageLib.BmapSave(parms, ref path) && File.Exists(path))
             {
-                Bitmap thumbnail = ImageLibClass.createThumbnail(path, 160, 160);
-                if (thumbnail != null)
+                // The thumbnail is limited to 64 px on each side, as the composites' thumbnails are.
+                int maxThumbnailDimension = 64;
+                using (Bitmap thumbnail = ImageLibClass.createThumbnail(path, maxThumbnailDimension, maxThumbnailDimension))
                 {
-                    string thumbnailPath = ImageFileNaming.createThumbnailPath(path);
-                    Directory.CreateDirectory(Path.GetDirectoryName(thumbnailPath));
-                    thumbnail.Save(thumbnailPath, ImageFormat.Jpeg);
-                    thumbnail.Dispose();
+                    if (thumbnail != null)
+                    {
+                        string thumbnailPath = ImageFileNaming.createThumbnailPath(path);
+                        string folderPath = Path.GetDirectoryName(thumbnailPath);
+                        if (!Directory.Exists(folderPath))
+                        {
+                            Directory.CreateDirectory(folderPath);
+                        }
+                        thumbnail.Save(thumbnailPath);
+                    }
                 }
                 Globals.strLastCapturePathFile = path;
                 Program.Log(2210, "Image saved: " + path);
