@@ -13,7 +13,8 @@ namespace BriroTra
     /// The live microscope window. It owns the camera and LED board, shows their frames, saves
     /// snapshots and videos, runs the auto-focus on the live frames, and drives a running protocol
     /// through theAutoSnapTimer: each tick is one ProtocolRunner.nextStep() (or, for a z-map, one
-    /// ZMapRunner.nextStep()).
+    /// ZMapRunner.nextStep()). Its menus (Camera, Protocol... and Stage Control) join the main
+    /// window's menu while it is the active window.
     /// </summary>
     public partial class LiveImageWindow : Form
     {
@@ -21,48 +22,36 @@ namespace BriroTra
         public delegate void StageThreadExceptionDelegate(string message);
         public delegate void AutoFocusSessionCompletedDelegate();
 
-        /// <summary>Started and stopped by the recording controllers; a tick steps the protocol.</summary>
-        public Timer theAutoSnapTimer = new Timer();
-
-        public PictureBox pictureBox = new PictureBox();
-
-        protected MenuStrip m_menu = new MenuStrip();
-        protected Timer m_frameTimer = new Timer();
         protected ImageLibClass m_imageLib = new ImageLibClass();
         protected ProtocolRunner m_protocolRunner;
         protected RapidThreadedImageSaver m_videoSaver;
+        protected DateTime m_videoStartTime;
+        protected int m_videoFrameCount;
         protected FocusSharpnessCalculator m_focusSharpnessCalculator = new FocusSharpnessCalculator();
         protected byte[] m_frameBuffer = new byte[0];
         protected DateTime m_focusStartTime = DateTime.MinValue;
         protected DateTime m_focusEndTime = DateTime.MinValue;
-        protected Panel m_imagePanel = new Panel();
-        protected StatusStrip m_statusStrip = new StatusStrip();
-        protected ToolStripStatusLabel m_frameRateLabel = new ToolStripStatusLabel();
-        protected ToolStripStatusLabel m_messageLabel = new ToolStripStatusLabel();
         ImageDataRate m_imageDataRate = new ImageDataRate(10);
         protected DateTime m_lastFrameTime = DateTime.MinValue;
         protected ManualGainExposureIlluminationImageForm m_gainExposureForm;
         /// <summary>Hot pixels of the map for frames of side m_hotPixelMapSide (-1: to be read).</summary>
         protected List<Point> m_hotPixels = new List<Point>();
         protected int m_hotPixelMapSide = -1;
+        protected PixelSaturationDisplay m_pixelSaturationDisplay;
+        CompositeImageCreation m_compositeImageCreation;
+        /// <summary>Snaps left of the periodic capture started from the web pages.</summary>
+        protected int m_s32CollectionSnapsLeft;
+        protected ProtocolParameters m_protocolParameters = new ProtocolParameters();
+        protected ProtocolTabbedForm m_protocolTabbedForm;
+        private ManualStageControlForm m_manualStageControlForm;
 
         public LiveImageWindow()
         {
-            Text = "Live Image Window";
-            pictureBox.Dock = DockStyle.Fill;
-            pictureBox.BackColor = Color.Black;
-            m_imagePanel.Dock = DockStyle.Fill;
-            m_imagePanel.AutoScroll = true;
-            m_imagePanel.Controls.Add(pictureBox);
-            Controls.Add(m_imagePanel);
-            m_statusStrip.Items.Add(m_frameRateLabel);
-            m_statusStrip.Items.Add(m_messageLabel);
+            InitializeComponent();
+
             m_statusStrip.Visible = Globals.ynMicroscopeStatusStrip;
-            Controls.Add(m_statusStrip);
-            Controls.Add(m_menu);
             // Globals.strMicroXYWH is kept like the main window's.
             MainForm.restorePlacement(this, Globals.strMicroXYWH);
-            MainMenuStrip = m_menu;
 
             manualMicroscopeParameters = new ManualMicroscopeParameters();
             autoFocusController = new AutoFocusController();
@@ -82,23 +71,7 @@ namespace BriroTra
                 Program.Log(2105, stageMessage);
             }
 
-            // Each part of the window adds its own menu entries.
-            addCaptureMenu();
-            addProtocolMenu();
-            addStageMenu();
-
-            theAutoSnapTimer.Tick += theAutoSnapTimer_Tick;
-            m_frameTimer.Interval = 100;
-            m_frameTimer.Tick += delegate { showNextFrame(); };
             m_frameTimer.Start();
-            FormClosed += delegate
-            {
-                m_frameTimer.Stop();
-                theAutoSnapTimer.Stop();
-                stopVideoCapture();
-                Globals.strMicroXYWH = MainForm.placement(this);
-                Globals.ynMicroscopeActive = false;
-            };
             Program.Log(2100, "Live image window opened");
         }
 
@@ -108,16 +81,28 @@ namespace BriroTra
 
         public AutoFocusController autoFocusController { get; private set; }
 
+        /// <summary>Set by the manual stage control on each z-map start.</summary>
+        public ZMapRunner zMapRunner { get; set; }
+
         /// <summary>The protocol runner this window steps.</summary>
-        public ProtocolRunner protocolRunner { get { return m_protocolRunner; } }
+        public ProtocolRunner protocolRunner
+        {
+            get { return m_protocolRunner; }
+        }
 
         /// <summary>Side length of the square camera frame.</summary>
-        public int imageSizeInPixels { get { return Globals.s32ImageSidePixelCount; } }
+        public int imageSizeInPixels
+        {
+            get { return Globals.s32ImageSidePixelCount; }
+        }
 
         /// <summary>Sharpness of the most recent frame.</summary>
         public long focusQualityValue { get; private set; }
 
-        public bool recordingVideo { get { return m_videoSaver != null; } }
+        public bool recordingVideo
+        {
+            get { return m_videoSaver != null; }
+        }
 
         public string titleBar
         {
@@ -288,14 +273,66 @@ namespace BriroTra
             }
         }
 
-        protected DateTime m_videoStartTime;
-        protected int m_videoFrameCount;
+        /// <summary>
+        /// Shows the protocol window, creating it the first time. Closing it only hides it, so a
+        /// running protocol and its edits are kept.
+        /// </summary>
+        public ProtocolTabbedForm showProtocolWindow()
+        {
+            if (m_protocolTabbedForm == null || m_protocolTabbedForm.IsDisposed)
+            {
+                m_protocolTabbedForm = new ProtocolTabbedForm(this, m_protocolParameters, manualMicroscopeParameters, m_protocolRunner);
+                m_protocolTabbedForm.MdiParent = MdiParent;
+            }
+            m_protocolTabbedForm.Show();
+            m_protocolTabbedForm.BringToFront();
+            return m_protocolTabbedForm;
+        }
 
         #endregion
 
-        partial void addCaptureMenu();
-        partial void addProtocolMenu();
-        partial void addStageMenu();
+        #region Periodic capture from the web pages
+
+        /// <summary>
+        /// Starts the periodic capture of the web pages: one snapImage() every
+        /// Globals.decCollectionIntervalSecs for Globals.decCollectionPeriodSecs, with
+        /// Globals.ynCaptureActive set while it runs.
+        /// </summary>
+        public void startCollection()
+        {
+            m_collectionTimer.Interval = (int)Math.Max(1, Globals.decCollectionIntervalSecs * 1000);
+            m_s32CollectionSnapsLeft = (int)(Globals.decCollectionPeriodSecs / Math.Max(0.001m, Globals.decCollectionIntervalSecs));
+            Globals.ynCaptureActive = m_s32CollectionSnapsLeft > 0;
+            m_collectionTimer.Enabled = Globals.ynCaptureActive;
+            Program.Log(2120, string.Format("Collection started: every {0} s for {1} s", Globals.decCollectionIntervalSecs, Globals.decCollectionPeriodSecs));
+        }
+
+        public void stopCollection()
+        {
+            m_collectionTimer.Stop();
+            if (Globals.ynCaptureActive)
+            {
+                Globals.ynCaptureActive = false;
+                Program.Log(2120, "Collection stopped");
+            }
+        }
+
+        #endregion
+
+        private void LiveImageWindow_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            m_frameTimer.Stop();
+            theAutoSnapTimer.Stop();
+            stopVideoCapture();
+            Globals.strMicroXYWH = MainForm.placement(this);
+            Globals.ynMicroscopeActive = false;
+            stopCollection();
+        }
+
+        private void m_frameTimer_Tick(object sender, EventArgs e)
+        {
+            showNextFrame();
+        }
 
         private void theAutoSnapTimer_Tick(object sender, EventArgs e)
         {
@@ -309,6 +346,271 @@ namespace BriroTra
             {
                 zMapRunner.nextStep();
             }
+        }
+
+        private void m_collectionTimer_Tick(object sender, EventArgs e)
+        {
+            snapImage();
+            m_s32CollectionSnapsLeft--;
+            if (m_s32CollectionSnapsLeft <= 0)
+            {
+                stopCollection();
+            }
+        }
+
+        private void snapToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            m_messageLabel.Text = "Saved " + snapImage();
+        }
+
+        private void gainExposureIlluminationToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            showGainExposureIlluminationForm();
+        }
+
+        /// <summary>
+        /// Asks for the composite channels (kept in the Globals composite settings), then steps a
+        /// CompositeImageCreation on m_compositeTimer.
+        /// </summary>
+        private void compositeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            CompositeColorConfigurationForm form = new CompositeColorConfigurationForm(this, manualMicroscopeParameters);
+            form.compositeColorCaptureLedsActiveF1 = Globals.ynCompositeColorCaptureLedsActiveF1;
+            form.compositeColorCaptureLedsActiveF2 = Globals.ynCompositeColorCaptureLedsActiveF2;
+            form.compositeColorCaptureLedsActiveF3 = Globals.ynCompositeColorCaptureLedsActiveF3;
+            form.compositeColorCaptureLedsActiveWhite = Globals.ynCompositeColorCaptureLedsActiveWhite;
+            form.f1Brightness = Globals.u8CompositeColorCaptureLedsBrightnessF1;
+            form.f2Brightness = Globals.u8CompositeColorCaptureLedsBrightnessF2;
+            form.f3Brightness = Globals.u8CompositeColorCaptureLedsBrightnessF3;
+            form.whiteBrightness = Globals.u8CompositeColorCaptureLedsBrightnessWhite;
+            form.f1Gain = Globals.u8CompositeColorCaptureGainsF1;
+            form.f2Gain = Globals.u8CompositeColorCaptureGainsF2;
+            form.f3Gain = Globals.u8CompositeColorCaptureGainsF3;
+            form.whiteGain = Globals.u8CompositeColorCaptureGainsWhite;
+            form.f1ExposureValue = Globals.compositeColorExposureF1;
+            form.f2ExposureValue = Globals.compositeColorExposureF2;
+            form.f3ExposureValue = Globals.compositeColorExposureF3;
+            form.whiteExposureValue = Globals.compositeColorExposureWhite;
+            form.f1BrightnessThreshold = Globals.gF1BrightnessThreshold;
+            form.f2BrightnessThreshold = Globals.gF2BrightnessThreshold;
+            form.f3BrightnessThreshold = Globals.gF3BrightnessThreshold;
+            if (form.ShowDialog(this) == DialogResult.OK)
+            {
+                Globals.ynCompositeColorCaptureLedsActiveF1 = form.compositeColorCaptureLedsActiveF1;
+                Globals.ynCompositeColorCaptureLedsActiveF2 = form.compositeColorCaptureLedsActiveF2;
+                Globals.ynCompositeColorCaptureLedsActiveF3 = form.compositeColorCaptureLedsActiveF3;
+                Globals.ynCompositeColorCaptureLedsActiveWhite = form.compositeColorCaptureLedsActiveWhite;
+                Globals.u8CompositeColorCaptureLedsBrightnessF1 = form.f1Brightness;
+                Globals.u8CompositeColorCaptureLedsBrightnessF2 = form.f2Brightness;
+                Globals.u8CompositeColorCaptureLedsBrightnessF3 = form.f3Brightness;
+                Globals.u8CompositeColorCaptureLedsBrightnessWhite = form.whiteBrightness;
+                Globals.u8CompositeColorCaptureGainsF1 = form.f1Gain;
+                Globals.u8CompositeColorCaptureGainsF2 = form.f2Gain;
+                Globals.u8CompositeColorCaptureGainsF3 = form.f3Gain;
+                Globals.u8CompositeColorCaptureGainsWhite = form.whiteGain;
+                Globals.compositeColorExposureF1 = form.f1ExposureValue;
+                Globals.compositeColorExposureF2 = form.f2ExposureValue;
+                Globals.compositeColorExposureF3 = form.f3ExposureValue;
+                Globals.compositeColorExposureWhite = form.whiteExposureValue;
+                Globals.gF1BrightnessThreshold = form.f1BrightnessThreshold;
+                Globals.gF2BrightnessThreshold = form.f2BrightnessThreshold;
+                Globals.gF3BrightnessThreshold = form.f3BrightnessThreshold;
+                startComposite();
+            }
+            form.Dispose();
+        }
+
+        /// <summary>One composite step; the next comes after the delay it asks for, none after the last.</summary>
+        private void m_compositeTimer_Tick(object sender, EventArgs e)
+        {
+            m_compositeTimer.Stop();
+            string message;
+            decimal seconds = m_compositeImageCreation.ExecuteStep(out message);
+            m_messageLabel.Text = message;
+            if (seconds == 0)
+            {
+                Globals.strLastCapturePathFile = m_compositeImageCreation.CompositePath;
+                m_compositeImageCreation = null;
+                compositeToolStripMenuItem.Enabled = true;
+                // The composite leaves the LEDs off and its last exposure: back to the manual settings.
+                ManualGainExposureIlluminationImageForm.applyToBoard(manualMicroscopeParameters);
+                return;
+            }
+            m_compositeTimer.Interval = Math.Max(1, (int)(seconds * 1000));
+            m_compositeTimer.Start();
+        }
+
+        /// <summary>Asks where to record, then records every live frame until chosen again.</summary>
+        private void videoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (recordingVideo)
+            {
+                int frames = m_videoFrameCount;
+                stopVideoCapture();
+                videoToolStripMenuItem.Text = "&Video...";
+                m_messageLabel.Text = string.Format("Video: {0} frames saved", frames);
+                return;
+            }
+            VideoConfiguration videoConfiguration = new VideoConfiguration(Globals.filenameRoot, Globals.imageFormatDefault);
+            videoConfiguration.DestinationFolder = Globals.strOnDemandVideoFolder;
+            videoConfiguration.TimeStampLabel = Globals.timeStampLabelEnable;
+            if (videoConfiguration.ShowDialog(this) == DialogResult.OK)
+            {
+                Globals.timeStampLabelEnable = videoConfiguration.TimeStampLabel;
+                startVideoCapture(Path.Combine(videoConfiguration.DestinationFolder, DateTime.Now.ToString("yyyyMMdd_HHmmss")), Globals.filenameRoot, Globals.imageFormatDefault);
+                if (recordingVideo)
+                {
+                    videoToolStripMenuItem.Text = "Stop &Video";
+                    m_messageLabel.Text = "Recording video";
+                }
+            }
+            videoConfiguration.Dispose();
+        }
+
+        private void imageSizeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ImagePixelSizeSelectionForm form = new ImagePixelSizeSelectionForm();
+            if (form.ShowDialog(this) == DialogResult.OK)
+            {
+                Globals.s32ImageSidePixelCount = form.m_imageSidePixelCount;
+            }
+            form.Dispose();
+        }
+
+        private void hotPixelsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            int side = Globals.s32ImageSidePixelCount;
+            DetectHotPixelForm form = new DetectHotPixelForm(Globals.strLumaView600HelpPathFile, Globals.pixelMapFolder, side);
+            if (form.ShowDialog(this) == DialogResult.OK)
+            {
+                int count = detectHotPixels(form.brightPixelThreshold);
+                MessageBox.Show(this, string.Format("{0} hot pixels mapped to {1}.", count, HotPixelFilePath.hotPixelMapPath(side)), "Detect Hot Pixels");
+            }
+            form.Dispose();
+        }
+
+        private void pixelSaturationToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (m_pixelSaturationDisplay == null || m_pixelSaturationDisplay.IsDisposed)
+            {
+                m_pixelSaturationDisplay = new PixelSaturationDisplay();
+                m_pixelSaturationDisplay.StartPosition = FormStartPosition.Manual;
+                m_pixelSaturationDisplay.Location = PointToScreen(new Point(ClientSize.Width, ClientSize.Height / 2));
+                m_pixelSaturationDisplay.Show(TopLevelControl as Form ?? this);
+            }
+            m_pixelSaturationDisplay.Activate();
+        }
+
+        /// <summary>Shows the colour levels of the image pixel under the cursor in the saturation display.</summary>
+        private void pictureBox_MouseMove(object sender, MouseEventArgs e)
+        {
+            Bitmap image = pictureBox.Image as Bitmap;
+            if (m_pixelSaturationDisplay == null || m_pixelSaturationDisplay.IsDisposed || image == null)
+            {
+                return;
+            }
+            float scale = 1;
+            float left = 0;
+            float top = 0;
+            if (pictureBox.SizeMode == PictureBoxSizeMode.Zoom)
+            {
+                scale = Math.Min((float)pictureBox.ClientSize.Width / image.Width, (float)pictureBox.ClientSize.Height / image.Height);
+                left = (pictureBox.ClientSize.Width - image.Width * scale) / 2;
+                top = (pictureBox.ClientSize.Height - image.Height * scale) / 2;
+            }
+            int x = (int)((e.X - left) / scale);
+            int y = (int)((e.Y - top) / scale);
+            if (x < 0 || y < 0 || x >= image.Width || y >= image.Height)
+            {
+                return;
+            }
+            Color c = image.GetPixel(x, y);
+            m_pixelSaturationDisplay.SaturationLevelText = string.Format("Saturation Level: R/G/B: {0:F1}%, {1:F1}%, {2:F1}%", c.R * 100.0 / 255, c.G * 100.0 / 255, c.B * 100.0 / 255);
+            m_pixelSaturationDisplay.PixelPositionText = string.Format("Pixel position: {0}, {1}", x, y);
+        }
+
+        private void protocolToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            showProtocolWindow();
+        }
+
+        private void stageControlToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (m_manualStageControlForm == null || m_manualStageControlForm.IsDisposed)
+            {
+                m_manualStageControlForm = new ManualStageControlForm(this);
+                m_manualStageControlForm.Show(this);
+            }
+            m_manualStageControlForm.Activate();
+        }
+
+        protected internal void showGainExposureIlluminationForm()
+        {
+            if (m_gainExposureForm == null || m_gainExposureForm.IsDisposed)
+            {
+                m_gainExposureForm = new ManualGainExposureIlluminationImageForm(manualMicroscopeParameters);
+                m_gainExposureForm.StartPosition = FormStartPosition.Manual;
+                m_gainExposureForm.Location = PointToScreen(new Point(ClientSize.Width, 0));
+                m_gainExposureForm.Show(TopLevelControl as Form ?? this);
+            }
+            m_gainExposureForm.Activate();
+        }
+
+        /// <summary>Starts a composite with the Globals composite settings.</summary>
+        protected internal void startComposite()
+        {
+            CompositeImageCreationConfiguration configuration = new CompositeImageCreationConfiguration();
+            configuration.strCompositeColorFolder = Globals.strOnDemandCompositeFolder;
+            configuration.strCompositeColorFormatDefault = Globals.strCompositeColorFormatDefault;
+            configuration.decCompositeColorLedOnTimeSecs = Globals.decCompositeColorLedOnTimeSecs;
+            configuration.ynCompositeColorCaptureLedsActiveF1 = Globals.ynCompositeColorCaptureLedsActiveF1;
+            configuration.ynCompositeColorCaptureLedsActiveF2 = Globals.ynCompositeColorCaptureLedsActiveF2;
+            configuration.ynCompositeColorCaptureLedsActiveF3 = Globals.ynCompositeColorCaptureLedsActiveF3;
+            configuration.ynCompositeColorCaptureLedsActiveWhite = Globals.ynCompositeColorCaptureLedsActiveWhite;
+            configuration.u8CompositeColorCaptureLedsBrightnessF1 = Globals.u8CompositeColorCaptureLedsBrightnessF1;
+            configuration.u8CompositeColorCaptureLedsBrightnessF2 = Globals.u8CompositeColorCaptureLedsBrightnessF2;
+            configuration.u8CompositeColorCaptureLedsBrightnessF3 = Globals.u8CompositeColorCaptureLedsBrightnessF3;
+            configuration.u8CompositeColorCaptureLedsBrightnessWhite = Globals.u8CompositeColorCaptureLedsBrightnessWhite;
+            configuration.u8CompositeColorCaptureGainsF1 = Globals.u8CompositeColorCaptureGainsF1;
+            configuration.u8CompositeColorCaptureGainsF2 = Globals.u8CompositeColorCaptureGainsF2;
+            configuration.u8CompositeColorCaptureGainsF3 = Globals.u8CompositeColorCaptureGainsF3;
+            configuration.u8CompositeColorCaptureGainsWhite = Globals.u8CompositeColorCaptureGainsWhite;
+            configuration.compositeColorCaptureExposureF1 = Globals.compositeColorExposureF1;
+            configuration.compositeColorCaptureExposureF2 = Globals.compositeColorExposureF2;
+            configuration.compositeColorCaptureExposureF3 = Globals.compositeColorExposureF3;
+            configuration.compositeColorCaptureExposureWhite = Globals.compositeColorExposureWhite;
+            m_compositeImageCreation = new CompositeImageCreation(pictureBox, configuration, Globals.strCompositeColorFormatDefault, manualMicroscopeParameters, null);
+            compositeToolStripMenuItem.Enabled = false;
+            m_compositeTimer.Interval = 50;
+            m_compositeTimer.Start();
+        }
+
+        /// <summary>
+        /// Maps the pixels of a camera frame (taken with the objective covered) brighter than
+        /// threshold in any colour, writes the map for this frame size, and switches hot-pixel
+        /// removal on. Returns the number of pixels mapped.
+        /// </summary>
+        protected internal int detectHotPixels(int threshold)
+        {
+            int side = Globals.s32ImageSidePixelCount;
+            List<string> lines = new List<string>();
+            using (Bitmap frame = Globals.lumaUsb.GetFrame(side))
+            {
+                copyFrameBuffer(frame);
+            }
+            for (int i = 0; i < m_frameBuffer.Length; i += 3)
+            {
+                if (Math.Max(m_frameBuffer[i], Math.Max(m_frameBuffer[i + 1], m_frameBuffer[i + 2])) > threshold)
+                {
+                    lines.Add(string.Format("{0},{1}", (i / 3) % side, (i / 3) / side));
+                }
+            }
+            Directory.CreateDirectory(Globals.pixelMapFolder);
+            File.WriteAllLines(HotPixelFilePath.hotPixelMapPath(side), lines.ToArray());
+            m_hotPixelMapSide = -1;
+            Globals.hotPixelRemoval = true;
+            Program.Log(2220, string.Format("{0} hot pixels mapped to {1}", lines.Count, HotPixelFilePath.hotPixelMapPath(side)));
+            return lines.Count;
         }
 
         /// <summary>
