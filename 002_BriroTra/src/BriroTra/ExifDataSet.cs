@@ -54,9 +54,20 @@ namespace BriroTra
             {
             }
 
-            public int s32Number { get { return (int)this["s32Number"]; } }
-            public int s32Type { get { return (int)this["s32Type"]; } }
-            public string strName { get { return (string)this["strName"]; } }
+            public int s32Number
+            {
+                get { return (int)this["s32Number"]; }
+            }
+
+            public int s32Type
+            {
+                get { return (int)this["s32Type"]; }
+            }
+
+            public string strName
+            {
+                get { return (string)this["strName"]; }
+            }
         }
     }
 }

@@ -68,9 +68,20 @@ namespace BriroTra.Http
             return (IResource)DirectoryGet_idir(name) ?? FileGet_ifil(name);
         }
 
-        public string strName { get { return m_strName; } }
-        public IDirectory idirParent { get { return m_idirParent; } }
-        public string strPathFile { get { return m_strPath; } }
+        public string strName
+        {
+            get { return m_strName; }
+        }
+
+        public IDirectory idirParent
+        {
+            get { return m_idirParent; }
+        }
+
+        public string strPathFile
+        {
+            get { return m_strPath; }
+        }
 
         public void Dispose()
         {
@@ -112,10 +123,25 @@ namespace BriroTra.Http
             }
         }
 
-        public string strContentType { get { return ContentTypesClass.GetExtensionType(Path.GetExtension(m_strPathFile)); } }
-        public string strName { get { return m_strName; } }
-        public IDirectory idirParent { get { return m_idirParent; } }
-        public string strPathFile { get { return m_strPathFile; } }
+        public string strContentType
+        {
+            get { return ContentTypesClass.GetExtensionType(Path.GetExtension(m_strPathFile)); }
+        }
+
+        public string strName
+        {
+            get { return m_strName; }
+        }
+
+        public IDirectory idirParent
+        {
+            get { return m_idirParent; }
+        }
+
+        public string strPathFile
+        {
+            get { return m_strPathFile; }
+        }
 
         public void Dispose()
         {

@@ -81,14 +81,46 @@ namespace BriroTra.Http
                 m_strm.Flush();
             }
 
-            public override bool CanRead { get { return false; } }
-            public override bool CanSeek { get { return false; } }
-            public override bool CanWrite { get { return true; } }
-            public override long Length { get { throw new NotSupportedException(); } }
-            public override long Position { get { throw new NotSupportedException(); } set { throw new NotSupportedException(); } }
-            public override int Read(byte[] au8Buffer, int s32Offset, int s32Count) { throw new NotSupportedException(); }
-            public override long Seek(long s64Offset, SeekOrigin origin) { throw new NotSupportedException(); }
-            public override void SetLength(long s64Length) { throw new NotSupportedException(); }
+            public override bool CanRead
+            {
+                get { return false; }
+            }
+
+            public override bool CanSeek
+            {
+                get { return false; }
+            }
+
+            public override bool CanWrite
+            {
+                get { return true; }
+            }
+
+            public override long Length
+            {
+                get { throw new NotSupportedException(); }
+            }
+
+            public override long Position
+            {
+                get { throw new NotSupportedException(); }
+                set { throw new NotSupportedException(); }
+            }
+
+            public override int Read(byte[] au8Buffer, int s32Offset, int s32Count)
+            {
+                throw new NotSupportedException();
+            }
+
+            public override long Seek(long s64Offset, SeekOrigin origin)
+            {
+                throw new NotSupportedException();
+            }
+
+            public override void SetLength(long s64Length)
+            {
+                throw new NotSupportedException();
+            }
         }
     }
 }
