@@ -20,9 +20,11 @@ namespace BriroTra.Tests
         LiveImageWindow m_liveImageWindow;
         ServerClass m_server;
         int m_s32Port;
+        readonly System.Collections.Generic.Dictionary<string, object> m_settings = TestPaths.SettingsNow();
 
         public HttpTests()
         {
+            Directory.SetCurrentDirectory(TestPaths.NewTempFolder());
             TcpListener tcplisten = new TcpListener(IPAddress.Loopback, 0);
             tcplisten.Start();
             m_s32Port = ((IPEndPoint)tcplisten.LocalEndpoint).Port;
@@ -39,6 +41,7 @@ namespace BriroTra.Tests
         {
             m_server.Stop();
             m_liveImageWindow.Close();
+            TestPaths.RestoreSettings(m_settings);
         }
 
         /// <summary>Sends a raw request and returns the status line and headers; body gets the de-chunked body.</summary>

@@ -11,11 +11,22 @@ using Xunit;
 namespace BriroTra.Tests
 {
     /// <summary>The live window's capture jobs on the camera and board stand-ins, in a fresh data root each.</summary>
-    public class LiveImageTests
+    public class LiveImageTests : IDisposable
     {
-        static LiveImageWindow openWindow()
+        readonly System.Collections.Generic.Dictionary<string, object> m_settings = TestPaths.SettingsNow();
+
+        public LiveImageTests()
         {
             Directory.SetCurrentDirectory(TestPaths.NewTempFolder());
+        }
+
+        public void Dispose()
+        {
+            TestPaths.RestoreSettings(m_settings);
+        }
+
+        static LiveImageWindow openWindow()
+        {
             Globals.s32ImageSidePixelCount = 512;
             Globals.s32ImageRotation = 0;
             Globals.filenameRoot = "LiveTest";
@@ -139,8 +150,49 @@ namespace BriroTra.Tests
             finally
             {
                 window.Close();
-                Globals.hotPixelRemoval = false;
             }
+        }
+
+        [Fact]
+        public void FrameSizeFromTheImageSizeDialogSizesTheFramesAndASideNotAMultipleOfFourIsRefused()
+        {
+            LiveImageWindow window = openWindow();
+            ToolStripMenuItem camera = window.Controls.OfType<MenuStrip>().Single().Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "&Camera");
+            ToolStripItem imageSize = camera.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "&Image Size...");
+            string refusal = null;
+            // One dialog a side: 256 is taken; 258 is refused (its message box closed as it shows), then Cancel.
+            foreach (int side in new[] { 256, 258 })
+            {
+                bool done = false;
+                EventHandler idle = delegate
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                    ImagePixelSizeSelectionForm dialog = Application.OpenForms.OfType<ImagePixelSizeSelectionForm>().FirstOrDefault(f => f.Visible);
+                    if (box != null)
+                    {
+                        refusal = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
+                        box.Close();
+                    }
+                    else if (dialog != null && !done)
+                    {
+                        done = true;
+                        ((NumericUpDown)dialog.Controls.Find("imageSidePixelCount", true).Single()).Value = side;
+                        ((Button)dialog.Controls.Find("changeImageSizeButton", true).Single()).PerformClick();
+                        if (dialog.Visible)
+                        {
+                            ((Button)dialog.Controls.Find("cancelButton", true).Single()).PerformClick();
+                        }
+                    }
+                };
+                Application.Idle += idle;
+                imageSize.PerformClick();
+                Application.Idle -= idle;
+                window.showNextFrame();
+                Assert.Equal(new Size(256, 256), window.pictureBox.Image.Size);
+                Assert.Equal(256, Globals.s32ImageSidePixelCount);
+            }
+            window.Close();
+            Assert.Equal("The number must be a multiple of four!", refusal);
         }
 
         [Fact]

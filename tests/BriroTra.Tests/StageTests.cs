@@ -13,13 +13,19 @@ using Xunit;
 namespace BriroTra.Tests
 {
     /// <summary>The stage jobs on the stage and camera stand-ins, in a fresh data root each.</summary>
-    public class StageTests
+    public class StageTests : IDisposable
     {
         static readonly float FocusZ = LumaUSB_ns.LumaUSB.FocusZMillimeters;
+        readonly Dictionary<string, object> m_settings = TestPaths.SettingsNow();
 
         public StageTests()
         {
             Directory.SetCurrentDirectory(TestPaths.NewTempFolder());
+        }
+
+        public void Dispose()
+        {
+            TestPaths.RestoreSettings(m_settings);
         }
 
         static Control find(Control parent, Func<Control, bool> match)

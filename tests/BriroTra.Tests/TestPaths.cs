@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 
@@ -25,6 +27,27 @@ namespace BriroTra.Tests
             string dir = Path.Combine(Path.GetTempPath(), "brirotra-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        /// <summary>Every user setting's value, for RestoreSettings.</summary>
+        public static Dictionary<string, object> SettingsNow()
+        {
+            Dictionary<string, object> values = new Dictionary<string, object>();
+            foreach (SettingsProperty property in Properties.Settings.Default.Properties)
+            {
+                values[property.Name] = Properties.Settings.Default[property.Name];
+            }
+            return values;
+        }
+
+        /// <summary>Puts the settings back as SettingsNow found them, in memory and in the settings file.</summary>
+        public static void RestoreSettings(Dictionary<string, object> values)
+        {
+            foreach (KeyValuePair<string, object> value in values)
+            {
+                Properties.Settings.Default[value.Key] = value.Value;
+            }
+            Properties.Settings.Default.Save();
         }
 
         /// <summary>Starts an exe of the test's output folder with mono in workingFolder.</summary>
