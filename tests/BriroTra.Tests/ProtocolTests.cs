@@ -132,20 +132,71 @@ namespace BriroTra.Tests
             return protocol;
         }
 
-        /// <summary>Saves the protocol, loads it in the protocol window and presses Run Protocol.</summary>
-        void pressRun(ProtocolParameters protocol)
+        /// <summary>Saves the protocol as test.epf and loads it in the protocol window.</summary>
+        void load(ProtocolParameters protocol)
         {
             string path = Path.Combine(Globals.protocolConfigurationFolder, "test.epf");
             protocol.SaveDataToFile(path);
             m_protocolWindow.ProtocolFilePath = path;
             m_protocolWindow.LoadDataFromFile();
-            ((Button)m_protocolWindow.Controls.Find("runProtocolButton", false)[0]).PerformClick();
+        }
+
+        /// <summary>Saves the protocol, loads it in the protocol window and presses Run Protocol.</summary>
+        void pressRun(ProtocolParameters protocol)
+        {
+            load(protocol);
+            control<Button>("runProtocolButton").PerformClick();
+        }
+
+        /// <summary>The protocol window's control of that name, in any tab.</summary>
+        T control<T>(string name) where T : Control
+        {
+            return (T)m_protocolWindow.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>Selects the protocol window's tab of that text as a user does.</summary>
+        TabPage selectTab(string text)
+        {
+            TabControl tabs = m_protocolWindow.Controls.OfType<TabControl>().Single();
+            tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(page => page.Text == text);
+            Application.DoEvents();
+            return tabs.SelectedTab;
+        }
+
+        /// <summary>A left click at (x, y) in the control, as the control raises it.</summary>
+        static void click(Control control, int x, int y)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+        }
+
+        /// <summary>Answers the next modal dialog of type T with act once it is up.</summary>
+        static void answer<T>(Action open, Action<T> act) where T : Form
+        {
+            EventHandler idle = null;
+            idle = delegate
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                Application.Idle -= idle;
+                act(dialog);
+            };
+            Application.Idle += idle;
+            open();
+            Application.Idle -= idle;
         }
 
         /// <summary>Runs the protocol to its end; returns the run's files relative to its folder.</summary>
         string[] run(ProtocolParameters protocol)
         {
-            pressRun(protocol);
+            load(protocol);
+            return run();
+        }
+
+        /// <summary>Presses Run Protocol and waits for the end; returns the run's files relative to its folder.</summary>
+        string[] run()
+        {
+            control<Button>("runProtocolButton").PerformClick();
             pumpUntil(() => m_messages.Contains("Protocol has finished running."), 60);
             Assert.Contains("Protocol has finished running.", m_messages);
             Assert.Contains(" 2500 ", log);
@@ -160,8 +211,11 @@ namespace BriroTra.Tests
         string log { get { return m_log.ToString(); } }
 
         [Fact]
-        public void SingleImageRunOverTwoWellsWritesOneImagePerWellAndChannelForTheReviewTab()
+        public void SingleImageRunOverTwoWellsShowsEachWellsImagesInTheReviewTab()
         {
+            // The tab is open during the run. (Shown first after a run, it rebuilds its well grid
+            // empty and shows no thumbnail until another channel or sequence is chosen.)
+            TabPage review = selectTab("Image Review");
             string[] files = run(newProtocol(ProtocolParameters.RecordingModeOptions.SINGLE_IMAGE_RECORDING_OPTION, "0:0,1:1", true, true));
 
             Assert.Equal(new[] {
@@ -171,6 +225,93 @@ namespace BriroTra.Tests
                 "Wellb2/thumbnail/Image_Wellb2_F1_000000.thumbnail.tif", "Wellb2/thumbnail/Image_Wellb2_WHITE_000000.thumbnail.tif" }, files);
             Assert.Equal(4, m_protocolWindow.ProtocolParameters.savedImages.Count);
             Assert.Contains("# wells snapped = 2", log);
+
+            // Blue is shown as the run saves it; choosing White reads its thumbnails from the run's folder.
+            ComboBox channels = control<ComboBox>("channelComboBox");
+            Assert.Equal(new object[] { "Blue", "Brightfield (White)" }, channels.Items.Cast<object>());
+            List<PictureBox> wells = review.Controls[0].Controls.OfType<PictureBox>().ToList();
+            Assert.Equal(96, wells.Count);
+            foreach (object channel in channels.Items.Cast<object>().ToList())
+            {
+                channels.SelectedItem = channel;
+                Assert.Equal(new[] { "a1", "b2" }, wells.Where(w => w.Image != null).Select(w => (string)w.Tag));
+            }
+
+            // Well a1 opens its viewer; its image, once chosen, opens in a SnapView.
+            click(wells.Single(w => (string)w.Tag == "a1"), 30, 30);
+            AllImageViewers viewer = Application.OpenForms.OfType<AllImageViewers>().Single();
+            Button image = (Button)viewer.Controls.Find("noTilingButton", true).Single();
+            Assert.True(image.Visible && image.Image != null);
+            image.PerformClick();
+            click(viewer.Controls.Find("imagePictureBox", true).Single(), 10, 10);
+            SnapView snap = Application.OpenForms.OfType<SnapView>().Single();
+            Assert.Equal("Well a1, sequence 000000, No Tiling, ", snap.Text);
+            Assert.Equal(64, ((PictureBox)snap.Controls.Find("pictureBox", true).Single()).Image.Width);
+            snap.Dispose();
+            viewer.Dispose();
+        }
+
+        [Fact]
+        public void LabwareWellsAndTilesChosenInTheStageTabAreTheProtocols()
+        {
+            ProtocolParameters protocol = newProtocol(ProtocolParameters.RecordingModeOptions.SINGLE_IMAGE_RECORDING_OPTION, "", true, false);
+            protocol.labwareFilePath = "";
+            load(protocol);
+            selectTab("X Y Z");
+            control<CheckBox>("enableStageCheckBox").Checked = true;
+            control<RadioButton>("rbLabwarePositionBasis").Checked = true;
+            answer<MicroPlateView.SelectMicroPlate>(() => control<Button>("btnSelectLabwareFile").PerformClick(), dialog =>
+            {
+                ListBox list = (ListBox)dialog.Controls.Find("microPlateConfigurationListBox", true).Single();
+                list.SelectedItem = "96_Well_Plate.ELF";
+                ((Button)dialog.Controls.Find("okButton", true).Single()).PerformClick();
+            });
+            // Wells a1 and c2 (15-pixel squares after a header row and column).
+            PictureBox plate = control<PictureBox>("microplatePictureBox");
+            click(plate, 22, 22);
+            click(plate, 37, 52);
+            control<CheckBox>("oneTilePerWellCheckBox").Checked = false;
+            answer<BriroTra.ProtocolStage.TileSelectionForm>(() => control<Button>("tileSelectionWindowButton").PerformClick(), dialog =>
+            {
+                ((ComboBox)dialog.Controls.Find("tilingComboBox", true).Single()).SelectedItem = "3x3";
+                Button[] tiles = dialog.Controls.Find("pictureBox", true).Single().Controls.OfType<Button>().ToArray();
+                // Each tile takes two clicks: the first only turns it from the default colour to "unselected".
+                foreach (Button tile in new[] { tiles[0], tiles[4] }) { tile.PerformClick(); tile.PerformClick(); }
+                ((Button)dialog.Controls.Find("okButton", true).Single()).PerformClick();
+            });
+            control<Button>("protocolSaveButton").PerformClick();
+
+            ProtocolParameters chosen = m_protocolWindow.ProtocolParameters;
+            Assert.Equal(plateFile, chosen.labwareFilePath);
+            Assert.Equal("0:0,1:2", chosen.checkedWells);
+            Assert.Equal(9, chosen.tilesPerWell);
+            Assert.Equal(new[] { "A1", "B2" }, chosen.checkedTiles);
+        }
+
+        [Fact]
+        public void ZStackAtOneWellSavesOneImagePerSliceEachAtItsOwnZ()
+        {
+            load(newProtocol(ProtocolParameters.RecordingModeOptions.SINGLE_IMAGE_RECORDING_OPTION, "2:1", true, false));
+            selectTab("Z Stack");
+            control<CheckBox>("enableZStackCB").Checked = true;
+            control<NumericUpDown>("nudZStartingPosition").Value = 5m;
+            control<NumericUpDown>("nudZStackThickness").Value = 40;
+            control<NumericUpDown>("nudStepSize").Value = 10;
+            Assert.Equal("4", control<TextBox>("tbNumberOfSlices").Text);
+            control<Button>("protocolSaveButton").PerformClick();
+            // The stack is centred on the stage's Z when the well is first imaged (a run refuses Z 0):
+            // the Z the manual stage control would have left, 30 µm below the stand-in's focus.
+            Globals.stageController.MoveZStageToAbsolutePositionMillimeters(5f);
+            pumpUntil(() => Globals.stageController.zReachedCommandedPosition(), 10);
+            string[] images = run().Where(f => !f.Contains("thumbnail")).ToArray();
+
+            Assert.Equal(new[] {
+                "Wellb3/Image_Wellb3_Slice-1_WHITE_000000.tif", "Wellb3/Image_Wellb3_Slice-2_WHITE_000000.tif",
+                "Wellb3/Image_Wellb3_Slice-3_WHITE_000000.tif", "Wellb3/Image_Wellb3_Slice-4_WHITE_000000.tif",
+                "Wellb3/Image_Wellb3_WHITE_000000.tif" }, images);
+            // Each slice is blurred by its own distance from the focus.
+            string folder = m_protocolWindow.ProtocolParameters.dateTimeDestinationFolder;
+            Assert.Equal(4, images.Take(4).Select(f => Convert.ToBase64String(File.ReadAllBytes(Path.Combine(folder, f)))).Distinct().Count());
         }
 
         [Fact]
