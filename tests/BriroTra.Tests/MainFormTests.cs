@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -250,6 +251,111 @@ namespace BriroTra.Tests
             Marshal.FreeHGlobal(iptrData);
 
             Assert.Equal("Image View: sent.png", main.MdiChildren.OfType<ImageViewForm>().Single().Text);
+            main.Close();
+        }
+
+        [Fact]
+        public void ViewerPreferencesAreSavedAndTheViewerUsesThem()
+        {
+            bool fullPath = Globals.ynImageViewFullPath;
+            int width = Globals.s32SelectionWidth, height = Globals.s32SelectionHeight;
+            Globals.ynImageViewFullPath = false;
+            try
+            {
+                MainForm main = openMainForm();
+                Globals.strLastCapturePathFile = rgbImage(TestPaths.NewTempFolder(), "a.png", Color.Red, ImageFormat.Png);
+                menuItem(main, "&File", "&Last Image").PerformClick();
+                ImageViewForm viewer = main.MdiChildren.OfType<ImageViewForm>().Single();
+                Assert.Equal("Image View: a.png", viewer.Text);
+
+                // 'P' in the viewer opens its preferences.
+                withDialog<IVOptsForm>(() => call(main, "MainForm_KeyDown", main, new KeyEventArgs(Keys.P)), options =>
+                {
+                    ((CheckBox)field(options, "m_chkFullPathInTitle")).Checked = true;
+                    ((TextBox)field(options, "m_tbxSelectionWidth")).Text = "24";
+                    ((TextBox)field(options, "m_tbxSelectionHeight")).Text = "16";
+                    ((Button)field(options, "m_bntSave")).PerformClick();
+                });
+                Assert.True(Globals.ynImageViewFullPath);
+                Assert.Equal(24, Globals.s32SelectionWidth);
+                Assert.Equal(16, Globals.s32SelectionHeight);
+                Assert.Equal("Image View: " + Globals.strLastCapturePathFile, viewer.Text);
+                call(viewer, "cmnuViewSetDefaultSelection_Click", viewer, EventArgs.Empty);
+                Assert.EndsWith(":24,16", ((ToolStripStatusLabel)field(viewer, "m_slblReady")).Text);
+                main.Close();
+            }
+            finally
+            {
+                Globals.ynImageViewFullPath = fullPath;
+                Globals.s32SelectionWidth = width;
+                Globals.s32SelectionHeight = height;
+            }
+        }
+
+        [Fact]
+        public void DescriptionAddedAndChangedInTheExifPropertiesIsWrittenToTheTiff()
+        {
+            MainForm main = openMainForm();
+            Globals.g_clsExif = new ExifClass();    // as Program.Main makes it
+            // libgdiplus writes a TIFF's own tags, but no ImageDescription.
+            Globals.strLastCapturePathFile = rgbImage(TestPaths.NewTempFolder(), "slide.tif", Color.Blue, ImageFormat.Tiff);
+            menuItem(main, "&File", "&Last Image").PerformClick();
+            ImageViewForm viewer = main.MdiChildren.OfType<ImageViewForm>().Single();
+            Func<string> description = () =>
+            {
+                using (Bitmap written = new Bitmap(Globals.strLastCapturePathFile))
+                    return Encoding.ASCII.GetString(written.GetPropertyItem(270).Value).TrimEnd('\0');
+            };
+
+            withDialog<PropertiesForm>(() => call(viewer, "cmnuViewEXIFProperties_Click", viewer, EventArgs.Empty), properties =>
+            {
+                ((ToolStripMenuItem)field(properties, "cmnuPropsAdd")).PerformClick();
+                ((TextBox)field(properties, "m_tbxPropValue")).Text = "Kidney section";
+                call(properties, "m_btnApply_Click", properties, EventArgs.Empty);
+                ((ToolStripMenuItem)field(properties, "cmnuPropsSave")).PerformClick();
+            });
+            Assert.Equal("Kidney section", description());
+
+            // Modify the description chosen in the list.
+            withDialog<PropertiesForm>(() => call(viewer, "cmnuViewEXIFProperties_Click", viewer, EventArgs.Empty), properties =>
+            {
+                ListView list = (ListView)field(properties, "m_lvw1");
+                list.Items.Cast<ListViewItem>().Single(i => i.Text == "TYP_ExifImgDescription").Selected = true;
+                call(properties, "m_lvw1_DoubleClick", list, EventArgs.Empty);
+                TextBox value = (TextBox)field(properties, "m_tbxPropValue");
+                Assert.Equal("Kidney section", value.Text);
+                value.Text = "Liver section";
+                call(properties, "m_btnApply_Click", properties, EventArgs.Empty);
+                ((ToolStripMenuItem)field(properties, "cmnuPropsSave")).PerformClick();
+            });
+            Assert.Equal("Liver section", description());
+            main.Close();
+        }
+
+        [Fact]
+        public void AboutShowsTheVersionBitnessAndWebPort()
+        {
+            MainForm main = openMainForm();
+            // A port set in memory only (as HttpTests does), put back before anything saves the settings.
+            string port = Globals.strHttpPort, version = null, bitness = null, web = null;
+            Properties.Settings.Default.strHttpPort = "8123";
+            try
+            {
+                withDialog<AboutForm>(() => menuItem(main, "&Help", "&About...").PerformClick(), about =>
+                {
+                    version = ((Label)field(about, "descriptionLabel")).Text;
+                    bitness = ((Label)field(about, "lblProcessBitness")).Text;
+                    web = ((Label)field(about, "m_lblHttpInterface")).Text;
+                    ((Button)field(about, "m_btnOK")).PerformClick();
+                });
+            }
+            finally
+            {
+                Properties.Settings.Default.strHttpPort = port;
+            }
+            Assert.Equal("Lumaview -Series v" + typeof(MainForm).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion, version);
+            Assert.Equal("Running in a " + (IntPtr.Size * 8) + " bit process.", bitness);
+            Assert.Equal("Http Interface:8123", web);
             main.Close();
         }
     }
