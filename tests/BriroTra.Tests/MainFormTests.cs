@@ -13,8 +13,20 @@ using Xunit;
 namespace BriroTra.Tests
 {
     /// <summary>The main window's menus and the windows they open, in a fresh data root each.</summary>
-    public class MainFormTests
+    public class MainFormTests : IDisposable
     {
+        readonly Dictionary<string, object> m_settings = TestPaths.SettingsNow();
+
+        public MainFormTests()
+        {
+            Directory.SetCurrentDirectory(TestPaths.NewTempFolder());
+        }
+
+        public void Dispose()
+        {
+            TestPaths.RestoreSettings(m_settings);
+        }
+
         /// <summary>The main window without the live window (eShow is not MICROSCOPE).</summary>
         static MainForm openMainForm()
         {

@@ -21,7 +21,7 @@ namespace BriroTra.Tests
         readonly Timer m_messageBoxCloser = new Timer() { Interval = 100 };
         readonly StringWriter m_log = new StringWriter();
         readonly string m_startFolder = Directory.GetCurrentDirectory();
-        readonly Dictionary<string, object> m_settings = new Dictionary<string, object>();
+        readonly Dictionary<string, object> m_settings = TestPaths.SettingsNow();
         readonly LiveImageWindow m_liveImageWindow;
         readonly ProtocolTabbedForm m_protocolWindow;
 
@@ -80,17 +80,13 @@ namespace BriroTra.Tests
             m_liveImageWindow.Dispose();
             Globals.twtl = null;
             Globals.eFileLevel = E_LOG_LEVEL.OFF;
-            foreach (KeyValuePair<string, object> setting in m_settings)
-            {
-                Properties.Settings.Default[setting.Key] = setting.Value;
-            }
+            TestPaths.RestoreSettings(m_settings);
             Directory.SetCurrentDirectory(m_startFolder);
         }
 
-        /// <summary>Sets a setting for this test only (no Save); Dispose puts the old value back.</summary>
+        /// <summary>Sets a setting for this test only (no Save); Dispose puts all settings back.</summary>
         void set(string name, object value)
         {
-            m_settings[name] = Properties.Settings.Default[name];
             Properties.Settings.Default[name] = value;
         }
 
