@@ -48,22 +48,6 @@ namespace BriroTra.Tests
             target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
         }
 
-        /// <summary>Runs a modal dialog's opener; act works on the dialog once it is up.</summary>
-        static void withDialog<T>(Action open, Action<T> act) where T : Form
-        {
-            EventHandler idle = null;
-            idle = delegate
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog == null) return;
-                Application.Idle -= idle;
-                act(dialog);
-            };
-            Application.Idle += idle;
-            open();
-            Application.Idle -= idle;
-        }
-
         static ToolStripMenuItem menuItem(MainForm form, string menu, string item)
         {
             ToolStripMenuItem top = form.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(i => i.Text == menu);
@@ -127,7 +111,7 @@ namespace BriroTra.Tests
             }, ObjectiveLenPersistence.path);
 
             // Delete the first lens and choose the 40x: the list saved is shorter than the file.
-            withDialog<ObjectiveLensSelection>(() => menuItem(main, "&Configuration", "Select &Objective...").PerformClick(), dialog =>
+            TestPaths.withDialog<ObjectiveLensSelection>(() => menuItem(main, "&Configuration", "Select &Objective...").PerformClick(), dialog =>
             {
                 ListBox list = (ListBox)field(dialog, "objectiveListBox");
                 list.SelectedIndex = 0;
@@ -185,7 +169,7 @@ namespace BriroTra.Tests
             string shown = null;
             try
             {
-                withDialog<LoggerOptsForm>(() => call(logger, "cmnuLoggerProperties_Click", logger, EventArgs.Empty), options =>
+                TestPaths.withDialog<LoggerOptsForm>(() => call(logger, "cmnuLoggerProperties_Click", logger, EventArgs.Empty), options =>
                 {
                     shown = options.logDisplayLevel;
                     options.logDisplayLevel = "Error";
@@ -281,7 +265,7 @@ namespace BriroTra.Tests
                 Assert.Equal("Image View: a.png", viewer.Text);
 
                 // 'P' in the viewer opens its preferences.
-                withDialog<IVOptsForm>(() => call(main, "MainForm_KeyDown", main, new KeyEventArgs(Keys.P)), options =>
+                TestPaths.withDialog<IVOptsForm>(() => call(main, "MainForm_KeyDown", main, new KeyEventArgs(Keys.P)), options =>
                 {
                     ((CheckBox)field(options, "m_chkFullPathInTitle")).Checked = true;
                     ((TextBox)field(options, "m_tbxSelectionWidth")).Text = "24";
@@ -319,7 +303,7 @@ namespace BriroTra.Tests
                     return Encoding.ASCII.GetString(written.GetPropertyItem(270).Value).TrimEnd('\0');
             };
 
-            withDialog<PropertiesForm>(() => call(viewer, "cmnuViewEXIFProperties_Click", viewer, EventArgs.Empty), properties =>
+            TestPaths.withDialog<PropertiesForm>(() => call(viewer, "cmnuViewEXIFProperties_Click", viewer, EventArgs.Empty), properties =>
             {
                 ((ToolStripMenuItem)field(properties, "cmnuPropsAdd")).PerformClick();
                 ((TextBox)field(properties, "m_tbxPropValue")).Text = "Kidney section";
@@ -329,7 +313,7 @@ namespace BriroTra.Tests
             Assert.Equal("Kidney section", description());
 
             // Modify the description chosen in the list.
-            withDialog<PropertiesForm>(() => call(viewer, "cmnuViewEXIFProperties_Click", viewer, EventArgs.Empty), properties =>
+            TestPaths.withDialog<PropertiesForm>(() => call(viewer, "cmnuViewEXIFProperties_Click", viewer, EventArgs.Empty), properties =>
             {
                 ListView list = (ListView)field(properties, "m_lvw1");
                 list.Items.Cast<ListViewItem>().Single(i => i.Text == "TYP_ExifImgDescription").Selected = true;
@@ -353,7 +337,7 @@ namespace BriroTra.Tests
             Properties.Settings.Default.strHttpPort = "8123";
             try
             {
-                withDialog<AboutForm>(() => menuItem(main, "&Help", "&About...").PerformClick(), about =>
+                TestPaths.withDialog<AboutForm>(() => menuItem(main, "&Help", "&About...").PerformClick(), about =>
                 {
                     version = ((Label)field(about, "descriptionLabel")).Text;
                     bitness = ((Label)field(about, "lblProcessBitness")).Text;

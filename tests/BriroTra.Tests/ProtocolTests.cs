@@ -166,22 +166,6 @@ namespace BriroTra.Tests
                 .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
         }
 
-        /// <summary>Answers the next modal dialog of type T with act once it is up.</summary>
-        static void answer<T>(Action open, Action<T> act) where T : Form
-        {
-            EventHandler idle = null;
-            idle = delegate
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog == null) return;
-                Application.Idle -= idle;
-                act(dialog);
-            };
-            Application.Idle += idle;
-            open();
-            Application.Idle -= idle;
-        }
-
         /// <summary>Runs the protocol to its end; returns the run's files relative to its folder.</summary>
         string[] run(ProtocolParameters protocol)
         {
@@ -256,7 +240,7 @@ namespace BriroTra.Tests
             selectTab("X Y Z");
             control<CheckBox>("enableStageCheckBox").Checked = true;
             control<RadioButton>("rbLabwarePositionBasis").Checked = true;
-            answer<MicroPlateView.SelectMicroPlate>(() => control<Button>("btnSelectLabwareFile").PerformClick(), dialog =>
+            TestPaths.withDialog<MicroPlateView.SelectMicroPlate>(() => control<Button>("btnSelectLabwareFile").PerformClick(), dialog =>
             {
                 ListBox list = (ListBox)dialog.Controls.Find("microPlateConfigurationListBox", true).Single();
                 list.SelectedItem = "96_Well_Plate.ELF";
@@ -267,7 +251,7 @@ namespace BriroTra.Tests
             click(plate, 22, 22);
             click(plate, 37, 52);
             control<CheckBox>("oneTilePerWellCheckBox").Checked = false;
-            answer<BriroTra.ProtocolStage.TileSelectionForm>(() => control<Button>("tileSelectionWindowButton").PerformClick(), dialog =>
+            TestPaths.withDialog<BriroTra.ProtocolStage.TileSelectionForm>(() => control<Button>("tileSelectionWindowButton").PerformClick(), dialog =>
             {
                 ((ComboBox)dialog.Controls.Find("tilingComboBox", true).Single()).SelectedItem = "3x3";
                 Button[] tiles = dialog.Controls.Find("pictureBox", true).Single().Controls.OfType<Button>().ToArray();

@@ -3,10 +3,12 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 
 namespace BriroTra.Tests
 {
-    /// <summary>Finds the repository's folders and starts the built programs under Mono.</summary>
+    /// <summary>Finds the repository's folders, starts the built programs under Mono, answers modal dialogs and keeps the settings.</summary>
     static class TestPaths
     {
         public static string RepoRoot
@@ -27,6 +29,22 @@ namespace BriroTra.Tests
             string dir = Path.Combine(Path.GetTempPath(), "brirotra-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        /// <summary>Runs a modal dialog's opener; act works on the dialog once it is up.</summary>
+        public static void withDialog<T>(Action open, Action<T> act) where T : Form
+        {
+            EventHandler idle = null;
+            idle = delegate
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                Application.Idle -= idle;
+                act(dialog);
+            };
+            Application.Idle += idle;
+            open();
+            Application.Idle -= idle;
         }
 
         /// <summary>Every user setting's value, for RestoreSettings.</summary>
