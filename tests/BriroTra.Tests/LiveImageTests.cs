@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -88,6 +89,21 @@ namespace BriroTra.Tests
             Assert.Matches(@"^LiveTest_F2_Composite_.*\.tif$", files[2]);
             Assert.Equal(Path.Combine(Globals.strOnDemandCompositeFolder, files[0]), Globals.strLastCapturePathFile);
             Assert.Equal(0, Globals.CyUsb.LitIntensity(E_LED.F1) + Globals.CyUsb.LitIntensity(E_LED.F2));
+        }
+
+        [Fact]
+        public void CancelInTheCompositeDialogLeavesTheLiveAndMainWindowsEnabled()
+        {
+            Globals.eShow = E_SHOW.MICROSCOPE;
+            Program.frmMain = new MainForm();
+            Program.frmMain.Show();
+            Application.DoEvents();
+            LiveImageWindow window = Program.frmMain.MdiChildren.OfType<LiveImageWindow>().Single();
+            TestPaths.withDialog<CompositeColorConfigurationForm>(() => ((ToolStripMenuItem)typeof(LiveImageWindow).GetField("compositeToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window)).PerformClick(),
+                form => form.CancelButton.PerformClick());
+            Assert.True(window.Enabled);
+            Assert.True(Program.frmMain.Enabled);
+            Program.frmMain.Close();
         }
 
         [Fact]

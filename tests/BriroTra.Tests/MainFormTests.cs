@@ -160,6 +160,29 @@ namespace BriroTra.Tests
         }
 
         [Fact]
+        public void ClosingTheMainWindowClosesTheShownLogger()
+        {
+            bool visibleAtStart = Globals.ynStartWithLogVisible;
+            Globals.ynStartWithLogVisible = true;
+            try
+            {
+                MainForm main = openMainForm();
+                LoggerForm logger = main.MdiChildren.OfType<LoggerForm>().Single();
+                logger.Close();     // the user's close only hides it
+                Assert.False(logger.IsDisposed);
+                menuItem(main, "&Window", "&Logger").PerformClick();
+                Assert.True(logger.Visible);
+                menuItem(main, "&File", "E&xit").PerformClick();
+                Assert.True(main.IsDisposed);
+                Assert.True(logger.IsDisposed);
+            }
+            finally
+            {
+                Globals.ynStartWithLogVisible = visibleAtStart;
+            }
+        }
+
+        [Fact]
         public void LoggerOptionsChangeTheLevelsInGlobals()
         {
             string display = Globals.strLogDisplayLevel, file = Globals.strLogFileLevel;
@@ -329,12 +352,17 @@ namespace BriroTra.Tests
         }
 
         [Fact]
-        public void AboutShowsTheVersionBitnessAndWebPort()
+        public void AboutShowsTheVersionBitnessAndWebPortAndSystemInfoStartsTheRegistrysProgram()
         {
             MainForm main = openMainForm();
             // A port set in memory only (as HttpTests does), put back before anything saves the settings.
-            string port = Globals.strHttpPort, version = null, bitness = null, web = null;
+            string port = Globals.strHttpPort, version = null, bitness = null, web = null, dataFolder = Directory.GetCurrentDirectory();
+            string record = Path.Combine(TestPaths.NewTempFolder(), "msinfo32.log");
             Properties.Settings.Default.strHttpPort = "8123";
+            // The registry stand-in names stubs/msinfo32 from the folder of the README's start command.
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(TestPaths.RepoRoot, "stubs", "registry"));
+            Environment.SetEnvironmentVariable("MSINFO32_LOG", record);
+            Directory.SetCurrentDirectory(TestPaths.RepoRoot);
             try
             {
                 TestPaths.withDialog<AboutForm>(() => menuItem(main, "&Help", "&About...").PerformClick(), about =>
@@ -342,13 +370,20 @@ namespace BriroTra.Tests
                     version = ((Label)field(about, "descriptionLabel")).Text;
                     bitness = ((Label)field(about, "lblProcessBitness")).Text;
                     web = ((Label)field(about, "m_lblHttpInterface")).Text;
+                    ((Button)field(about, "m_btnSysInfo")).PerformClick();
                     ((Button)field(about, "m_btnOK")).PerformClick();
                 });
+                for (DateTime end = DateTime.Now.AddSeconds(10); !(File.Exists(record) && File.ReadAllText(record).Contains(Environment.MachineName)) && DateTime.Now < end; )
+                {
+                    System.Threading.Thread.Sleep(50);
+                }
             }
             finally
             {
                 Properties.Settings.Default.strHttpPort = port;
+                Directory.SetCurrentDirectory(dataFolder);
             }
+            Assert.Contains(Environment.MachineName, File.ReadAllText(record));
             Assert.Equal("Lumaview -Series v" + typeof(MainForm).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion, version);
             Assert.Equal("Running in a " + (IntPtr.Size * 8) + " bit process.", bitness);
             Assert.Equal("Http Interface:8123", web);

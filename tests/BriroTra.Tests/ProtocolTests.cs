@@ -193,9 +193,6 @@ namespace BriroTra.Tests
         [Fact]
         public void SingleImageRunOverTwoWellsShowsEachWellsImagesInTheReviewTab()
         {
-            // The tab is open during the run. (Shown first after a run, it rebuilds its well grid
-            // empty and shows no thumbnail until another channel or sequence is chosen.)
-            TabPage review = selectTab("Image Review");
             string[] files = run(newProtocol(ProtocolParameters.RecordingModeOptions.SINGLE_IMAGE_RECORDING_OPTION, "0:0,1:1", true, true));
 
             Assert.Equal(new[] {
@@ -206,11 +203,13 @@ namespace BriroTra.Tests
             Assert.Equal(4, m_protocolWindow.ProtocolParameters.savedImages.Count);
             Assert.Contains("# wells snapped = 2", log);
 
-            // Blue is shown as the run saves it; choosing White reads its thumbnails from the run's folder.
+            // The tab, first shown after the run, shows Blue; each channel chosen reads its thumbnails from the run's folder.
+            TabPage review = selectTab("Image Review");
             ComboBox channels = control<ComboBox>("channelComboBox");
             Assert.Equal(new object[] { "Blue", "Brightfield (White)" }, channels.Items.Cast<object>());
             List<PictureBox> wells = review.Controls[0].Controls.OfType<PictureBox>().ToList();
             Assert.Equal(96, wells.Count);
+            Assert.Equal(new[] { "a1", "b2" }, wells.Where(w => w.Image != null).Select(w => (string)w.Tag));
             foreach (object channel in channels.Items.Cast<object>().ToList())
             {
                 channels.SelectedItem = channel;
@@ -229,6 +228,33 @@ namespace BriroTra.Tests
             Assert.Equal(64, ((PictureBox)snap.Controls.Find("pictureBox", true).Single()).Image.Width);
             snap.Dispose();
             viewer.Dispose();
+        }
+
+        [Fact]
+        public void SingleImageRunOverTwoRoiPositionsShowsTheirThumbnailsInTheReviewTab()
+        {
+            Directory.CreateDirectory(Globals.roiPositionsFolder);
+            string roiFile = Path.Combine(Globals.roiPositionsFolder, "two.roi");
+            ROIData positions = new ROIData();
+            positions.Append(-15, 12, 5);
+            positions.Append(-24, 21, 5.5);
+            positions.SaveToFile(roiFile);
+            // A protocol without labware, then in the stage tab the ROI basis and Select ROI File, and Save.
+            ProtocolParameters protocol = newProtocol(ProtocolParameters.RecordingModeOptions.SINGLE_IMAGE_RECORDING_OPTION, "", true, false);
+            protocol.labwareFilePath = "";
+            load(protocol);
+            selectTab("X Y Z");
+            control<CheckBox>("enableStageCheckBox").Checked = true;
+            control<RadioButton>("rbXYZPositionBasis").Checked = true;
+            Timer fileDialogAnswer = TestPaths.answerFileDialogs(Path.GetFullPath(roiFile));
+            control<Button>("btnLoadXYZPositionsFile").PerformClick();
+            fileDialogAnswer.Stop();
+            control<Button>("protocolSaveButton").PerformClick();
+            run();
+            selectTab("Image Review");
+            DataGridView grid = control<DataGridView>("roiImageReview");
+            Assert.Equal(2, grid.Rows.Count);
+            Assert.All(grid.Rows.Cast<DataGridViewRow>(), row => Assert.IsAssignableFrom<System.Drawing.Image>(row.Cells[5].Value));
         }
 
         [Fact]

@@ -137,22 +137,7 @@ namespace BriroTra.Tests
         /// </summary>
         public static string roiFileFromTheStageTab()
         {
-            // A file dialog is answered from the tick after it is first seen until it closes.
-            Timer fileDialogAnswer = new Timer() { Interval = 300 };
-            List<Form> seen = new List<Form>();
-            fileDialogAnswer.Tick += delegate
-            {
-                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().FullName.Contains("CommonDialog+DialogForm")).ToList())
-                {
-                    if (seen.Contains(dialog))
-                    {
-                        dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("(*.")).Text = "two.roi";
-                        ((Button)dialog.AcceptButton).PerformClick();
-                    }
-                    seen.Add(dialog);
-                }
-            };
-            fileDialogAnswer.Start();
+            Timer fileDialogAnswer = TestPaths.answerFileDialogs("two.roi");
             pump(() => Globals.stageController.OneStepInitializationComplete(), 10);
             ProtocolTabbedForm protocolWindow = Program.frmMain.MdiChildren.OfType<LiveImageWindow>().Single().showProtocolWindow();
             Func<string, Control> control = name => protocolWindow.Controls.Find(name, true).Single();

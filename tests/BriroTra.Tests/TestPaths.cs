@@ -47,6 +47,27 @@ namespace BriroTra.Tests
             Application.Idle -= idle;
         }
 
+        /// <summary>Answers each of Mono's file dialogs with fileName, from the tick after it is first seen until it closes; stop the timer when done.</summary>
+        public static Timer answerFileDialogs(string fileName)
+        {
+            Timer fileDialogAnswer = new Timer() { Interval = 300 };
+            List<Form> seen = new List<Form>();
+            fileDialogAnswer.Tick += delegate
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().FullName.Contains("CommonDialog+DialogForm")).ToList())
+                {
+                    if (seen.Contains(dialog))
+                    {
+                        dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("(*.")).Text = fileName;
+                        ((Button)dialog.AcceptButton).PerformClick();
+                    }
+                    seen.Add(dialog);
+                }
+            };
+            fileDialogAnswer.Start();
+            return fileDialogAnswer;
+        }
+
         /// <summary>Every user setting's value, for RestoreSettings.</summary>
         public static Dictionary<string, object> SettingsNow()
         {

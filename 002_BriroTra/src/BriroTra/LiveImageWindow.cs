@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using LumaviewShared;
@@ -394,6 +395,7 @@ namespace BriroTra
             form.f1BrightnessThreshold = Globals.gF1BrightnessThreshold;
             form.f2BrightnessThreshold = Globals.gF2BrightnessThreshold;
             form.f3BrightnessThreshold = Globals.gF3BrightnessThreshold;
+            List<Form> enabledWindows = Application.OpenForms.Cast<Form>().Where(f => f.Enabled).ToList();
             if (form.ShowDialog(this) == DialogResult.OK)
             {
                 Globals.ynCompositeColorCaptureLedsActiveF1 = form.compositeColorCaptureLedsActiveF1;
@@ -416,6 +418,15 @@ namespace BriroTra
                 Globals.gF2BrightnessThreshold = form.f2BrightnessThreshold;
                 Globals.gF3BrightnessThreshold = form.f3BrightnessThreshold;
                 startComposite();
+            }
+            else
+            {
+                // Cancel only hides the form. Under Mono ShowDialog enables the windows it disabled
+                // again only in FormClosed, which then never comes.
+                foreach (Form window in enabledWindows)
+                {
+                    window.Enabled = true;
+                }
             }
             form.Dispose();
         }

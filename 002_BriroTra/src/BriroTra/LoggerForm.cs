@@ -126,9 +126,9 @@ namespace BriroTra
 
         private void LoggerForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing a visible log window only hides it, so logging keeps going into it. A close
-            // while it is hidden goes ahead.
-            if (this.Visible)
+            // The user's close of a visible log window only hides it, so logging keeps going into
+            // it. A close while it is hidden, or the main window's close, goes ahead.
+            if (this.Visible && e.CloseReason == CloseReason.UserClosing)
             {
                 this.Visible = false;
                 e.Cancel = true;

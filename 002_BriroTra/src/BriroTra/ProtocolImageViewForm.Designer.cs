@@ -324,6 +324,8 @@ namespace BriroTra
         private void LoadROIWellConfiguration(MicroPlateView.MicroPlateParameters config)
         {
             Trace.WriteLine(string.Format("PIVF.LoadROIWellConfiguration line 234 touched config = {0}", config));
+            m_wellRowCount = config.rowCount;
+            m_wellColumnCount = config.columnCount;
             try
             {
                 roiImageReview.Rows.Clear();
@@ -923,6 +925,9 @@ namespace BriroTra
                     LoadMicroPlateWellConfiguration(m_currentMicroPlateConfig);
                 }
                 m_microplateChanged = false;
+                // The rebuilt grid is filled once the page is shown: a review grid shown for the
+                // first time binds its rows anew, which drops thumbnails set before.
+                m_parentForm.BeginInvoke(new MethodInvoker(populateImages));
             }
 
             if (m_parentForm.ProtocolParameters.imagingPositionBasis == ImagingPositionBasis.IMAGING_POS_BASIS_XYZ || m_parentForm.ProtocolParameters.UseROIZPosition == true) 
