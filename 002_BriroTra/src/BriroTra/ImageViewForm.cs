@@ -1561,7 +1561,7 @@ public class ImageViewForm : System.Windows.Forms.Form
 		this.cmnuViewSep1 = new System.Windows.Forms.ToolStripSeparator();
 		this.cmnuImageViewPreferences = new System.Windows.Forms.ToolStripMenuItem();
 		this.m_panView = new System.Windows.Forms.Panel();
-		this.m_pbxView = new System.Windows.Forms.PictureBox();
+		this.m_pbxView = new UnbufferedPictureBox();
 		this.m_dlgFileOpen = new System.Windows.Forms.OpenFileDialog();
 		this.m_dlgFileSave = new System.Windows.Forms.SaveFileDialog();
 		this.m_dlgDirectoryOpen = new System.Windows.Forms.FolderBrowserDialog();

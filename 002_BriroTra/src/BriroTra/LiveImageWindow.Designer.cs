@@ -41,7 +41,7 @@ namespace BriroTra
             this.protocolToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.stageControlToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.m_imagePanel = new System.Windows.Forms.Panel();
-            this.pictureBox = new System.Windows.Forms.PictureBox();
+            this.pictureBox = new UnbufferedPictureBox();
             this.m_statusStrip = new System.Windows.Forms.StatusStrip();
             this.m_frameRateLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.m_messageLabel = new System.Windows.Forms.ToolStripStatusLabel();
