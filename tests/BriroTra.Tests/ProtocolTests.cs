@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -176,6 +177,7 @@ namespace BriroTra.Tests
         /// <summary>Presses Run Protocol and waits for the end; returns the run's files relative to its folder.</summary>
         string[] run()
         {
+            m_messages.Clear();
             control<Button>("runProtocolButton").PerformClick();
             pumpUntil(() => m_messages.Contains("Protocol has finished running."), 60);
             Assert.Contains("Protocol has finished running.", m_messages);
@@ -230,19 +232,25 @@ namespace BriroTra.Tests
             viewer.Dispose();
         }
 
-        [Fact]
-        public void SingleImageRunOverTwoRoiPositionsShowsTheirThumbnailsInTheReviewTab()
+        /// <summary>Positions at (x, 33 + x, 5) for each x given, their ids from the first unused letter on after skipped ones.</summary>
+        static ROIData roiPositions(int skippedIds, params double[] xs)
         {
-            Directory.CreateDirectory(Globals.roiPositionsFolder);
-            string roiFile = Path.Combine(Globals.roiPositionsFolder, "two.roi");
             ROIData positions = new ROIData();
-            positions.Append(-15, 12, 5);
-            positions.Append(-24, 21, 5.5);
+            for (int i = 0; i < skippedIds; ++i)
+                positions.Append(0, 0, 5);
+            foreach (double x in xs)
+                positions.Append(x, 33 + x, 5);
+            for (int i = 0; i < skippedIds; ++i)
+                positions.DeleteItem(0);
+            return positions;
+        }
+
+        /// <summary>In the stage tab, the ROI basis and Select ROI File with the positions, then Save, Run and the review tab.
+        /// Checks that each row of the review shows its thumbnail of this run.</summary>
+        void runOverRoiFileAndReview(ROIData positions, string name)
+        {
+            string roiFile = Path.Combine(Globals.roiPositionsFolder, name);
             positions.SaveToFile(roiFile);
-            // A protocol without labware, then in the stage tab the ROI basis and Select ROI File, and Save.
-            ProtocolParameters protocol = newProtocol(ProtocolParameters.RecordingModeOptions.SINGLE_IMAGE_RECORDING_OPTION, "", true, false);
-            protocol.labwareFilePath = "";
-            load(protocol);
             selectTab("X Y Z");
             control<CheckBox>("enableStageCheckBox").Checked = true;
             control<RadioButton>("rbXYZPositionBasis").Checked = true;
@@ -250,11 +258,36 @@ namespace BriroTra.Tests
             control<Button>("btnLoadXYZPositionsFile").PerformClick();
             fileDialogAnswer.Stop();
             control<Button>("protocolSaveButton").PerformClick();
-            run();
+            string[] files = run();
+            string folder = m_protocolWindow.ProtocolParameters.dateTimeDestinationFolder;
             selectTab("Image Review");
             DataGridView grid = control<DataGridView>("roiImageReview");
-            Assert.Equal(2, grid.Rows.Count);
-            Assert.All(grid.Rows.Cast<DataGridViewRow>(), row => Assert.IsAssignableFrom<System.Drawing.Image>(row.Cells[5].Value));
+            Assert.Equal(positions.List.Count, grid.Rows.Count);
+            for (int i = 0; i < grid.Rows.Count; ++i)
+            {
+                string label = "ROI-" + (i + 1) + positions.List[i].id;
+                using (Bitmap expected = new Bitmap(Path.Combine(folder, files.Single(f => f.Contains(label) && f.Contains("thumbnail/")))))
+                {
+                    Bitmap shown = Assert.IsAssignableFrom<Bitmap>(grid.Rows[i].Cells[5].Value);
+                    Assert.Equal(expected.Size, shown.Size);
+                    for (int y = 0; y < expected.Height; ++y)
+                        for (int x = 0; x < expected.Width; ++x)
+                            Assert.Equal(expected.GetPixel(x, y), shown.GetPixel(x, y));
+                }
+            }
+        }
+
+        [Fact]
+        public void RoiRunsShowTheirThumbnailsInTheReviewTabAlsoWhenTheRoiFileChangesBetweenRuns()
+        {
+            Directory.CreateDirectory(Globals.roiPositionsFolder);
+            // A protocol without labware.
+            ProtocolParameters protocol = newProtocol(ProtocolParameters.RecordingModeOptions.SINGLE_IMAGE_RECORDING_OPTION, "", true, false);
+            protocol.labwareFilePath = "";
+            load(protocol);
+            runOverRoiFileAndReview(roiPositions(0, -15, -24), "two.roi");
+            runOverRoiFileAndReview(roiPositions(0, -16, -19, -22), "three.roi");
+            runOverRoiFileAndReview(roiPositions(3, -17, -20, -23), "three-other-ids.roi");
         }
 
         [Fact]

@@ -328,7 +328,8 @@ namespace BriroTra
             m_wellColumnCount = config.columnCount;
             try
             {
-                roiImageReview.Rows.Clear();
+                if (roiImageReview.DataSource == null)
+                    roiImageReview.Rows.Clear();
                 ROIData roiData = ROIEditor.GetInstance().Positions;
                 roiImageReview.DataSource = roiData.XYZDataTable;
                 Trace.WriteLine(string.Format("PIVF.LoadROIWellConfiguration line 240 roi.XYZDataTable = {0}", roiData.XYZDataTable));
@@ -925,10 +926,10 @@ namespace BriroTra
                     LoadMicroPlateWellConfiguration(m_currentMicroPlateConfig);
                 }
                 m_microplateChanged = false;
-                // The rebuilt grid is filled once the page is shown: a review grid shown for the
-                // first time binds its rows anew, which drops thumbnails set before.
-                m_parentForm.BeginInvoke(new MethodInvoker(populateImages));
             }
+            // The review is filled once the page is shown: a review grid shown for the
+            // first time binds its rows anew, which drops thumbnails set before.
+            m_parentForm.BeginInvoke(new MethodInvoker(populateImages));
 
             if (m_parentForm.ProtocolParameters.imagingPositionBasis == ImagingPositionBasis.IMAGING_POS_BASIS_XYZ || m_parentForm.ProtocolParameters.UseROIZPosition == true) 
             {
