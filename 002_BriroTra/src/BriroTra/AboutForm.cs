@@ -123,7 +123,7 @@ namespace BriroTra
             }
 
             // If no path name then return
-            if (strRKName == "")
+            if (String.IsNullOrEmpty(strRKName))
             {
                 return;
             }
@@ -209,6 +209,10 @@ namespace BriroTra
         // On the mouse click, copy the label contents to the clipboard, provided it contains an IPAddress.
         private void m_lblIPAddress_Click(object sender, EventArgs e)
         {
+            if (m_strIPLink.Length == 0)
+            {
+                return;
+            }
             Clipboard.Clear();
             Clipboard.SetText(m_strIPLink);
         }  
