@@ -240,12 +240,12 @@ namespace BriroTra
         /// </summary>
         public void removeAllSliceButtonsAndLabels()
         {
-            foreach (Button btn in zStackPanel.Controls.OfType<Button>())
+            foreach (Button btn in zStackPanel.Controls.OfType<Button>().ToList())
             {
                 zStackPanel.Controls.Remove(btn);
             }
 
-            foreach (Label btn in zStackPanel.Controls.OfType<Label>())
+            foreach (Label btn in zStackPanel.Controls.OfType<Label>().ToList())
             {
                 if (btn.Text.Contains("Slice-"))
                 {
