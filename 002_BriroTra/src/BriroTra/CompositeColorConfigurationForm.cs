@@ -268,7 +268,7 @@ namespace BriroTra
             }
             set
             {
-                m_chkWhite.Checked = false;
+                m_chkWhite.Checked = value;
             }
         }
 
