@@ -327,10 +327,10 @@ namespace BriroTra
         /// </summary>
         private string GetImageType(string path)
         {
-            // Matching is case-sensitive, so ".JPG" or ".Tif" falls through and an empty string is
-            // returned. An empty string is also returned for any other extension.
+            // Matching ignores case, so ".JPG" or ".Tif" is recognised. An empty string is
+            // returned for any other extension.
             string imageType = "";
-            string extension = System.IO.Path.GetExtension(path);
+            string extension = System.IO.Path.GetExtension(path).ToLowerInvariant();
             if (".bmp" == extension)
             {
                 imageType = "Bitmap";
