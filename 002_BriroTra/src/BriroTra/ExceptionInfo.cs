@@ -28,9 +28,9 @@ namespace BriroTra
             // current one, so output runs outermost first. One exception with no inner gives a
             // level 1 block, then "(2)(Inner)Exception=null.".
             string s2 = GetExceptionRecursive(exc.InnerException, level + 1);
-            string s1 = string.Format("({0})Type=" + exc.ToString() + Environment.NewLine, level);
-            s1 += string.Format("({0})Message=" + exc.Message + Environment.NewLine, level);
-            s1 += string.Format("({0})Source=" + exc.Source + Environment.NewLine, level);
+            string s1 = string.Format("({0})Type=", level) + exc.ToString() + Environment.NewLine;
+            s1 += string.Format("({0})Message=", level) + exc.Message + Environment.NewLine;
+            s1 += string.Format("({0})Source=", level) + exc.Source + Environment.NewLine;
             s2 = s1 + s2;
             return s2;
         }
