@@ -37,17 +37,17 @@ namespace BriroTra
         public long calculateFocusQuality(byte[] frameBuffer, int heightPixels, int widthPixels)
         {
             int focusMargin = widthPixels / 8;  
-            // Both sides come from the width, so the buffer is square. For a width of 640 the
-            // margin is 80, giving 480 by 480.
-            int heightPixelsNew = widthPixels - 2 * focusMargin;
-            int widthPixelsNew = heightPixelsNew;
+            // Each side matches the range that preFilter fills. For a 640 by 480 frame this
+            // gives 360 rows by 480 columns.
+            int heightPixelsNew = 7 * heightPixels / 8 - heightPixels / 8;
+            int widthPixelsNew = 7 * widthPixels / 8 - focusMargin;
             long focusQuality = 0;
 
             // Allocated only on the first call. Later frames reuse it whatever their size, and
             // preFilter skips indices that fall outside it.
             if (m_filteredImageData == null)
             {
-                m_filteredImageData = new byte[widthPixelsNew, heightPixelsNew];
+                m_filteredImageData = new byte[heightPixelsNew, widthPixelsNew];
                 Trace.WriteLine(string.Format("m_filteredImageData has {0} rows and {1} columns.", m_filteredImageData.GetLength(0), m_filteredImageData.GetLength(1)));
             }
 
