@@ -435,6 +435,7 @@ The item you requested is either missing or moved. Please view <a href=""{1}/Roo
                 }
                 sbld.AppendFormat("{0}{1}{2}\n", strFont, WebUtility.HtmlEncode(strLine), strBr);
             }
+            strmread.Close();
             sbld.Append(
  @"   </p>
   </FORM>
