@@ -200,7 +200,10 @@ namespace BriroTra
                     else
                     {
                         // Format to save according to filter selected.
-                        GetImageType( m_dlgFileSave.FilterIndex , ref ifmtSaveFormat , ref ynExif );
+                        if (m_dlgFileSave.FilterIndex > 1)
+                        {
+                            GetImageType( m_dlgFileSave.FilterIndex - 1 , ref ifmtSaveFormat , ref ynExif );
+                        }
                         // The chosen name replaces the caller's path through the ref parameter.
                         path = m_dlgFileSave.FileName;
                         //
@@ -224,7 +227,7 @@ namespace BriroTra
                 File.Move( PathTemp , path );
             }
 
-            return true;
+            return ynSaved;
         }
 
         // Filter index requires one index per possible filter result.
