@@ -30,14 +30,15 @@ namespace BriroTra
                 imageSidePixelCount.Maximum = 1900;
             }
             
-            if (Properties.Settings.Default.s32ImageSidePixelCount > imageSidePixelCount.Maximum)
+            decimal sidePixelCount = Globals.s32ImageSidePixelCount;
+            if (sidePixelCount > imageSidePixelCount.Maximum)
             {
-                m_imageSidePixelCount = (int)imageSidePixelCount.Maximum;
+                sidePixelCount = imageSidePixelCount.Maximum;
             }
 
             // NumericUpDown throws if Value falls outside Minimum..Maximum. The limits must
             // therefore be set first, and the stored size must lie within them.
-            imageSidePixelCount.Value = Globals.s32ImageSidePixelCount;
+            imageSidePixelCount.Value = sidePixelCount;
             // The range text is built from the limits above, so it always matches the current
             // model.
             labelEnterLengthWidth.Text = string.Format("Enter the length/width of the image (range {0}-{1}) in pixels:", imageSidePixelCount.Minimum, imageSidePixelCount.Maximum);
