@@ -54,10 +54,10 @@ namespace BriroTra.Tests
             return top.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == item);
         }
 
-        static string rgbImage(string folder, string name, Color color, ImageFormat format)
+        static string rgbImage(string folder, string name, Color color, ImageFormat format, int width = 40)
         {
             string path = Path.Combine(folder, name);
-            using (Bitmap bitmap = new Bitmap(40, 30, PixelFormat.Format32bppArgb))
+            using (Bitmap bitmap = new Bitmap(width, 30, PixelFormat.Format32bppArgb))
             {
                 using (Graphics g = Graphics.FromImage(bitmap)) g.Clear(color);
                 bitmap.Save(path, format);
@@ -65,14 +65,15 @@ namespace BriroTra.Tests
             return path;
         }
 
-        [Fact]
-        public void CompositeFromTwoImageFilesIsWrittenAndOpenedInAViewer()
+        // In the second case each row is padded (41 pixels are 123 bytes, stored in 124).
+        [Theory, InlineData(40), InlineData(41)]
+        public void CompositeFromTwoImageFilesIsWrittenAndOpenedInAViewer(int width)
         {
             MainForm main = openMainForm();
             string folder = TestPaths.NewTempFolder(), output = Path.Combine(folder, "out");
             // A 32-bit PNG (read as the 24-bit image written) and, last, a JPEG: the output takes the last file's type.
-            string blue = rgbImage(folder, "blue.png", Color.FromArgb(10, 20, 200), ImageFormat.Png);
-            string green = rgbImage(folder, "green.jpg", Color.FromArgb(30, 150, 40), ImageFormat.Jpeg);
+            string blue = rgbImage(folder, "blue.png", Color.FromArgb(10, 20, 200), ImageFormat.Png, width);
+            string green = rgbImage(folder, "green.jpg", Color.FromArgb(30, 150, 40), ImageFormat.Jpeg, width);
 
             CompositeImageFromDiskFiles composite = new CompositeImageFromDiskFiles(main);
             composite.Show(main);

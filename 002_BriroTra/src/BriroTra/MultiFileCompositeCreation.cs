@@ -26,6 +26,7 @@ namespace BriroTra
         string m_destinationFolder = String.Empty;
         string m_compositeFilePrefixName = String.Empty;
         string m_compositePath = String.Empty;
+        int m_stride = 0;
         /// <summary>
         /// The queue is shared with the caller and is never copied. One item is dequeued after each
         /// save, so the caller sees it shrink.
@@ -161,6 +162,7 @@ namespace BriroTra
                 BitmapData bmpData = fileBmp.LockBits(rect, ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
                 IntPtr Scan0 = bmpData.Scan0;
                 int size = Math.Abs(bmpData.Stride) * fileBmp.Height;
+                m_stride = Math.Abs(bmpData.Stride);
 
                 width = fileBmp.Width;
                 height = fileBmp.Height;
@@ -274,6 +276,8 @@ namespace BriroTra
                     // within each source pixel.
                     for (int cIdx = 0; cIdx < size; cIdx += 3)
                     {
+                        // Skip the padding at the end of each row so every row starts on a pixel.
+                        if (SkipRowPadding(ref cIdx, ref fIdx, 0)) continue;
                         // The test uses a raw value that has not been scaled by the magnitude.
                         if ((255 * info.colorMagnitude) / 100 < pRaw[fIdx])
                         {
@@ -290,6 +294,7 @@ namespace BriroTra
                     int fIdx = 1;
                     for (int cIdx = 0; cIdx < size; cIdx += 3)
                     {
+                        if (SkipRowPadding(ref cIdx, ref fIdx, 1)) continue;
                         if ((255 * info.colorMagnitude) / 100 < pRaw[fIdx])
                         {
                             compositeBuf[cIdx] = 0;
@@ -305,6 +310,7 @@ namespace BriroTra
                     int fIdx = 2;
                     for (int cIdx = 0; cIdx < size; cIdx += 3)
                     {
+                        if (SkipRowPadding(ref cIdx, ref fIdx, 2)) continue;
                         if ((255 * info.colorMagnitude) / 100 < pRaw[fIdx])
                         {
                             compositeBuf[cIdx] = 0;
@@ -333,6 +339,7 @@ namespace BriroTra
                     int fIdx = 0;
                     for (int cIdx = 0; cIdx < size; cIdx += 3)
                     {
+                        if (SkipRowPadding(ref cIdx, ref fIdx, 0)) continue;
                         compositeBuf[cIdx] += pRaw[fIdx];
                         fIdx += 3;
                     }
@@ -342,6 +349,7 @@ namespace BriroTra
                     int fIdx = 1;
                     for (int cIdx = 0; cIdx < size; cIdx += 3)
                     {
+                        if (SkipRowPadding(ref cIdx, ref fIdx, 1)) continue;
                         compositeBuf[cIdx + 1] += pRaw[fIdx];
                         fIdx += 3;
                     }
@@ -349,13 +357,29 @@ namespace BriroTra
                 else if (E_LED.F3 == info.led)
                 {
                     int fIdx = 2;
-                    for (int cIdx = 0; cIdx < size; cIdx += 3)
+                    for (int cIdx = 0; cIdx + 2 < size; cIdx += 3)
                     {
+                        if (SkipRowPadding(ref cIdx, ref fIdx, 2)) continue;
                         compositeBuf[cIdx + 2] += pRaw[fIdx];
                         fIdx += 3;
                     }
                 }
             }
+        }
+        /// <summary>
+        /// True at the one or two padding bytes that end a row of m_stride bytes, too few for a
+        /// pixel. cIdx then moves so that the loop's next step of 3 starts the next row, and
+        /// fIdx goes to that pixel's byte at offset.
+        /// </summary>
+        bool SkipRowPadding(ref int cIdx, ref int fIdx, int offset)
+        {
+            if (m_stride - cIdx % m_stride >= 3)
+            {
+                return false;
+            }
+            cIdx += m_stride - cIdx % m_stride - 3;
+            fIdx = cIdx + 3 + offset;
+            return true;
         }
         /// <summary>
         /// Stays empty until a composite has been saved. With a worker thread it is set on that
