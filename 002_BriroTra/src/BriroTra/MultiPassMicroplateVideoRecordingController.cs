@@ -157,7 +157,7 @@ namespace BriroTra
                                     + m_protocolParameters.CaptureEveryMinutes * 60 
                                     + m_protocolParameters.CaptureEverySeconds;
 
-            int numberOfScans = totalMultiMicroplateScanTimeSecs / capturePeriodSecs;
+            int numberOfScans = totalMultiMicroplateScanTimeSecs / Math.Max(capturePeriodSecs, 1);
 
             totalNumber = m_protocolParameters.checkedWells.Length; // default for XY
             totalNumber *= numberOfScans;
