@@ -376,7 +376,10 @@ namespace BriroTra.Tests
         [Fact]
         public void VideoTimeLapseOverTwoWellsWritesFramesAndOneScriptPerWellInEachPass()
         {
-            string[] files = run(newProtocol(ProtocolParameters.RecordingModeOptions.VIDEO_TIME_LAPSE_RECORDING_OPTION, "0:0,1:0", false, true));
+            ProtocolParameters protocol = newProtocol(ProtocolParameters.RecordingModeOptions.VIDEO_TIME_LAPSE_RECORDING_OPTION, "0:0,1:0", false, true);
+            // Each well waits the LED on-time (0.5 s) before its 1 s clip: two passes take more than 6 s.
+            protocol.TotalPeriodSeconds = 10;
+            string[] files = run(protocol);
 
             foreach (string folder in new[] { "Pass1/Wella1", "Pass1/Wella2", "Pass2/Wella1", "Pass2/Wella2" })
             {

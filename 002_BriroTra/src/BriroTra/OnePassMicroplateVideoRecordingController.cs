@@ -195,7 +195,7 @@ namespace BriroTra
 
             initializeLed();
 
-            System.Threading.Thread.Sleep((int)Globals.decLedOnTimeSecs * 1000);
+            System.Threading.Thread.Sleep((int)(Globals.decLedOnTimeSecs * 1000));
 
 
             if (m_protocolParameters.useZMap && !m_protocolParameters.enableAutoFocus && !m_alreadyFocusedForThisWell)
