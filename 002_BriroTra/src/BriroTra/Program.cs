@@ -88,8 +88,8 @@ namespace BriroTra
                 }
             }
 
-            // Checks a registry key for .NET 2.0 and quits if it is absent, after showing a
-            // message box.
+            // Checks a registry key for .NET 2.0 and, unless running on a newer runtime, quits if
+            // it is absent, after showing a message box.
             if (IsFrameworkInstalled_yn() == false)
             {
                 return;
@@ -115,8 +115,9 @@ namespace BriroTra
                 DEFS.COPYDATASTRUCT stCDS = new DEFS.COPYDATASTRUCT();
                 
                 // Index 0 may be this process itself. The order from GetProcessesByName is not
-                // fixed.
-                IntPtr iptrWnd = runningProcesses[0].MainWindowHandle;
+                // fixed, so the entry with this process's id is skipped.
+                Process procOther = runningProcesses[0].Id == Process.GetCurrentProcess().Id ? runningProcesses[1] : runningProcesses[0];
+                IntPtr iptrWnd = procOther.MainWindowHandle;
 
                 // Length counts characters, and ANSI conversion adds a terminating zero that is
                 // not included in this size.
@@ -127,7 +128,7 @@ namespace BriroTra
                 IntPtr iptrData = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(DEFS.COPYDATASTRUCT)));
                 Marshal.StructureToPtr(stCDS, iptrData, false);
 
-                string windowTitle = runningProcesses[0].MainWindowTitle;
+                string windowTitle = procOther.MainWindowTitle;
                 int result = 0;
                 // SendMessage blocks until the other window handles WM_COPYDATA. That is why both
                 // buffers can be freed straight afterwards.
@@ -589,7 +590,7 @@ namespace BriroTra
 
             }
             catch { }
-            if (s_InstallSuccess != "1")
+            if (s_InstallSuccess != "1" && Environment.Version.Major < 4)
             {
                 MessageBox.Show("The wrong version of Dotnet 2.0 is installed. Please upgrade to SP2");
                 b_FoundDotNet = false;
