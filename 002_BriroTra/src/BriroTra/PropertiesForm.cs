@@ -104,6 +104,11 @@ namespace BriroTra
             get propItem from the dialog 
             ***************************/
             str = m_tbxPropValue.Text;
+            if (m_propItem == null)
+            {
+                m_lblStatusMsg.Text = "This bitmap has no property items to build from";
+                return;
+            }
             typ = (EXIFTypes)m_propItem.Type;
             switch (typ)
             {
@@ -142,6 +147,9 @@ namespace BriroTra
                 // rationals.
                 case EXIFTypes.URational: case EXIFTypes.SRational:
                     m_lblStatusMsg.Text = "Rationals not implemented";
+                    return;
+                default:
+                    m_lblStatusMsg.Text = "Type not implemented";
                     return;
             }
             // Value and Len are set together so they agree before the item is written. Save
@@ -459,7 +467,13 @@ namespace BriroTra
             }
             catch
             {
-                m_propItem = m_bmap.PropertyItems[0];               /* For access to constructor */
+                PropertyItem[] pitems = m_bmap.PropertyItems;
+                if (pitems.Length < 1)
+                {
+                    m_lblStatusMsg.Text = "This bitmap has no property items to build from";
+                    return;
+                }
+                m_propItem = pitems[0];               /* For access to constructor */
                 typ = Globals.g_clsExif.TypeOfCode_typ((EXIF_IDS)sai.m_s32Val);
                 m_propItem.Id = sai.m_s32Val;
                 m_propItem.Type = (short)typ;
