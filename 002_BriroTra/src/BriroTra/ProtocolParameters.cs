@@ -123,6 +123,7 @@ namespace BriroTra
                     // is not touched here.
                     m_data = (ProtocolParametersSchema) mySerializer.Deserialize(myFileStream);
                     myFileStream.Close();
+                    returnVal.Result = ReturnValue.ResultValue.SUCCESS;
 
                     // Only XYZ-based protocols depend on a region file. Loading it regenerates the
                     // auto labware file and retargets the file watcher.
