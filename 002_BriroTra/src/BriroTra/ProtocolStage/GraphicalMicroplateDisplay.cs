@@ -236,6 +236,7 @@ namespace BriroTra.ProtocolStage
             if (foundGraphicalWell != null)
             {
                 foundGraphicalWell.active = true;
+                wellExists = true;
             }
 
             return wellExists;
