@@ -314,8 +314,8 @@ namespace BriroTra.Tests
             {
                 ((ComboBox)dialog.Controls.Find("tilingComboBox", true).Single()).SelectedItem = "3x3";
                 Button[] tiles = dialog.Controls.Find("pictureBox", true).Single().Controls.OfType<Button>().ToArray();
-                // Each tile takes two clicks: the first only turns it from the default colour to "unselected".
-                foreach (Button tile in new[] { tiles[0], tiles[4] }) { tile.PerformClick(); tile.PerformClick(); }
+                tiles[0].PerformClick();
+                tiles[4].PerformClick();
                 ((Button)dialog.Controls.Find("okButton", true).Single()).PerformClick();
             });
             control<Button>("protocolSaveButton").PerformClick();

@@ -752,12 +752,6 @@ namespace BriroTra
             }
 
             // Now give them all to the ->tile selection window<- to deal with
-            MessageBox.Show("On opening this form, double-click to select the first tile.\n\r" +
-                            "All subsequent tile selections require only one click.\n\r" +
-                            "All deselections need only one click",
-                            "Alert", 
-                            MessageBoxButtons.OK,
-                            MessageBoxIcon.Information);
             ProtocolStage.TileSelectionForm tileWindow = new ProtocolStage.TileSelectionForm( objectiveMagnification,
                                                                                       objectiveDescription,
                                                                                       objectiveFieldOfView,

@@ -59,6 +59,7 @@ namespace BriroTra.ProtocolStage
 
             m_tileElementList = tileElementList;
             InitializeComponent();
+            pictureBox.Paint += new PaintEventHandler(pictureBox_Paint);
             Trace.WriteLine("TSF.Form def line 101 past InitComponent");
         }
 
@@ -71,9 +72,20 @@ namespace BriroTra.ProtocolStage
             // SelectedIndexChanged, which builds the tile buttons.
             tilingComboBox.Text = string.Format("{0}x{1}", m_rowCount, m_columnCount);
 
-            // The circle is drawn directly rather than from a Paint handler, so it must be drawn
-            // again by hand whenever the tiles are rebuilt.
+            // The circle is also drawn from the picture box's Paint handler, so it survives
+            // repaints of the box.
             drawWellCircle();
+        }
+
+        private void pictureBox_Paint(object sender, PaintEventArgs e)
+        {
+            using (Pen toolpen = new Pen(Color.Red, 1))
+            {
+                toolpen.DashStyle = DashStyle.Dash;
+                int diam = pictureBox.Width;
+                int rad = diam / 2;
+                e.Graphics.DrawEllipse(toolpen, pictureBox.Width / 2 - rad, pictureBox.Height / 2 - rad, diam, diam);
+            }
         }
 
         /// <summary>
@@ -164,7 +176,7 @@ namespace BriroTra.ProtocolStage
                     }
                     else
                     {
-                        if (m_tileElementList.Contains(new MicroPlateView.TileElement(row, col)))
+                        if (!m_tileElementList.Contains(new MicroPlateView.TileElement(row, col)))
                         {
                             m_matrix[row, col].BackColor = UNSELECTED_COLOR; 
                         }
