@@ -96,6 +96,10 @@ namespace BriroTra
                 // m_wellsToAnalyze[0].
                 loadSelectedWells(checkedWells);
                 Trace.WriteLine(String.Format("PSC.start line 192 after loadSelectedWells selectedWells = {0}",m_protocolParameters.checkedWells));
+                if (m_wellsToAnalyze.Count == 0)
+                {
+                    return;
+                }
                 
                 // If the stage is already initialized, the first move is issued at once. Otherwise
                 // initialization is started, and the first move is left to the live view after
@@ -552,7 +556,7 @@ namespace BriroTra
             {
                 bool receivedEvent = m_initEvent.WaitOne();
 
-                if (!Globals.stageController.OneStepInitializationComplete())
+                if (m_runStageInitializationMonitoringThread)
                 {
                     while (m_runStageInitializationMonitoringThread)
                     {
