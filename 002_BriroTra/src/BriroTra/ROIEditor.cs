@@ -85,7 +85,7 @@ namespace BriroTra
 
         static private void InstantiateIfNotExist()
         {
-            if ( _ROIEditor == null )
+            if ( _ROIEditor == null || _ROIEditor.IsDisposed )
             {
                 _ROIEditor = new ROIEditor();
             }
@@ -592,10 +592,9 @@ namespace BriroTra
         {
             if ( e.CloseReason == CloseReason.UserClosing )
             {
-                // A user close only hides the form. The static instance stays usable, because
-                // InstantiateIfNotExist never replaces a non-null reference, so a disposed form
-                // would be handed out again. Other close reasons, such as application exit, let
-                // the form close.
+                // A user close only hides the form. The static instance stays usable, so the
+                // same window and its list come back on the next show. Other close reasons, such
+                // as application exit, let the form close.
                 e.Cancel = true;
                 this.Hide();
             }
