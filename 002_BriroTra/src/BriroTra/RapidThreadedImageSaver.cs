@@ -187,7 +187,10 @@ namespace BriroTra
             // After Stop the loop continues as long as frames remain queued.
             while((true == m_threadRun) || (0 != m_bitmapQueue.Count))
             {
-                this.m_bitmapAddedEvent.WaitOne();
+                if (0 == m_bitmapQueue.Count)
+                {
+                    this.m_bitmapAddedEvent.WaitOne();
+                }
 
                 // Saving runs inside the lock, so AddBitmapFrame blocks while a frame is written.
                 lock (m_bitmapQueue)
