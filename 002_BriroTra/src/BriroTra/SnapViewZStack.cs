@@ -43,6 +43,10 @@ namespace BriroTra
     {
       // The main image's thumbnail goes first, so index 0 is the main image and slice i sits at
       // index i + 1.
+      foreach (PictureBox pictureBox in thumbNailPictureBoxes)
+        imageSelectionPanel.Controls.Remove(pictureBox);
+      thumbNailPictureBoxes.Clear();
+      thumbNailImages.Clear();
       thumbNailImages.Add(Image.FromFile( ImageFileNaming.createThumbnailPath(m_imagePath)));    // Read the image from image file
       for (int x = 0; x < m_zSliceImagePaths.Count; x++)
       {
@@ -61,6 +65,7 @@ namespace BriroTra
       {
         imageSelectionPanel.Controls.Add(thumbNailPictureBoxes.ElementAt(x));                    // Used for adding an image
       }
+      m_imageCounter = thumbNailPictureBoxes.Count;
 
     }
 
