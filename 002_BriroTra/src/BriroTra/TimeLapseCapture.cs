@@ -226,11 +226,10 @@ namespace BriroTra
                         string fileFormat = Globals.imageFormatDefault;
                         Globals.strLastCapturePathFile = imagePath;
                         // Capture must start before the timer is armed. The timer Interval is
-                        // given the video length in seconds, unscaled, while nextDelay above uses
-                        // milliseconds.
+                        // given the video length in milliseconds, as nextDelay above is.
                         m_parentForm.startVideoCapture(parentDirectoryPath, destinationFileFolder, fileFormat);
                         m_parentForm.theAutoSnapTimer.Enabled = true;
-                        m_parentForm.theAutoSnapTimer.Interval = m_protocolParameters.VideoLengthSeconds;
+                        m_parentForm.theAutoSnapTimer.Interval = m_protocolParameters.VideoLengthSeconds * 1000;
                         m_parentForm.theAutoSnapTimer.Start();
                     }
                     catch (Exception e)
