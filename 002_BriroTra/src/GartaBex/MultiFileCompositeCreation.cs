@@ -102,9 +102,8 @@ namespace GartaBex
 		void
 		WorkerThreadFunction()
 		{
-			// This sizing matches the copied rows only when the stride equals width times three,
-			// with no row padding.
-			byte[] buffer = new byte[Globals.QUsb.m_s32ImageWidth * Globals.QUsb.m_s32ImageHeight * 3];		// Composite memory
+			// This sizing matches the copied rows, each padded to a multiple of four bytes.
+			byte[] buffer = new byte[( ( Globals.QUsb.m_s32ImageWidth * 3 + 3 ) & ~3 ) * Globals.QUsb.m_s32ImageHeight];		// Composite memory
 
 			//*** First add to current result ***
 
@@ -132,8 +131,9 @@ namespace GartaBex
 
 			//*** Now deal with the next file ***
 
+			while( m_imageFileInfo.Count > 0 )
 			{
-				// Only the second queued file is read here; the rest of the queue stays unread.
+				// Each remaining queued file is read here in turn.
 				ifi = m_imageFileInfo.Dequeue();
 
 				Trace.WriteLine( string.Format( "MultiFileCompositeCreation source: path = {0}.", ifi.path ) );
@@ -151,10 +151,10 @@ namespace GartaBex
 					int j = 1;		// Blue value
 					for( int i = 0; i < bufferSize2; i += 3 )
 					{
-						pBuffer2[j + 1] = (byte)( ( pBuffer2[j]  * ifi.colorMagnitude ) / 100 );
+						pBuffer2[j] = (byte)( ( pBuffer2[j]  * ifi.colorMagnitude ) / 100 );
 
-						// Byte addition wraps past 255 instead of clamping.
-						buffer[i + 1] += pBuffer2[j];
+						// The sum is clamped at 255.
+						buffer[i + 1] = (byte)Math.Min( 255, buffer[i + 1] + pBuffer2[j] );
 
 						j += 3;
 					}
