@@ -99,6 +99,10 @@ namespace LumaView {
 			  //// we destroy a buffer the driver still has a copy to write to :-(
 			  //// We can use the Marshal::AllocHGlobal() call or a special Marshal object
 			  //// to keep C# from deallocating our buffer while the driver thinks it still exists
+			   if (m_aynGchAlloced[i])
+			   {
+				   m_agchPinned[i].Free();
+			   }
 			   m_apu8Frame[i] = new byte[m_u32FramePixelCount];
 
 			  // Lock the byte array buffer to make sure it doesn't move around in memory
@@ -106,6 +110,7 @@ namespace LumaView {
 			  // The IntPtr acts like a marshaled pointer to a buffer that the unmanaged
 			  // USB2.0 driver can write data to - no copy required 
 			  m_agchPinned[i] = GCHandle.Alloc(m_apu8Frame[i],GCHandleType.Pinned);
+			  m_aynGchAlloced[i] = true;
 
 			  // Only the raw frames are passed to the driver by address, so only they are pinned.
 			  m_apu8ColorBuf[i]  = new byte[s32FrameRenderByteCount];
@@ -242,6 +247,11 @@ namespace LumaView {
 		                    //// Sort out the USBxx versus QUSB1.2 issue - this is ugly, stealthy, was not
 		                    //// in the original specs and hurts the firmware upgrade path.
 		                    m_ePixmapFormat = PixelFormat.Format32bppArgb;
+                        }
+                        else
+                        {
+		                    m_ePixmapFormat = PixelFormat.Format32bppArgb;
+                        }
 
 		                    s32StartTick = Environment.TickCount;
 		                    s32EndTick = s32StartTick;
@@ -270,12 +280,6 @@ namespace LumaView {
 				                    }
                                 m_aeBuff1State[s32FrameCount] = E_BUF_STATE.WRITING;
 		                    }
-                        }
-                        else
-                        {
-		                    m_ePixmapFormat = PixelFormat.Format32bppArgb;
-
-                        }
 
 		                // Restarts the frame-rate and data-rate averages with this run.
 		                m_ynRunningAvgsClear = true;
@@ -542,6 +546,7 @@ namespace LumaView {
                                     Globals.mutxQUsb.WaitOne();
 				            Globals.QUsb.AsyncWait(out u32BytesRead, u8AsyncTransId[s32FrameCount], 0) ;
                                     Globals.mutxQUsb.ReleaseMutex();
+				            s32FrameCount = (s32FrameCount + 1) % FRAME_COUNT;
 			            }
 			            BufferGetterEvent(
 				            new BufferGetterEventArgs(E_BUF_EVENTS.STREAMING_STOPPED, "Video stream stopped"));
