@@ -68,9 +68,14 @@ namespace LumaView
 
         private void m_btnAcquire_Click(object sender, System.EventArgs e)
         {
-            // A non-numeric count throws here, before the toggle, so the long exposure state stays
+            // A non-numeric count returns here, before the toggle, so the long exposure state stays
             // as it was.
-            Globals.s32LongExposureCount = int.Parse(m_tbxExposureCount.Text);
+            int s32Count;
+            if (!int.TryParse(m_tbxExposureCount.Text, out s32Count))
+            {
+                return;
+            }
+            Globals.s32LongExposureCount = s32Count;
             if (Globals.ynLongExposure == false)
             {
                 Globals.ynLongExposure = true;
