@@ -625,6 +625,7 @@ namespace LumaView {
                     if (LumaView.Properties.Settings.Default.ynAutoSaveSingleCapture == false) {
                         m_dlgFileSave.FileName = strPath;
                         if (m_dlgFileSave.ShowDialog(this) != DialogResult.OK) {
+                            bmapTmp.Dispose();
                             return;
                         }
                         strPath = m_dlgFileSave.FileName;
@@ -682,6 +683,7 @@ namespace LumaView {
                 Program.Log(4630, "Failed to Save - " + strPath + "  " + excp.Message);
             }
             if (bmapTmp != null) {
+                bmapTmp.Dispose();
                 bmapTmp = null;
             }
         }   // End of BmapSave()-----------------------------------------------------------
@@ -986,6 +988,9 @@ namespace LumaView {
                 // The step table and intervals are rebuilt from the current globals on every
                 // start, so settings changed while stopped take effect here.
                 StepTableMake();
+                // Kept so createAviSynthFiles can list frames starting from this run's first
+                // sequence number.
+                m_startingSequenceNumber = Globals.s32IncrementalID;
                 // Device values are preserved before any LED or exposure change.
                 // MasterValuesRestore can then put them back on stop, whether from here, the timer
                 // or ImageAsyncUpdate.
@@ -1036,6 +1041,7 @@ namespace LumaView {
                         Program.Log(3530, System.DateTime.Now.ToString("HH:mm:ss.ff") + " ** Time series in loop interval.");
                         s32IntervalMSecs = this.m_s32IntervalRealMSecs;
                         this.m_timrAutoSnap.Interval = s32IntervalMSecs;
+                        Globals.s32IncrementalID++;
                     }
                     m_timrAutoSnap.Enabled = true;
                     m_timrAutoSnap.Start();
@@ -1056,9 +1062,6 @@ namespace LumaView {
                 this.m_dtimAutoSnapEndTime = DateTime.Now.Add(TimeSpan.FromSeconds((double)(Globals.decCollectionPeriodSecs)));
                 m_tbtnTimedImage.Text = "Timed Capture Stop";
                 m_tbtnTimedImage.BackColor = Color.Salmon;
-                // Kept so createAviSynthFiles can list frames starting from this run's first
-                // sequence number.
-                m_startingSequenceNumber = Globals.s32IncrementalID;
 
                 System.IO.Directory.CreateDirectory(Globals.strTimeSeriesFolder);
 
@@ -1428,6 +1431,7 @@ namespace LumaView {
             // The criteria is one snap per LED turn-on.
             if (Globals.ynCaptureActive && (Globals.decCollectionIntervalSecs < 0.25M)) {
                 BmapSave(true, true, Globals.audioFeedbackForTimeLapseImageSnaps);
+                Globals.s32IncrementalID++;
                 if (ynLongDone == true) {
                     Globals.ynLongExposure = false;
                     Globals.ynCaptureActive = false;
@@ -1450,6 +1454,8 @@ namespace LumaView {
                     m_tbtnTimedImage.Text = "Timed Capture Start";
                     m_tbtnTimedImage.BackColor = Color.LightGreen;
                     Globals.QUsb.MasterValuesRestore();
+                    SetButtonsForTimeLapseState(true);
+                    createAviSynthFiles();
                 }
             }
         }   // End of ImageAsyncUpdate()--------------------------------------
