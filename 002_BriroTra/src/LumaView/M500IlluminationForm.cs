@@ -14,9 +14,12 @@ namespace LumaView
         /// </summary>
         private bool m_ynIgnoreEvent = true;
 
+        private bool m_ynPlaced = false;
+
         public M500IlluminationForm()
         {
             InitializeComponent();
+            m_tbarFL1.MouseWheel += (s, ev) => BeginInvoke((MethodInvoker)UpdateFluorescentLed);
         }
 
         private void MicIlluminationForm_Load(object sender, EventArgs e)
@@ -24,10 +27,14 @@ namespace LumaView
             Point ptMain = new Point(0, 0);
             bool ynState = false;
 
-            ptMain = this.Location;
-            ptMain.X += this.Width / 2;
-            ptMain.Y -= (this.Height / 2);
-            this.Location = ptMain;
+            if (!m_ynPlaced)
+            {
+                m_ynPlaced = true;
+                ptMain = this.Location;
+                ptMain.X += this.Width / 2;
+                ptMain.Y -= (this.Height / 2);
+                this.Location = ptMain;
+            }
 
             // Load sets the check boxes from stored device state, so the handlers must not echo
             // those changes back to the device.
