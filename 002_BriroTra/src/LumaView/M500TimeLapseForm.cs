@@ -133,7 +133,7 @@ namespace LumaView
                 }
                 else
                 {
-                    e.Cancel = false;
+                    e.Cancel = true;
                 }
             }
             else
@@ -332,6 +332,7 @@ namespace LumaView
             // 50.2.
             double dblPercent = Globals.QUsb.m_au8MasterLedBrightness[0] * 100d / 255;
             m_tbxF1Percent.Text = String.Format("{0:F1}", dblPercent);
+            f1BrightnessUpDown.Value = (decimal)Globals.QUsb.m_au8MasterLedBrightness[0];
 
             m_chkF1AutoGain.Checked = Globals.QUsb.m_ynMasterAutoGain;
             m_chkWAutoGain.Checked = Globals.QUsb.m_ynMasterAutoGain;
