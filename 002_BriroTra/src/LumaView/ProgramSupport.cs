@@ -66,7 +66,8 @@ namespace LumaView {
                     return;
                 }
                 // Process args in the other app instance
-                hWndPrev = Processes[0].MainWindowHandle;
+                int s32Other = (Processes[0].Id == Process.GetCurrentProcess().Id) ? 1 : 0;
+                hWndPrev = Processes[s32Other].MainWindowHandle;
                 // The size is the string's character count and leaves out the terminating zero
                 // that StringToHGlobalAnsi writes.
                 sCDS.s32DataSize = astrArgs[0].Length;
@@ -78,7 +79,7 @@ namespace LumaView {
                 IntPtr ipCDS = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(DEFS.COPYDATASTRUCT)));
                 Marshal.StructureToPtr(sCDS, ipCDS, false);
 
-                string strMainWindowTitle = Processes[0].MainWindowTitle;
+                string strMainWindowTitle = Processes[s32Other].MainWindowTitle;
 
                 // SendMessage waits until the receiving window has handled the message, so both
                 // buffers can be freed right after it.
