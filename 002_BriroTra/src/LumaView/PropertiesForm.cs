@@ -98,6 +98,11 @@ namespace LumaView
             int s32integer = 0;
             string strValTxtBox = m_tbxPropValue.Text;
 
+            if( m_propItem == null )
+            {
+                m_lblStatusMsg.Text = "This bitmap has no property items to build from";
+                return;
+            }
             switch( m_propItem.Type )
             {
                 case (int)EXIFTypes.STR:
@@ -138,6 +143,10 @@ namespace LumaView
                 case (int)EXIFTypes.URational:
                 case (int)EXIFTypes.SRational:
                     m_lblStatusMsg.Text = "Rationals not implemented";
+                    return;
+
+                default:
+                    m_lblStatusMsg.Text = "Type not implemented";
                     return;
             }
             // Value and Len must both be set before SetPropertyItem, and Len must equal the byte
@@ -467,7 +476,13 @@ namespace LumaView
             {
                 // The picked tag is not in the bitmap, so the first item is reshaped into an empty
                 // one. It is written only on Apply.
-                m_propItem = m_bmap.PropertyItems[0];
+                PropertyItem[] propRs = m_bmap.PropertyItems;
+                if( propRs.Length < 1 )
+                {
+                    m_lblStatusMsg.Text = "Bitmap has no properties to build from";
+                    return;
+                }
+                m_propItem = propRs[0];
                 typ = Globals.g_clsExif.TypeOfCode_typ( (EXIF_IDS)cls.m_s32Val );
                 m_propItem.Id = cls.m_s32Val;
                 m_propItem.Type = (short)typ;
