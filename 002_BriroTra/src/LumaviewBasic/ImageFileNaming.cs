@@ -368,7 +368,7 @@ namespace LumaviewBasic
                     break;
 				case ".jpg": // do default
 				default:
-					strExt = "Jpg";
+					strExt = "Jpeg";
                     break;
             }
             return strExt;
