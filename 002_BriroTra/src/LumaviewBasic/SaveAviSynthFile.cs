@@ -32,7 +32,7 @@ namespace LumaviewBasic
                            filenameExtension,
                            startingIndex,
                            endingIndex,
-                           frameRate.ToString("0.0"));
+                           frameRate.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture));
 
              String strPath = string.Format("{0}\\{1}.avs", folder, fileNameRoot + multiColor);
 
