@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Globalization;
 
 namespace LumaviewShared
 {
@@ -25,7 +26,7 @@ namespace LumaviewShared
                 filenameExtension,
                 startingIndex,
                 endingIndex,
-                frameRate.ToString("0.0"));
+                frameRate.ToString("0.0###", CultureInfo.InvariantCulture));
 
             string filename = Path.Combine(folder, fileNamePartialPrefix + ".avs");
 
