@@ -66,6 +66,9 @@ namespace MicroPlateView
                     m_wellColumnLabels[ column ].Dispose();
                 }
                 m_wellColumnLabels = null;
+
+                m_rowCount = 0;
+                m_columnCount = 0;
             }
         }
 
