@@ -37,7 +37,7 @@ namespace MicroPlateView
             // XmlSerializer can only build a new object, so the result is read into a temporary
             // and copied over field by field.
             XmlSerializer readingSerializer = new XmlSerializer( typeof( MicroPlateParameters ) );
-            using ( FileStream readingFileStream = new FileStream( path, FileMode.Open ) )
+            using ( FileStream readingFileStream = new FileStream( path, FileMode.Open, FileAccess.Read ) )
             {
                 try
                 {
