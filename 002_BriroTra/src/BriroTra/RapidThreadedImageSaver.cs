@@ -141,7 +141,7 @@ namespace BriroTra
                 // culture so the script always gets a dot separator. Example: 15 frames at 30 fps
                 // give end = 14, fps=30.0.
                 string contents = string.Format("#Input file\r\nImageSource( \"{0}_%06d{1}\", start = 0, end = {2}, use_Devil=false, fps={3} )\r\n# Convert to YV12 Colorspace: 'very good for compression.  You don't want to use RGB, bloats the file size'.\r\nConvertToYV12()",
-                    m_fileNameRoot, m_strExt, m_indexCounter - 1, frameRate.ToString("0.0", CultureInfo.InvariantCulture));
+                    m_fileNameRoot, m_strExt, m_indexCounter - 1, frameRate.ToString("0.0###", CultureInfo.InvariantCulture));
 
                 m_aviSynthFilePath = Path.Combine(m_folder, m_fileNameRoot + ".avs");
 
