@@ -112,7 +112,7 @@ namespace BriroTra
 
             // FileMode.Open with the default share mode. The file is opened only after the
             // File.Exists check above, so a file removed in between throws here, outside the try.
-            using (FileStream myFileStream = new FileStream(path, FileMode.Open))
+            using (FileStream myFileStream = new FileStream(path, FileMode.Open, FileAccess.Read))
             {
                 try
                 {

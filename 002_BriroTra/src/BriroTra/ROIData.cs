@@ -186,7 +186,7 @@ namespace BriroTra
             try
             {
  
-                fs = new System.IO.FileStream(filespec, System.IO.FileMode.Open);
+                fs = new System.IO.FileStream(filespec, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 // The table is cleared before ReadXml. If the read throws, the table stays empty
                 // or partly filled, not restored.
                 m_datatable.Clear();
