@@ -102,7 +102,7 @@ namespace LumaView
                                       m_fileNameRoot,
                                       m_strExt,
                                       m_indexCounter-1,                                                                  
-                                      frameRate);
+                                      frameRate.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
                 // Same folder and root as the images, so each Stop overwrites the script from the
                 // previous run.
