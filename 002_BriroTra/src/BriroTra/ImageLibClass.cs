@@ -74,7 +74,7 @@ namespace BriroTra
 
             // Always save to temp file first. Saving to a file location requires elevated priviledges,
             //      and upon save finish, deletes this file. Preventing that deletion is possible in Win10 as long
-            //      as the user has permissions. Development follows LUM-3974.
+            //      as the user has permissions.
             string PathTemp = Path.GetTempFileName();
 
             // Any encoder or disk failure is only logged here. ynSaved stays false, so the move
