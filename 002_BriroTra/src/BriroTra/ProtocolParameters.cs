@@ -1067,14 +1067,14 @@ namespace BriroTra
                 int i = 0;
                 foreach (string wellStr in checkedWellsArray)
                 {
-                    // Each entry is read as "row:column". A missing part or a non-number throws
+                    // Each entry is read as "column:row". A missing part or a non-number throws
                     // here, and this method does not catch it.
-                    string[] rowColumnArray = wellStr.Split(':');
-                    int rowNum = int.Parse(rowColumnArray[0]);
-                    int columnNum = int.Parse(rowColumnArray[1]);
+                    string[] columnRowArray = wellStr.Split(':');
+                    int columnNum = int.Parse(columnRowArray[0]);
+                    int rowNum = int.Parse(columnRowArray[1]);
 
-                    // WellAnalysis takes the column first, then the row.
-                    var wellAnalysis = new MicroPlateView.WellAnalysis(columnNum, rowNum);
+                    // WellAnalysis takes the row first, then the column.
+                    var wellAnalysis = new MicroPlateView.WellAnalysis(rowNum, columnNum);
                     string displayStr = wellAnalysis.alphaNumericDescription;
 
                     returnStringArray[i] = displayStr;
@@ -1105,11 +1105,11 @@ namespace BriroTra
                     {
                         foreach (string wellStr in checkedWellsArray)
                         {
-                            string[] rowColumnArray = wellStr.Split(':');
-                            int rowNum = int.Parse(rowColumnArray[0]);
-                            int columnNum = int.Parse(rowColumnArray[1]);
+                            string[] columnRowArray = wellStr.Split(':');
+                            int columnNum = int.Parse(columnRowArray[0]);
+                            int rowNum = int.Parse(columnRowArray[1]);
 
-                            returnList.Add(new MicroPlateView.WellAnalysis(columnNum, rowNum));
+                            returnList.Add(new MicroPlateView.WellAnalysis(rowNum, columnNum));
                         }
                     }
                 }
