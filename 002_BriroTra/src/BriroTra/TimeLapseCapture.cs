@@ -1,76 +1,66 @@
+using LumaUSB_ns;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using LumaUSB_ns;
-using LumaviewShared;
 using System.IO;
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+using LumaviewShared;
 
 namespace BriroTra
 {
-    class TimeLapseCaptureForVideo
+    /// <summary>
+    /// Used by the live image window to perform a time-series protocol.
+    /// </summary>
+    class TimeLapseCapture
     {
-        public DateTime startingTimeOfMostRecentSnapSequence { get { return m_dateTimeSTART_OF_SNAP_SEQUENCE; } }
-        /// <summary>
-        /// The index stays at -1 until StepTableMake() has built the table, so this reports whether
-        /// initialize() has run.
-        /// </summary>
-        public bool initialized { get { return -1 != m_s32LedStepIX; } }
+        private const int ARRAY_SIZE = 30;
+
+        private int[] m_as32LedStepTable = new int[ARRAY_SIZE];
+        private int m_s32LedLastStep = -1;
+        private int m_s32LedStepIX = -1;
+        private int m_s32LedStepCount = -1;
+        private int m_s32LedsActive;
+        private int m_s32OneLedOnTimeMSecs;
+        private int m_s32AllLedsOnTimeMSecs;
+        private DateTime m_dateTimeSTART_OF_SNAP_SEQUENCE;
 
 
-        // m_as32LedStepTable[] is ordered structurally, semantically
-        const int ARRAY_SIZE = 30;
-        /// <summary>
-        /// Thirty entries hold the worst case: one start entry, five entries for each of the four
-        /// LEDs and one LOOP entry, which is 22.
-        /// </summary>
-        int[] m_as32LedStepTable = new int[ARRAY_SIZE];
-        int m_s32LedsActive;
-        int m_s32OneLedOnTimeMSecs;
-        int m_s32AllLedsOnTimeMSecs;
-        /// <summary>
-        /// The value -1 in this and the next two fields means no table has been built yet;
-        /// StepTableMake() sets all three.
-        /// </summary>
-        int m_s32LedLastStep = -1;
-        int m_s32LedStepIX = -1;
-        int m_s32LedStepCount = -1;
+        public DateTime startingTimeOfMostRecentSnapSequence
+        {
+            get { return m_dateTimeSTART_OF_SNAP_SEQUENCE; }
+        }
+
+        public bool initialized
+        {
+            get
+            {
+                bool brtnVal = (-1 != m_s32LedStepIX);
+                return brtnVal;
+            }
+        }
+        private LiveImageWindow m_parentForm;
+        private E_LED m_mostRecentTimeSeriesLed;
+        private ProtocolParameters m_protocolParameters;
+        private bool m_doneWithSnapSequence;
+        private String m_imagePath;
+
+        private Queue<ImageFileInfo> m_TimeSeriesImageInfo = new Queue<ImageFileInfo>();
+        GuiUpdateFromTimeLapseCaptureInvokation m_guiUpdateFromTimeLapseCaptureInvocation;
 
         /// <summary>
-        /// Set when the START_OF_SNAP_SEQUENCE step runs, so it is the start time of the current
-        /// pass through the table.
+        /// TimeLapseCapture constructor.
         /// </summary>
-        DateTime m_dateTimeSTART_OF_SNAP_SEQUENCE;
-
-        LiveImageWindow m_parentForm;
-        /// <summary>
-        /// Remembered from the LED-on step so that the SNAP step that follows can name the folder,
-        /// file and description after that LED.
-        /// </summary>
-        E_LED m_mostRecentTimeSeriesLed;
-        ProtocolParameters m_protocolParameters;
-        bool m_doneWithSnapSequence;
-        string m_imagePath;
-        /// <summary>
-        /// This queue is copied into the composite builder at the LOOP step and then cleared;
-        /// nothing in this class adds to it.
-        /// </summary>
-        Queue<ImageFileInfo> m_TimeSeriesImageInfo = new Queue<ImageFileInfo>();
-
-        GuiUpdateFromTimeLapseCaptureForVideoInvokation m_guiUpdateFromTimeLapseCaptureForVideoInvocation; 
-        /// <summary>
-        /// The parent form is used for recording control, the title bar, the auto-snap timer and
-        /// the GUI callback.
-        /// </summary>
-        public TimeLapseCaptureForVideo(LiveImageWindow parentForm)
+        public TimeLapseCapture(LiveImageWindow parentForm)
         {
             m_parentForm = parentForm;
-            m_guiUpdateFromTimeLapseCaptureForVideoInvocation = new GuiUpdateFromTimeLapseCaptureForVideoInvokation(m_parentForm);
+            m_guiUpdateFromTimeLapseCaptureInvocation = new GuiUpdateFromTimeLapseCaptureInvokation(m_parentForm);
         }
 
         /// <summary>
-        /// Rebuilds the step table from the enabled channels and resets the index to the first
-        /// entry, so a new sequence can start.
+        /// Prepare the instance for use.
         /// </summary>
+        /// <param name="protocolParameters">The parameters for the capture.</param>
         public void initialize(ProtocolParameters protocolParameters)
         {
             m_protocolParameters = protocolParameters;
@@ -79,558 +69,692 @@ namespace BriroTra
         }
 
         /// <summary>
-        /// True only when the next step to run is the start entry. A step index outside the table
-        /// counts as false and does not throw.
+        /// Use to determine if the protocol should wait before starting again.
         /// </summary>
+        /// <returns></returns>
         public bool atStartOfSnapSequence()
         {
-            bool result = false;
+            bool brtnVal = false;
             try
             {
-                // The range check runs before the index is used; the catch also turns any other
-                // failure into false.
+                // An index outside the table, such as the -1 used before initialize, counts as not
+                // being at the start of a cycle.
                 if ((m_s32LedStepIX < 0) || (ARRAY_SIZE <= m_s32LedStepIX))
-                {
-                    result = false;
-                }
+                    brtnVal = false;
                 else
-                {
-                    result = ((int)E_LED.START_OF_SNAP_SEQUENCE == m_as32LedStepTable[m_s32LedStepIX]);
-                }
+                    brtnVal = (256 == m_as32LedStepTable[m_s32LedStepIX]);
             }
             catch
             {
-                result = false;
+                brtnVal = false;
             }
-            return result;
+
+            return brtnVal;
         }
 
+        /// <summary>
+        /// Tells whether the capture has stopped and it is time to generate the final image.
+        /// </summary>
+        /// <returns></returns>
         public bool completeWithSnapSequence()
         {
             return m_doneWithSnapSequence;
         }
 
-        // Executes the next step of the step table and returns the delay (ms) before the following step,
-        // or -1 once the snap sequence is complete.
+        /// <summary>
+        /// Take the next step in the capture.
+        /// </summary>
+        /// <param name="specialFileNameLabel">The well/tile label used in folder and file names.</param>
+        /// <returns>Capture step delay in milliseconds.</returns>
         public int nextStep(string specialFileNameLabel, ref E_LED currentStep, int sequenceNumber)
         {
-            DateTime dateTimeNowLatch = DateTime.Now;
-            int ledStep;
-            int nextDelay = 0;
+            DateTime now = System.DateTime.Now;
+            int enStep, enLed;
+            int s32Delay = 0;
 
-            // This advances the shared index, so each call uses up exactly one table entry and
-            // wraps to the start entry after LOOP.
-            ledStep = getNextStep();
+            enStep = getNextStep();
+            currentStep = (E_LED)enStep;
 
-            Trace.WriteLine(String.Format("TLCFV.nS line 235 on entry specfName = {0} step = {1} seqNum = {2}",
-                specialFileNameLabel, (E_LED)ledStep, sequenceNumber));
-
-            // The raw step goes out through the ref parameter so the caller can see which kind of
-            // step ran.
-            currentStep = (E_LED)ledStep;
-            if (0 != (ledStep & (int)E_LED.START_OF_SNAP_SEQUENCE))
+            // Step values are bit flags. Bit 0x100 marks the start of a cycle and 0x200 and 0x400
+            // mark gain and exposure, each with the LED in the low four bits. The branches are
+            // tested in this order, so a value carrying several flags is handled by the first one
+            // that matches.
+            if (0 != (enStep & 0x100))  // ***** START_OF_SNAP_SEQUENCE *****
             {
                 m_dateTimeSTART_OF_SNAP_SEQUENCE = DateTime.Now;
 
-                Trace.WriteLine(String.Format("{0} START_OF_SNAP_SEQUENCE.", m_dateTimeSTART_OF_SNAP_SEQUENCE.ToString("HH:mm:ss.fff")));
-                // A 100 ms pause is left before the first channel's gain step.
-                nextDelay = 100;
-            }
-            else if ((0 != (ledStep & (int)E_LED.SET_GAIN)))
-            {
-                // Gain waits 200 ms, while exposure below waits only 1 ms before the LED is
-                // switched on.
-                nextDelay = 200;
-                // Masking with LED_MASK removes the operation flag and leaves only the LED. Any
-                // value other than F1, F2, F3 or WHITE makes getGain throw.
-                E_LED led = (E_LED)(ledStep & (int)E_LED.LED_MASK);
-                int gainVal = getGain(led);
-                Globals.CyUsb.GainSet(gainVal);
-                Trace.WriteLine(String.Format("{0} E_LED.SET_GAIN for {1}, delay {2} ms, val = {3}.", DateTime.Now.ToString("HH:mm:ss.fff"), led.ToString(), nextDelay, gainVal));
-                Program.Log(3656, " ** Time series gain setting for " + led.ToString() + " LED (val = " + gainVal + ").");
-            }
-            else if (0 != (ledStep & (int)E_LED.SET_EXPOSURE))
-            {
-                nextDelay = 1;
-                E_LED led = (E_LED)(ledStep & (int)E_LED.LED_MASK);
-                int exposureVal = getExposure(led);
-                Globals.CyUsb.ExposureSet(exposureVal);
-                string exposureMsec = LumaUSB.ExposureTimeMilliseconds(Globals.s32PixClkIX, exposureVal).ToString("0.0");
-                Trace.WriteLine(String.Format("{0} E_LED.SET_EXPOSURE for {1}, delay {2} ms, {3} ms, (val = {4}).", DateTime.Now.ToString("HH:mm:ss.fff"), led.ToString(), nextDelay, exposureMsec, exposureVal));
-                Program.Log(3656, " ** Time-lapse exposure for " + led.ToString() + " LED (" + exposureMsec + " ms, val = " + exposureVal.ToString() + ").");
-            }
-            else if (0 == (ledStep & (int)E_LED.OP_MASK))
-            {
-                E_LED led = (E_LED)(ledStep & (int)E_LED.LED_MASK);
-                nextDelay = m_s32OneLedOnTimeMSecs;
-                Trace.WriteLine(String.Format("{0} E_LED.OP_MASK  LedsCapture() for {1}, delay {2} ms.", DateTime.Now.ToString("HH:mm:ss.fff"), led.ToString(), m_s32OneLedOnTimeMSecs));
-                turnOnLed(led);
-                Program.Log(3655, " ** Time-lapse LED " + led.ToString() + " on.");
+                Trace.WriteLine(string.Format("{0} START_OF_SNAP_SEQUENCE.",
+                    m_dateTimeSTART_OF_SNAP_SEQUENCE.ToString("HH:mm:ss.fff")));
 
-                m_mostRecentTimeSeriesLed = (E_LED)ledStep;
+                s32Delay = 100;
             }
-            else if (0 != (ledStep & (int)E_LED.SNAP))
+            else if (0 != (enStep & 0x200)) // ***** SET_GAIN *****
             {
-                // While a recording is still running, SNAP does nothing and leaves the delay at 0,
-                // so the next step follows at once.
-                if (!m_parentForm.recordingVideo)
+                s32Delay = 200;
+
+                E_LED enLedGain = (E_LED)(enStep & 0xf);
+                int s32Gain = getGain(enLedGain);
+                Globals.CyUsb.GainSet(s32Gain);
+
+                Trace.WriteLine(string.Format("{0} E_LED.SET_GAIN for {1}, delay {2} ms, val = {3}.",
+                    DateTime.Now.ToString("HH:mm:ss.fff"), enLedGain.ToString(),
+                    s32Delay, s32Gain));
+
+                Program.Log(3656,
+                    " ** Time series gain setting for " + enLedGain.ToString() +
+                    " LED (val = " + s32Gain + ").");
+            }
+            else if (0 != (enStep & 0x400)) // ***** SET_EXPOSURE *****
+            {
+                s32Delay = 1;
+
+                E_LED enLedExposure = (E_LED)(enStep & 0xf);
+                int s32Exposure = getExposure(enLedExposure);
+                Globals.CyUsb.ExposureSet(s32Exposure);
+                String strExposureMSecs = LumaUSB_ns.LumaUSB.ExposureTimeMilliseconds(
+                    Globals.s32PixClkIX, s32Exposure).ToString("0.0");
+
+                Trace.WriteLine(string.Format("{0} E_LED.SET_EXPOSURE for {1}, delay {2} ms, {3} ms, (val = {4}).",
+                    DateTime.Now.ToString("HH:mm:ss.fff"), enLedExposure.ToString(),
+                    s32Delay, strExposureMSecs, s32Exposure));
+
+                Program.Log(3656,
+                    " ** Time-lapse exposure for " + enLedExposure.ToString() +
+                        " LED (" + strExposureMSecs + " ms, val = " +
+                        s32Exposure.ToString() + ").");
+            }
+            else if (0 == (enStep & 0xf0))  // ***** LedsCapture() *****
+            {
+                enLed = (enStep & 0xf);
+                s32Delay = m_s32OneLedOnTimeMSecs;
+
+                Trace.WriteLine(string.Format("{0} E_LED.OP_MASK  LedsCapture() for {1}, delay {2} ms.",
+                    System.DateTime.Now.ToString("HH:mm:ss.fff"), ((E_LED)enLed).ToString(), m_s32OneLedOnTimeMSecs));
+
+                turnOnLed((E_LED)enLed);
+                Program.Log(3655,
+                    " ** Time-lapse LED " + ((E_LED)enLed).ToString() + " on.");
+
+                // The full step value is kept so the following SNAP, LED_OFF and file-info code
+                // can name the channel. In this branch it equals the LED code, because the upper
+                // bits are zero.
+                m_mostRecentTimeSeriesLed = (E_LED)enStep;
+            }
+            else if (0 != (enStep & 0x010))    // ***** SNAP *****
+            {
+                try
                 {
-                    try
+                    s32Delay = 100;
+                    DateTime dateTime = DateTime.Now;
+                    Trace.WriteLine(string.Format("{0} E_LED.SNAP BmapSave().",
+                        dateTime.ToString("yyyy.MM.dd-HH:mm:ss.fff")));
+
+                    // This converts milliseconds to seconds, for example 1500 gives 1.5, despite
+                    // the name. Nothing below reads it.
+                    decimal illumMSec = (decimal)m_s32OneLedOnTimeMSecs / 1000M;
+                    String imageDescriptionNoDateTime = ImageDescription.exifDescriptionWithoutDateTime(
+                                                                m_mostRecentTimeSeriesLed,
+                                                                m_protocolParameters);
+
+                    String strExifDescription = ImageDescription.completeExifImageDescription(
+                        dateTime,
+                        imageDescriptionNoDateTime);
+
+                    System.Diagnostics.Trace.WriteLine( "TLC line 302 touched specialFileNameLabel = " + specialFileNameLabel);
+
+                    BmapSaveFunctionParameters parms = new BmapSaveFunctionParameters();
+                    parms.playSound = false;
+                    parms.showSaveDialogBox = false;
+                    parms.image = m_parentForm.pictureBox.Image;
+                    parms.strExifDescription = strExifDescription;
+
+                    String s = m_mostRecentTimeSeriesLed.ToString();
+                    String GROUPING_FOLDER_NAME_ROOT = m_protocolParameters.dateTimeDestinationFolder;
+                    bool STAGE_ENABLED = m_protocolParameters.stageEnabled;
+                    bool IS_DIRECTORY_PER_LAST_LED =  Globals.ynLedDirectories;
+                    //If we are going to save this as a different folder for each well, extract the well's name and save it as the subfolder name.
+                    String[] labels = specialFileNameLabel.Split('_');
+                    String WELL_FOLDER_NAME = false == m_protocolParameters.saveFilesToSeparateSubFolderForEachWell ? null : labels[0];
+                    String strDestinationFolder = ImageFileNaming.createProtocolTimeLapseFolder(s, GROUPING_FOLDER_NAME_ROOT, WELL_FOLDER_NAME, STAGE_ENABLED, IS_DIRECTORY_PER_LAST_LED);
+
+                    if (false == Directory.Exists(strDestinationFolder))
+                        Directory.CreateDirectory(strDestinationFolder);
+
+                    System.Diagnostics.Trace.WriteLine("TLC line 339 touched specialFileNameLabel = " + specialFileNameLabel +
+                        " strDestinationFolder = " + strDestinationFolder);
+
+                    parms.image = m_parentForm.pictureBox.Image;
+                    parms.strFormat = Globals.imageFormatDefault;  // assumes that all images are .tif(ff)
+
+                    string name = ImageFileNaming.createProtocolFileName(Globals.filenameRoot, sequenceNumber, Globals.imageFormatDefault, specialFileNameLabel, s);
+                    string ledFolderSlashFilename = strDestinationFolder + Path.DirectorySeparatorChar + name;
+                    // The path is kept after the save returns, and the same string is queued below
+                    // for the end-of-cycle composite.
+                    m_imagePath = ledFolderSlashFilename;
+
+                    m_parentForm.saveBitmap(parms, sequenceNumber, ledFolderSlashFilename, specialFileNameLabel, s);
+                    m_parentForm.titleBar = string.Format("{0} [{1}]", "Live Image Window", ledFolderSlashFilename);
+                    String strTraceMsg = "#################### Time Series File Saved -> " +
+                        ledFolderSlashFilename + "####################";
+
+                    Program.Log(3660, " ** Time series LED " +
+                        m_mostRecentTimeSeriesLed.ToString() + " saved " +
+                        ledFolderSlashFilename);
+
+                    Trace.WriteLine(strTraceMsg);
+
+                    Globals.strLastCapturePathFile = ledFolderSlashFilename;
+
+                    ImageFileInfo fileInfo;
+                    fileInfo.path = ledFolderSlashFilename;
+                    fileInfo.led = m_mostRecentTimeSeriesLed;
+                    // This is the default weight. F1, F2 and F3 take their weight from the blue,
+                    // green and red brightness thresholds, truncated to int. White and any other
+                    // LED keep 100.
+                    fileInfo.colorMagnitude = 100;
+                    fileInfo.sequenceNumber = sequenceNumber;
+                    fileInfo.wellTileDescription = specialFileNameLabel;
+                    if (E_LED.F1 == fileInfo.led)
                     {
-						// The delay covers the whole clip. For example, a 5 second video gives
-						// 5000 ms before the OFF step.
-						nextDelay = m_protocolParameters.VideoLengthSeconds * 1000;
-
-                        DateTime dateTimeNow = DateTime.Now;
-                        Trace.WriteLine(String.Format("{0} E_LED.SNAP BmapSave().", dateTimeNow.ToString("yyyy.MM.dd-HH:mm:ss.fff")));
-
-                        decimal imageCompletedProgress = ((decimal)m_s32OneLedOnTimeMSecs) / new decimal(1000);
-                        string imageDescriptionWithoutDateTime = ImageDescription.exifDescriptionWithoutDateTime(m_mostRecentTimeSeriesLed, m_protocolParameters);
-                        string imageDescription = ImageDescription.completeExifImageDescription(dateTimeNow, imageDescriptionWithoutDateTime);
-
-                        // added the subdirectories here to get it to use our pathing structure rather than save it directly to the folder
-                        string waveColorDirectory = m_mostRecentTimeSeriesLed.ToString();
-                        string dateTimeDestinationFolder = m_protocolParameters.dateTimeDestinationFolder;
-                        bool ynStageEnabled = m_protocolParameters.stageEnabled;
-                        bool ynLedDirectories = Globals.ynLedDirectories;
-
-                        // The label is split on '_' and its first part is used as the well folder
-                        // name; subDirectory is not used when the clip folder is built.
-                        string[] fileNameSplit = specialFileNameLabel.Split('_');
-                        string subDirectory = ((m_protocolParameters.saveFilesToSeparateSubFolderForEachWell) ? fileNameSplit[0] : null);
-                        // The interval folder is numbered from 1, so sequence 0 writes into folder
-                        // "1".
-                        string interval = Convert.ToString(sequenceNumber+1, 10);
-                        Trace.WriteLine(String.Format("TLCFV.nS line 339 interval = {0} sequenceNumber = {1}", interval, sequenceNumber));
-                        string parentDirectoryPath = LumaviewShared.ImageFileNaming.createProtocolTimeLapseFolder(
-                            waveColorDirectory, dateTimeDestinationFolder, interval, ynStageEnabled, ynLedDirectories);
-
-                        // Folders are created on demand; CreateDirectory also creates any missing
-                        // parent folders.
-                        if (!Directory.Exists(parentDirectoryPath))
-                        {
-                            Directory.CreateDirectory(parentDirectoryPath);
-                        }
-                        Trace.WriteLine(String.Format("TLCFV.nS line 353 new dest folder = {0}", parentDirectoryPath));
-                        
-
-                        string destinationFileFolder = ImageFileNaming.createProtocolFileName(Globals.filenameRoot, sequenceNumber, Globals.imageFormatDefault, specialFileNameLabel,
-                            m_mostRecentTimeSeriesLed.ToString());
-                        string imagePath = parentDirectoryPath + Path.DirectorySeparatorChar + destinationFileFolder;
-                        m_imagePath = imagePath;
-                        m_parentForm.titleBar = String.Format("{0} [{1}]", "Live Image Window", imagePath);
-                        String traceString = "TLCFV.nS line 369 Time Series path generated -> " + imagePath + " ####################";
-                        Program.Log(3660, " ** Time series LED " + m_mostRecentTimeSeriesLed.ToString() + " saved " + imagePath);
-                        Trace.WriteLine(traceString);
-
-                        string fileFormat = Globals.imageFormatDefault;
-                        Globals.strLastCapturePathFile = imagePath;
-                        // Capture must start before the timer is armed. The timer Interval is
-                        // given the video length in milliseconds, as nextDelay above is.
-                        m_parentForm.startVideoCapture(parentDirectoryPath, destinationFileFolder, fileFormat);
-                        m_parentForm.theAutoSnapTimer.Enabled = true;
-                        m_parentForm.theAutoSnapTimer.Interval = m_protocolParameters.VideoLengthSeconds * 1000;
-                        m_parentForm.theAutoSnapTimer.Start();
+                        fileInfo.colorMagnitude = (int)m_protocolParameters.blueBrightnessThreshold;
                     }
-                    catch (Exception e)
+                    else if (E_LED.F2 == fileInfo.led)
                     {
-                        ExceptionInfo info = new ExceptionInfo(e);
-                        Program.Log(4711, "ERROR: Failed to create image. " + Environment.NewLine + info.ToString());
+                        fileInfo.colorMagnitude = (int)m_protocolParameters.greenBrightnessThreshold;
+
                     }
+                    else if (E_LED.F3 == fileInfo.led)
+                    {
+                        fileInfo.colorMagnitude = (int)m_protocolParameters.redBrightnessThreshold;
+                    }
+                    else if (E_LED.WHITE == fileInfo.led)
+                    {
+                        fileInfo.colorMagnitude = 100;
+                    }
+                    // Each saved image is queued until LOOP, which hands a copy of the queue to
+                    // the composite step. The queue is cleared only when composites are enabled,
+                    // so with them off it keeps growing across cycles.
+                    m_TimeSeriesImageInfo.Enqueue(fileInfo);
+                }
+                catch (Exception e)
+                {
+                    ExceptionInfo eInfo = new ExceptionInfo(e);
+                    Program.Log(4711,
+                        "ERROR: Failed to create image. " + Environment.NewLine + eInfo.ToString());
                 }
             }
-            else if (0 != (ledStep & (int)E_LED.OFF))
+            else if (0 != (enStep & 0x080))    // ***** LED_OFF *****
             {
-                // Recording is stopped before the LED is switched off, so the clip does not end on
-                // an unlit frame.
-                if (m_parentForm.recordingVideo)
-                {
-                    m_parentForm.stopVideoCapture();
-                }
-                nextDelay = 100;
-                Trace.WriteLine(String.Format("{0} E_LED.OFF.", DateTime.Now.ToString("HH:mm:ss.fff")));
-                Program.Log(3650, " ** Time series LED " + m_mostRecentTimeSeriesLed.ToString() + " off.");
-                int turnOffLed = ledStep & (int)E_LED.LED_MASK;
-                // Writing an intensity of 0 to that LED is what switches it off.
-                Globals.CyUsb.ledControllerWrite((E_LED)turnOffLed, 0);
+                s32Delay = 100;
+
+                Trace.WriteLine(string.Format("{0} E_LED.OFF.",
+    System.DateTime.Now.ToString("HH:mm:ss.fff")));
+
+                Program.Log(3650, " ** Time series LED " +
+                    m_mostRecentTimeSeriesLed.ToString() + " off.");
+
+                // The low four bits select the LED. Writing 0 to the controller switches that LED
+                // off.
+                enLed = (enStep & 0xf);
+
+                Globals.CyUsb.ledControllerWrite((E_LED)enLed, 0);
             }
-            else if (0 != (ledStep & (int)E_LED.LOOP))
+            else if (0 != (enStep & 0x040)) // ***** LOOP *****
             {
-                // Returning -1 tells the caller that the sequence is complete. The table index has
-                // already wrapped to 0, so a further call starts the next pass.
+                // Once LOOP has run, completeWithSnapSequence reports true. Nothing shown here
+                // sets it back to false except initialize.
                 m_doneWithSnapSequence = true;
-				nextDelay = -1;
+                // A delay of -1 tells the caller that this cycle has finished rather than giving a
+                // wait time.
+                s32Delay = -1;
+
                 Trace.WriteLine("$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$ CAPTURE DONE $$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$$");
-                Trace.WriteLine(String.Format("{0} E_LED.LOOP.", DateTime.Now.ToString("HH:mm:ss.ff")));
-                Program.Log(2680, "----------- Time series in loop interval -----------");
-                // Composites are built from the collected queue and placed in a "Composite"
-                // folder. Unlike the clip folders, this one uses the well subfolder, not the
-                // interval.
-                if (Globals.createCompositeImages)
+                Trace.WriteLine(string.Format("{0} E_LED.LOOP.",
+    System.DateTime.Now.ToString("HH:mm:ss.ff")));
+
+                Program.Log(2680,
+                    "----------- Time series in loop interval -----------");
+                if (true == Globals.createCompositeImages)
                 {
-                    MultiFileCompositeCreation ic = new MultiFileCompositeCreation();
-                    string waveColor = "Composite";
-                    string dateTimeDestinationFolder = m_protocolParameters.dateTimeDestinationFolder;
-                    bool ynStageEnabled = m_protocolParameters.stageEnabled;
-                    bool ynLedDirectories = Globals.ynLedDirectories;
+                    MultiFileCompositeCreation compCreate = new MultiFileCompositeCreation();
 
-                    string[] fileNameSplit = specialFileNameLabel.Split('_');
-                    string subDirectory = ((m_protocolParameters.saveFilesToSeparateSubFolderForEachWell) ? fileNameSplit[0] : null);
-                    string folderPath = LumaviewShared.ImageFileNaming.createProtocolTimeLapseFolder(
-                        waveColor, dateTimeDestinationFolder, subDirectory, ynStageEnabled, ynLedDirectories);
+                    String labelForSpecialFilename = "Composite";
+                    String GROUPING_FOLDER_NAME_ROOT = m_protocolParameters.dateTimeDestinationFolder;
+                    bool STAGE_ENABLED = m_protocolParameters.stageEnabled;
+                    bool IS_DIRECTORY_PER_LAST_LED = Globals.ynLedDirectories;
+                    //If we are going to save this as a different folder for each well, extract the well's name and save it as the subfolder name.
+                    String[] labels = specialFileNameLabel.Split('_');
+                    String WELL_FOLDER_NAME = false == m_protocolParameters.saveFilesToSeparateSubFolderForEachWell ? null : labels[0/*index of zero gets us the well name assuming its like WELL_3_X-86-86*/];
+                    String strUsedForGettingFolder = ImageFileNaming.createProtocolTimeLapseFolder(labelForSpecialFilename, GROUPING_FOLDER_NAME_ROOT, WELL_FOLDER_NAME, STAGE_ENABLED, IS_DIRECTORY_PER_LAST_LED);
 
-                    if (!Directory.Exists(folderPath))
-                    {
-                        Directory.CreateDirectory(folderPath);
-                    }
-                    string fileFormat = Globals.imageFormatDefault;
-                    // The queue is copied so that clearing it afterwards does not empty what
-                    // Create received.
-                    Queue<ImageFileInfo> queueOfFileInfoSnaps = new Queue<ImageFileInfo>(m_TimeSeriesImageInfo);
-                    string filenameRoot = Globals.filenameRoot;
-                    string prefix = LumaviewShared.ImageFileNaming.createProtocolFilePrefix(Globals.filenameRoot, sequenceNumber, specialFileNameLabel, waveColor);
-                    bool ynIncludeIndexInFilename = true;
-                    ic.Create(prefix, folderPath, fileFormat, queueOfFileInfoSnaps, ynIncludeIndexInFilename, m_guiUpdateFromTimeLapseCaptureForVideoInvocation);
+                    if (false == Directory.Exists(strUsedForGettingFolder))
+                        Directory.CreateDirectory(strUsedForGettingFolder);
+
+                    String strCompositeExtension = Globals.imageFormatDefault;
+                    // The composite step receives a copy, so clearing the field afterwards does
+                    // not empty what was passed in.
+                    Queue<ImageFileInfo> dummyQueueJustHoldingTimeSeriesExtrema = new Queue<ImageFileInfo>(m_TimeSeriesImageInfo);
+                    String specialFileNameLabel_idontBelieveIamBeingUsedForAnythingDifferentHere = Globals.filenameRoot;
+                    String compositeFilePrefix = ImageFileNaming.createProtocolFilePrefix(Globals.filenameRoot, sequenceNumber, specialFileNameLabel, labelForSpecialFilename);
+                    // The component image files are deleted once the composite has been created.
+                    bool deleteComponentImagesPostCompositeCreation = true;
+                    compCreate.Create(compositeFilePrefix, strUsedForGettingFolder,
+                        strCompositeExtension,
+                        dummyQueueJustHoldingTimeSeriesExtrema,
+                        deleteComponentImagesPostCompositeCreation,
+                        m_guiUpdateFromTimeLapseCaptureInvocation);
+
+                    // The queue is cleared so the next cycle's composite holds only that cycle's
+                    // images.
                     m_TimeSeriesImageInfo.Clear();
                 }
             }
-            Trace.WriteLine(String.Format("{0} END TimeLapseCapture.nextStep(), delay = {1} -------------------------", DateTime.Now.ToString("HH:mm:ss.fff"), nextDelay));
-            Program.Log(2681, String.Format("End of TimeLapseCapture step, time of delay = {0} ms.", nextDelay));
-            return nextDelay;
+
+            Trace.WriteLine(string.Format("{0} END TimeLapseCapture.nextStep(), delay = {1} -------------------------",
+    System.DateTime.Now.ToString("HH:mm:ss.fff"), s32Delay));
+            Program.Log(2681, string.Format("End of TimeLapseCapture step, time of delay = {0} ms.", s32Delay));
+
+            return (s32Delay);
         }
 
-        public void alertUserInterface(string imagePath, int sequenceNumber, string wellTileDescription, string ledChannelDescription)
+        public void alertUserInterface(String imagePath, int sequenceNumber, String wellTileDescription, String ledChannelDescription)
         {
-            Trace.WriteLine("XXXXXXXXX TimeLapseCapture.alertUserInterface() XXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXX");
+            System.Diagnostics.Trace.WriteLine("XXXXXXXXX TimeLapseCapture.alertUserInterface() XXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXX");
         }
 
-        #region helper functions
-
-        // Create capture "Step" Table.  The steps are run in a round robin fashion
-        // by nextStep().  For each active LED the gain is set, the exposure is set,
-        // the LED is turned on, a capture is made and the LED is turned off.
-        void StepTableMake()
+        /// <summary>
+        /// LED  times interspersed with numbers representing LED.
+        /// </summary>
+        private void StepTableMake()
         {
-            int nState = 0;
-            int led = 0;
-            int steps = 0;
+            int s32IX = 0;
+            // This ends up holding the last enabled LED in the order F1, F2, F3, WHITE. Only the
+            // single-LED branches read it.
+            int s32LedPrev = 0;
+            int s32Count = 0;
 
-            bool led1 = m_protocolParameters.f1LedState;
-            bool led2 = m_protocolParameters.f2LedState;
-            bool led3 = m_protocolParameters.f3LedState;
-            bool whiteLed = m_protocolParameters.whiteLedState;
+            bool f1 = m_protocolParameters.f1LedState;
+            bool f2 = m_protocolParameters.f2LedState;
+            bool f3 = m_protocolParameters.f3LedState;
+            bool white = m_protocolParameters.whiteLedState;
 
-            if (led1)
+            if (f1)
             {
-                ++steps;
-                led = (int)E_LED.F1;
+                s32Count++;
+                s32LedPrev = (int)E_LED.F1;
             }
-            if (led2)
+            if (f2)
             {
-                ++steps;
-                led = (int)E_LED.F2;
+                s32Count++;
+                s32LedPrev = (int)E_LED.F2;
             }
-            if (led3)
+            if (f3)
             {
-                ++steps;
-                led = (int)E_LED.F3;
+                s32Count++;
+                s32LedPrev = (int)E_LED.F3;
             }
-            if (whiteLed)
+            if (white)
             {
-                ++steps;
-                led = (int)E_LED.WHITE;
+                s32Count++;
+                s32LedPrev = (int)E_LED.WHITE;
             }
-            m_s32LedsActive = steps;                    // Global (num < = 4)
 
-            // Always true, so the adaptive branches below never run.
-            bool nonAdaptive = true;
+            m_s32LedsActive = s32Count;
 
-            m_as32LedStepTable[nState++] = (int)E_LED.START_OF_SNAP_SEQUENCE;
+            // This is always true, so the else branches below never run.
+            bool ynMultipleLeds = true;
+            m_as32LedStepTable[s32IX++] = (int)E_LED.START_OF_SNAP_SEQUENCE;
 
-            if (whiteLed) // Do WHITE on every time thru loop
+            if (white)
             {
-                if (nonAdaptive)
+                if (ynMultipleLeds)
                 {
-                    m_as32LedStepTable[nState++] = (int)E_LED.SET_GAIN + (int)E_LED.WHITE; // Set gain
-                    m_as32LedStepTable[nState++] = (int)E_LED.SET_EXPOSURE + (int)E_LED.WHITE; // Set exposure
-                    m_as32LedStepTable[nState++] = (int)E_LED.WHITE;
-                    m_as32LedStepTable[nState++] = (int)E_LED.SNAP;
-                    m_as32LedStepTable[nState++] = (int)E_LED.OFF + (int)E_LED.WHITE;
+                    m_as32LedStepTable[s32IX++] = (int)(E_LED.SET_GAIN | E_LED.WHITE);
+                    m_as32LedStepTable[s32IX++] = (int)(E_LED.SET_EXPOSURE | E_LED.WHITE);
+                    m_as32LedStepTable[s32IX++] = (int)E_LED.WHITE;
+                    m_as32LedStepTable[s32IX++] = (int)E_LED.SNAP;
+                    m_as32LedStepTable[s32IX++] = (int)(E_LED.OFF | E_LED.WHITE);
                 }
                 else
                 {
-                    if (steps > 1)
-                    {
-                        m_as32LedStepTable[nState++] = (int)E_LED.OFF | led;
-                    }
-                    m_as32LedStepTable[nState++] = (int)E_LED.WHITE;
-                    m_as32LedStepTable[nState++] = (int)E_LED.SNAP;
+                    if (1 < s32Count)
+                        m_as32LedStepTable[s32IX++] = (s32LedPrev | (int)E_LED.OFF);
+
+                    m_as32LedStepTable[s32IX++] = (int)E_LED.WHITE;
+                    m_as32LedStepTable[s32IX++] = (int)E_LED.SNAP;
                 }
             }
 
-            if (led1) // Do F1 on every time thru loop
+            if (f1)
             {
-                if (nonAdaptive)
+                if (ynMultipleLeds)
                 {
-                    m_as32LedStepTable[nState++] = (int)E_LED.SET_GAIN + (int)E_LED.F1; // Set gain
-                    m_as32LedStepTable[nState++] = (int)E_LED.SET_EXPOSURE + (int)E_LED.F1; // Set exposure
-                    m_as32LedStepTable[nState++] = (int)E_LED.F1;
-                    m_as32LedStepTable[nState++] = (int)E_LED.SNAP;
-                    m_as32LedStepTable[nState++] = (int)E_LED.OFF + (int)E_LED.F1;
+                    m_as32LedStepTable[s32IX++] = (int)(E_LED.SET_GAIN | E_LED.F1);
+                    m_as32LedStepTable[s32IX++] = (int)(E_LED.SET_EXPOSURE | E_LED.F1);
+                    m_as32LedStepTable[s32IX++] = (int)E_LED.F1;
+                    m_as32LedStepTable[s32IX++] = (int)E_LED.SNAP;
+                    m_as32LedStepTable[s32IX++] = (int)(E_LED.OFF | E_LED.F1);
                 }
                 else
                 {
-                    if (steps > 1)
-                    {
-                        m_as32LedStepTable[nState++] = (int)E_LED.OFF | led;
-                    }
-                    led = (int)E_LED.F1;
-                    m_as32LedStepTable[nState++] = led;
-                    m_as32LedStepTable[nState++] = (int)E_LED.SNAP;
+                    if (1 < s32Count)
+                        m_as32LedStepTable[s32IX++] = (s32LedPrev | (int)E_LED.OFF);
+
+                    s32LedPrev = (int)E_LED.F1;
+
+                    m_as32LedStepTable[s32IX++] = (int)s32LedPrev;
+                    m_as32LedStepTable[s32IX++] = (int)E_LED.SNAP;
                 }
             }
 
-            if (led2) // Do F2 on every time thru loop
+            if (f2)
             {
-                if (nonAdaptive)
+                if (ynMultipleLeds)
                 {
-                    m_as32LedStepTable[nState++] = (int)E_LED.SET_GAIN + (int)E_LED.F2; // Set gain
-                    // Wanted to use something that would capture the real green gain range
-                    m_as32LedStepTable[nState++] = (int)E_LED.SET_EXPOSURE + (int)E_LED.F2; // Set exposure
-                    m_as32LedStepTable[nState++] = (int)E_LED.F2;
-                    m_as32LedStepTable[nState++] = (int)E_LED.SNAP;
-                    m_as32LedStepTable[nState++] = (int)E_LED.OFF + (int)E_LED.F2;
+                    m_as32LedStepTable[s32IX++] = (int)(E_LED.SET_GAIN | E_LED.F2);
+                    m_as32LedStepTable[s32IX++] = (int)(E_LED.SET_EXPOSURE | E_LED.F2);
+                    m_as32LedStepTable[s32IX++] = (int)E_LED.F2;
+                    m_as32LedStepTable[s32IX++] = (int)E_LED.SNAP;
+                    m_as32LedStepTable[s32IX++] = (int)(E_LED.OFF | E_LED.F2);
                 }
                 else
                 {
-                    if (steps > 1)
-                    {
-                        m_as32LedStepTable[nState++] = (int)E_LED.OFF | led;
-                    }
-                    led = (int)E_LED.F2;
-                    m_as32LedStepTable[nState++] = led;
-                    m_as32LedStepTable[nState++] = (int)E_LED.SNAP;
+                    if (1 < s32Count)
+                        m_as32LedStepTable[s32IX++] = (s32LedPrev | (int)E_LED.OFF);
+
+                    s32LedPrev = (int)E_LED.F2;
+
+                    m_as32LedStepTable[s32IX++] = (int)s32LedPrev;
+                    m_as32LedStepTable[s32IX++] = (int)E_LED.SNAP;
                 }
             }
 
-            if (led3) // Do F3 on every time thru loop
+            if (f3)
             {
-                if (nonAdaptive)
+                if (ynMultipleLeds)
                 {
-                    m_as32LedStepTable[nState++] = (int)E_LED.SET_GAIN + (int)E_LED.F3; // Set gain
-                    m_as32LedStepTable[nState++] = (int)E_LED.SET_EXPOSURE + (int)E_LED.F3; // Set exposure
-                    m_as32LedStepTable[nState++] = (int)E_LED.F3;
-                    m_as32LedStepTable[nState++] = (int)E_LED.SNAP;
-                    m_as32LedStepTable[nState++] = (int)E_LED.OFF + (int)E_LED.F3;
+                    m_as32LedStepTable[s32IX++] = (int)(E_LED.SET_GAIN | E_LED.F3);
+                    m_as32LedStepTable[s32IX++] = (int)(E_LED.SET_EXPOSURE | E_LED.F3);
+                    m_as32LedStepTable[s32IX++] = (int)E_LED.F3;
+                    m_as32LedStepTable[s32IX++] = (int)E_LED.SNAP;
+                    m_as32LedStepTable[s32IX++] = (int)(E_LED.OFF | E_LED.F3);
                 }
                 else
                 {
-                    if (steps > 1)
-                    {
-                        m_as32LedStepTable[nState++] = (int)E_LED.OFF | led;
-                    }
-                    led = (int)E_LED.F3;
-                    m_as32LedStepTable[nState++] = led;
-                    m_as32LedStepTable[nState++] = (int)E_LED.SNAP;
+                    if (1 < s32Count)
+                        m_as32LedStepTable[s32IX++] = (s32LedPrev | (int)E_LED.OFF);
+
+                    s32LedPrev = (int)E_LED.F3;
+                    m_as32LedStepTable[s32IX++] = (int)s32LedPrev;
+                    m_as32LedStepTable[s32IX++] = (int)E_LED.SNAP;
                 }
             }
 
-            m_as32LedStepTable[nState++] = (int)E_LED.LOOP;
-
+            m_as32LedStepTable[s32IX++] = (int)E_LED.LOOP;
+            // Setting the index to 0 is what makes the initialized property report true.
             m_s32LedLastStep = 0;
+            // Resetting the step index means that calling initialize again restarts the cycle from
+            // its first step.
             m_s32LedStepIX = 0;
-            m_s32LedStepCount = nState;
-            // The decimal seconds are converted to milliseconds and truncated. For example, 1.5 s
-            // gives 1500.
-            m_s32OneLedOnTimeMSecs = (int)(Globals.decLedOnTimeSecs * new decimal(1000));
-            m_s32AllLedsOnTimeMSecs = m_s32OneLedOnTimeMSecs * steps;
+            m_s32LedStepCount = s32IX;
+
+            // The decimal seconds value is converted to whole milliseconds and truncated, for
+            // example 0.25 s gives 250 ms.
+            m_s32OneLedOnTimeMSecs = (int)(Globals.decLedOnTimeSecs * 1000M);
+            // This is the total on time for one cycle, for example 250 ms × 3 LEDs = 750.
+            m_s32AllLedsOnTimeMSecs = m_s32OneLedOnTimeMSecs * s32Count;
 
             Trace.WriteLine(string.Format("StepTableMake() : m_s32LedStepCount = {0}", m_s32LedStepCount));
             for (int i = 0; i < m_s32LedStepCount; i++)
             {
-                string desc = GetTimeCaptureStepDescription((E_LED)m_as32LedStepTable[i]);
-                Trace.WriteLine(string.Format("StepTableMake() : m_s32LedStepCount[{0}] = {1}", i, desc));
-            }
-        }
+    string strDescription = GetTimeCaptureStepDescription((E_LED)m_as32LedStepTable[i]);
+    Trace.WriteLine(string.Format("StepTableMake() : m_s32LedStepCount[{0}] = {1}", i, strDescription));
+    }
+}
 
         /// <summary>
-        /// Labels a step for the trace only. Later checks overwrite earlier ones, and values that
-        /// match nothing stay "???".
+        /// Used for debugging steps in the time capture.
         /// </summary>
-        public static string GetTimeCaptureStepDescription(E_LED timeCaptureStep)
+        /// <param name="timeCaptureStep"></param>
+        /// <returns></returns>
+        public static String GetTimeCaptureStepDescription(E_LED timeCaptureStep)
         {
-            string result = "???";
-            if ((timeCaptureStep & E_LED.SET_GAIN) != 0)
+            string str = "???";
+
+            // The gain and exposure checks set the text first. The exact-match switch below can
+            // then overwrite it, and its default case tries the LED-off decoding.
+            if (0 != (timeCaptureStep & E_LED.SET_GAIN))
             {
-                result = "SET_GAIN";
+                str = "SET_GAIN";
+
                 switch (E_LED.LED_MASK & timeCaptureStep)
                 {
-                    case E_LED.F1: result += " (F1)"; break;
-                    case E_LED.F2: result += " (F2)"; break;
-                    case E_LED.F3: result += " (F3)"; break;
-                    case E_LED.WHITE: result += " (WHITE)"; break;
+                    case E_LED.F1: str += " (F1)"; break;
+                    case E_LED.F2: str += " (F2)"; break;
+                    case E_LED.F3: str += " (F3)"; break;
+                    case E_LED.WHITE: str += " (WHITE)"; break;
                 }
             }
-            if ((timeCaptureStep & E_LED.SET_EXPOSURE) != 0)
+
+            if (0 != (timeCaptureStep & E_LED.SET_EXPOSURE))
             {
-                result = "SET_EXPOSURE";
+                str = "SET_EXPOSURE";
+
                 switch (E_LED.LED_MASK & timeCaptureStep)
                 {
-                    case E_LED.F1: result += " (F1)"; break;
-                    case E_LED.F2: result += " (F2)"; break;
-                    case E_LED.F3: result += " (F3)"; break;
-                    case E_LED.WHITE: result += " (WHITE)"; break;
+                    case E_LED.F1: str += " (F1)"; break;
+                    case E_LED.F2: str += " (F2)"; break;
+                    case E_LED.F3: str += " (F3)"; break;
+                    case E_LED.WHITE: str += " (WHITE)"; break;
                 }
             }
+
             switch (timeCaptureStep)
             {
-                case E_LED.START_OF_SNAP_SEQUENCE: result = "START_OF_SNAP_SEQUENCE"; break;
-                case E_LED.F1: result = "F1"; break;
-                case E_LED.F2: result = "F2"; break;
-                case E_LED.F3: result = "F3"; break;
-                case E_LED.WHITE: result = "WHITE"; break;
-                case E_LED.WAIT: result = "WAIT"; break;
-                case E_LED.SNAP: result = "SNAP"; break;
-                case E_LED.LOOP: result = "LOOP"; break;
+                case E_LED.START_OF_SNAP_SEQUENCE: str = "START_OF_SNAP_SEQUENCE"; break;
+                case E_LED.F1: str = "F1"; break;
+                case E_LED.F2: str = "F2"; break;
+                case E_LED.F3: str = "F3"; break;
+                case E_LED.WHITE: str = "WHITE"; break;
+                case E_LED.WAIT: str = "WAIT"; break;
+                case E_LED.SNAP: str = "SNAP"; break;
+                case E_LED.LOOP: str = "LOOP"; break;
                 default:
+                {
+                    int ledOff = 128;
+
+                    // This clears the 0x80 LED_OFF bit to recover the LED code. If the remainder
+                    // is not a known LED, the text set above is kept, or "???" if nothing was set.
+                    switch ((E_LED)(~ledOff & (int)timeCaptureStep))
                     {
-                        // Clears the OFF bit so that an "LED off" entry matches the bare LED
-                        // value.
-                        int negMask = ~(int)E_LED.OFF;
-                        switch ((E_LED)((int)timeCaptureStep & negMask))
-                        {
-                            case E_LED.F1: result = "F1 off"; break;
-                            case E_LED.F2: result = "F2 off"; break;
-                            case E_LED.F3: result = "F3 off"; break;
-                            case E_LED.WHITE: result = "WHITE off"; break;
-                        }
+                        case E_LED.F1: str = "F1 off"; break;
+                        case E_LED.F2: str = "F2 off"; break;
+                        case E_LED.F3: str = "F3 off"; break;
+                        case E_LED.WHITE: str = "WHITE off"; break;
+                        default: break;
                     }
-                    break;
-            }
-            return result;
-        }
-
-        int getNextStep()
-        {
-            int handleOfStateTable;
-
-            // The current entry is returned, and the index moves on and wraps to 0 at the step
-            // count, so the table repeats in a loop.
-            m_s32LedLastStep = m_as32LedStepTable[m_s32LedStepIX];
-            handleOfStateTable = m_s32LedStepIX++;
-
-            if (m_s32LedStepIX >= m_s32LedStepCount)
-            {
-                m_s32LedStepIX = 0;
+                }
+                break;
             }
 
-            Trace.WriteLine(string.Format("{0} NEXT STEP = {1}", DateTime.Now.ToString("HH:mm:ss.fff"), GetTimeCaptureStepDescription((E_LED)m_as32LedStepTable[handleOfStateTable])));
-            return m_as32LedStepTable[handleOfStateTable];
-        }
-
-        int getGain(E_LED led)
-        {
-            int gain = 0;
-            switch (led)
-            {
-                case E_LED.F1:
-                    gain = m_protocolParameters.f1LedGain;
-                    break;
-                case E_LED.F2:
-                    gain = m_protocolParameters.f2LedGain;
-                    break;
-                case E_LED.F3:
-                    gain = m_protocolParameters.f3LedGain;
-                    break;
-                case E_LED.WHITE:
-                    gain = m_protocolParameters.whiteLedGain;
-                    break;
-                default:
-                    throw new ArgumentException("getGain(), 'Led' must be one of the following: E_LED.F1, E_LED.F2, E_LED.F3, E_LED.WHITE.", "led");
-            }
-
-            return gain;
-        }
-
-        int getExposure(E_LED led)
-        {
-            int exposure = 0;
-            switch (led)
-            {
-                case E_LED.F1:
-                    exposure = m_protocolParameters.f1LedExposure;
-                    break;
-                case E_LED.F2:
-                    exposure = m_protocolParameters.f2LedExposure;
-                    break;
-                case E_LED.F3:
-                    exposure = m_protocolParameters.f3LedExposure;
-                    break;
-                case E_LED.WHITE:
-                    exposure = m_protocolParameters.whiteLedExposure;
-                    break;
-                default:
-                    throw new ArgumentException("getExposure(), 'Led' must be one of the following: E_LED.F1, E_LED.F2, E_LED.F3, E_LED.WHITE.", "led");
-            }
-            return exposure;
+            return (str);
         }
 
         /// <summary>
-        /// The illumination setting is cast to a byte, so only values from 0 to 255 reach the
-        /// controller unchanged.
+        /// Moves the TimeLapseCapture's pointer along the Led step table.
         /// </summary>
-        void turnOnLed(E_LED led)
+        /// <returns></returns>
+        private int getNextStep()
         {
-            byte illumination = 0;
+            int brtnVal = 0;
+            m_s32LedLastStep = m_as32LedStepTable[m_s32LedStepIX];
+            brtnVal = m_s32LedStepIX++;
+
+            if (m_s32LedStepIX >= m_s32LedStepCount)
+                m_s32LedStepIX = 0;
+
+            Trace.WriteLine(string.Format("{0} NEXT STEP = {1}",
+                System.DateTime.Now.ToString("HH:mm:ss.fff"), GetTimeCaptureStepDescription((E_LED)m_as32LedStepTable[brtnVal])));
+
+            return (m_as32LedStepTable[brtnVal]);
+        }
+
+        /// <summary>
+        /// Fetch the gain for the given LED.
+        /// </summary>
+        /// <param name="led">Which LED.</param>
+        /// <returns>The gain.</returns>
+        private int getGain(E_LED led)
+        {
+            int brtnVal = 0;
 
             switch (led)
             {
                 case E_LED.F1:
-                    illumination = (byte)m_protocolParameters.f1LedIllumination;
+                    brtnVal = m_protocolParameters.f1LedGain;
                     break;
+
                 case E_LED.F2:
-                    illumination = (byte)m_protocolParameters.f2LedIllumination;
+                    brtnVal = m_protocolParameters.f2LedGain;
                     break;
+
                 case E_LED.F3:
-                    illumination = (byte)m_protocolParameters.f3LedIllumination;
+                    brtnVal = m_protocolParameters.f3LedGain;
                     break;
+
                 case E_LED.WHITE:
-                    illumination = (byte)m_protocolParameters.whiteLedIllumination;
+                    brtnVal = m_protocolParameters.whiteLedGain;
                     break;
+
+                // Only the four single-channel LEDs have a gain. Any other value throws.
                 default:
-                    throw new ArgumentException("turnOnLed(), 'Led' must be one of the following: E_LED.F1, E_LED.F2, E_LED.F3, E_LED.WHITE.", "led");
+                    throw new System.ArgumentException("getGain(), 'Led' must be one of the following: " +
+                        "E_LED.F1, E_LED.F2, E_LED.F3, E_LED.WHITE.", "led");
             }
 
-            // For example, an intensity of 128 gives 128*100/255 ≈ 50.2%.
-            float percent = ((float)illumination * 100f) / 255f;
-            string s = string.Format("{0} - Turning on {1} LED - intensity = {2} (0-255), {3}%.", DateTime.Now.ToString("HH:mm:ss.fff"), led.ToString(), illumination, percent.ToString("0.0"));
-            Trace.WriteLine(s);
-            Globals.CyUsb.ledControllerWrite(led, (byte)illumination);
+            return (brtnVal);
         }
 
-        #endregion
+        /// <summary>
+        /// Fetch the exposure for the given LED.
+        /// </summary>
+        /// <param name="led">Which LED.</param>
+        /// <returns>The exposure.</returns>
+        private int getExposure(E_LED led)
+        {
+            int brtnVal = 0;
+
+            switch (led)
+            {
+                case E_LED.F1:
+                    brtnVal = m_protocolParameters.f1LedExposure;
+                    break;
+
+                case E_LED.F2:
+                    brtnVal = m_protocolParameters.f2LedExposure;
+                    break;
+
+                case E_LED.F3:
+                    brtnVal = m_protocolParameters.f3LedExposure;
+                    break;
+
+                case E_LED.WHITE:
+                    brtnVal = m_protocolParameters.whiteLedExposure;
+                    break;
+
+                default:
+                    throw new System.ArgumentException("getExposure(), 'Led' must be one of the following: " +
+                        "E_LED.F1, E_LED.F2, E_LED.F3, E_LED.WHITE.", "led");
+            }
+
+            return (brtnVal);
+        }
+
+        /// <summary>
+        /// Turns on the given LED.
+        /// </summary>
+        /// <param name="led">Which LED.</param>
+        private void turnOnLed(E_LED led)
+        {
+            byte u8V = 0;
+
+            switch (led)
+            {
+                case E_LED.F1:
+                    // The value is cast to a byte, so a setting above 255 wraps around, for
+                    // example 300 gives 44.
+                    u8V = (byte)m_protocolParameters.f1LedIllumination;
+                    break;
+
+                case E_LED.F2:
+                    u8V = (byte)m_protocolParameters.f2LedIllumination;
+                    break;
+
+                case E_LED.F3:
+                    u8V = (byte)m_protocolParameters.f3LedIllumination;
+                    break;
+
+                case E_LED.WHITE:
+                    u8V = (byte)m_protocolParameters.whiteLedIllumination;
+                    break;
+
+                default:
+                    throw new System.ArgumentException("turnOnLed(), 'Led' must be one of the following: " +
+                        "E_LED.F1, E_LED.F2, E_LED.F3, E_LED.WHITE.", "led");
+            }
+
+            // This is the intensity as a percentage of full scale, for example 128 × 100 / 255 ≈
+            // 50.2%.
+            float s32Percent = Convert.ToSingle(u8V * 100f / 255f);
+
+            string s32Str = string.Format("{0} - Turning on {1} LED - intensity = {2} (0-255), {3}%.",
+                DateTime.Now.ToString("HH:mm:ss.fff"), led.ToString(), u8V, s32Percent.ToString("0.0"));
+
+            Trace.WriteLine(s32Str);
+            Globals.CyUsb.ledControllerWrite(led, u8V);
+        }
     }
 
-
-    class GuiUpdateFromTimeLapseCaptureForVideoInvokation : GuiUpdateInvokation
+    /// <summary>
+    /// Specialization of GuiUpdateInvokation for calling onImageFileSaved of LiveImageWindow
+    /// from TimeLapseCapture.
+    /// </summary>
+    class GuiUpdateFromTimeLapseCaptureInvokation : GuiUpdateInvokation
     {
         LiveImageWindow m_liveImageWindow;
         alertGuiDelegate m_delegate;
 
-        public GuiUpdateFromTimeLapseCaptureForVideoInvokation(LiveImageWindow liveImageWindow)
+        /// <summary>
+        /// The constructor defines which class/public function that will be invoked.
+        /// </summary>
+        /// <param name="liveImageWindow">Typically an instance of LiveImageWindow.</param>
+        public GuiUpdateFromTimeLapseCaptureInvokation(LiveImageWindow liveImageWindow)
         {
             m_liveImageWindow = liveImageWindow;
         }
 
         /// <summary>
-        /// Invoke marshals the call onto the window's UI thread and blocks until onImageFileSaved
-        /// returns.
+        /// Called from a TimeLapseCapture instance -- After the composite file has been saved alert the GUI to the new file.
         /// </summary>
-        public override void invokableFunction(string imagePath, int sequenceNumber, string wellTileDescription, string ledChannelDescription)
+        /// <param name="imagePath">The full path of the saved file.</param>
+        /// <param name="sequenceNumber">Monotonically increasing value starting at 0 for the 1st img saved.</param>
+        /// <param name="wellTileDescription">Well name or... Typically a scheme that maps to an overall picture of the tissue sample.</param>
+        /// <param name="ledChannelDescription">Description of LED, especially probable for DualLEDTimeLapseCapture instances.</param>
+        public override void invokableFunction(String imagePath, int sequenceNumber, String wellTileDescription, String ledChannelDescription )
         {
+            // Control.Invoke runs onImageFileSaved on the window's UI thread and blocks until it
+            // returns. This lets the call come from a worker thread.
             m_delegate = new alertGuiDelegate(m_liveImageWindow.onImageFileSaved);
-            m_liveImageWindow.Invoke(m_delegate, imagePath, sequenceNumber, wellTileDescription, ledChannelDescription);
+
+            m_liveImageWindow.Invoke(m_delegate,
+                new Object[] {
+                                        imagePath,
+                                        sequenceNumber,
+                                        wellTileDescription,
+                                        ledChannelDescription
+                                        }
+                );
             System.Diagnostics.Trace.WriteLine("TimeLapseCapture.invokableFunction has been invoked so we are at the end of GuiUpdateFromTLC");
         }
-	}
-}
+    }
+}//End namespace scope
