@@ -176,10 +176,7 @@ namespace BriroTra.ProtocolStage
                     }
                     else
                     {
-                        if (!m_tileElementList.Contains(new MicroPlateView.TileElement(row, col)))
-                        {
-                            m_matrix[row, col].BackColor = UNSELECTED_COLOR; 
-                        }
+                        m_matrix[row, col].BackColor = UNSELECTED_COLOR; 
                     }
 
                     m_matrix[row, col].FlatStyle = FlatStyle.Flat;
