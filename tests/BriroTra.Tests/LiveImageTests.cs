@@ -126,6 +126,25 @@ namespace BriroTra.Tests
         }
 
         [Fact]
+        public void VideoStoppedAsSoonAsItStartsEndsAndWritesItsScript()
+        {
+            string folder = Path.Combine(Globals.strOnDemandVideoFolder, "short");
+            // Start and Stop on a thread of their own, so a Stop that never returns fails the test.
+            System.Threading.Thread startStop = new System.Threading.Thread(() =>
+            {
+                for (int i = 0; i < 200; ++i)
+                {
+                    RapidThreadedImageSaver saver = new RapidThreadedImageSaver();
+                    saver.Start(folder, "Short", "Tiff");
+                    saver.Stop(30f);
+                }
+            }) { IsBackground = true };
+            startStop.Start();
+            Assert.True(startStop.Join(TimeSpan.FromSeconds(20)));
+            Assert.Contains("end = -1,", File.ReadAllText(Path.Combine(folder, "Short.avs")));
+        }
+
+        [Fact]
         public void AutoGainBringsASaturatedImageBelowSaturation()
         {
             LiveImageWindow window = openWindow();

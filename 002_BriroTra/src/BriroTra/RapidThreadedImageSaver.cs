@@ -103,6 +103,8 @@ namespace BriroTra
                 m_savingThread.IsBackground = true;
                 m_savingThread.Priority     = ThreadPriority.Highest;
 
+                // Set before the thread starts, so a Stop that comes first is not undone.
+                m_threadRun = true;
                 m_savingThread.Start();
 
                 success = true;
@@ -176,8 +178,6 @@ namespace BriroTra
 
         void ImageDataSavingThreadFunction()
         {
-            m_threadRun = true;
-            
             lock (m_bitmapQueue)
             {
                 // Drops frames left in the queue from an earlier run.

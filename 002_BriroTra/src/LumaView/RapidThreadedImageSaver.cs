@@ -66,6 +66,8 @@ namespace LumaView
                 m_savingThread.Name = "ImageSavingThread";
                 m_savingThread.IsBackground = true;
                 m_savingThread.Priority = ThreadPriority.Highest;
+                // Set before the thread starts, so a Stop that comes first is not undone.
+                m_threadRun = true;
                 m_savingThread.Start();
                 retVal = true;
             }
@@ -132,8 +134,6 @@ namespace LumaView
 
         private void ImageDataSavingThreadFunction()
         {
-            m_threadRun = true;
-
             // Frames queued before the thread started are discarded, so frames added before Start
             // are lost.
             lock (m_bitmapQueue)
