@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using BriroTra.ProtocolStage;
@@ -281,6 +282,29 @@ namespace BriroTra.Tests
             Assert.Equal(12.5, x, 3);
             Assert.Equal(3.2, stageZ(), 3);
             editor.Hide();
+        }
+
+        [Fact]
+        public void FocusSettingsThatDoNotAllFitTheDialogAreLoadedWithAWarning()
+        {
+            LiveImageWindow window = newLitLiveImageWindow();
+            ProtocolParameters protocolParameters = new ProtocolParameters() { autoFocusTimeoutSeconds = 150 };
+            string warning = null;
+            EventHandler idle = null;
+            idle = delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance) != null);
+                if (box == null) return;
+                Application.Idle -= idle;
+                warning = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                box.Close();
+            };
+            Application.Idle += idle;
+            StageAutoFocusSetting setting = new StageAutoFocusSetting(protocolParameters, window);
+            Application.Idle -= idle;
+            setting.Close();
+            window.Close();
+            Assert.Contains("There was a problem loading the 'Auto Focus Setting' fields.", warning);
         }
 
         [Fact]

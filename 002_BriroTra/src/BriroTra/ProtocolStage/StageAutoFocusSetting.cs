@@ -114,7 +114,7 @@ namespace BriroTra.ProtocolStage
             InitializeComponent();
             // Only ArgumentOutOfRangeException is caught, e.g. a stored range above the 2000
             // maximum or a timeout above the default 100 maximum. Everything after the failing
-            // line is then left at designer values.
+            // line is then left at designer values, and a warning says so.
             try
             {
                 // init values
@@ -157,9 +157,9 @@ namespace BriroTra.ProtocolStage
                 loadZMapFileComboBox();
                 zMapFileComboBox.Text = Path.GetFileName(m_protocolParameters.zMapPath);
             }
-            catch (ArgumentOutOfRangeException)
+            catch (ArgumentOutOfRangeException e)
             {
-
+                MessageBox.Show(String.Format("There was a problem loading the 'Auto Focus Setting' fields.\nYou may wish to inspect them.\nError message: {0}", e.Message), "WARNING", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             // flag that info was NOT edited
             m_edited = false;
