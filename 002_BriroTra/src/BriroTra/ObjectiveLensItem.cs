@@ -61,12 +61,14 @@ namespace BriroTra
 
         #region overriding operators
         /// <summary>
-        /// Value equality over all seven fields. Both operands must be non-null, since each field
-        /// is read directly. Float fields compare exactly, so a value rounded through
-        /// formatForPersistence may no longer match.
+        /// Value equality over all seven fields; null equals only null. Float fields compare
+        /// exactly, so a value rounded through formatForPersistence may no longer match.
         /// </summary>
         public static bool operator == (ObjectiveLensItem x, ObjectiveLensItem y)
-        { return x.objectiveMagnification == y.objectiveMagnification && 
+        {
+            if (ReferenceEquals(x, null) || ReferenceEquals(y, null))
+                return ReferenceEquals(x, y);
+            return x.objectiveMagnification == y.objectiveMagnification && 
                 x.objectiveDescription == y.objectiveDescription &&
                 x.objectiveFieldOfView == y.objectiveFieldOfView &&
                 x.objectiveImageSize == y.objectiveImageSize &&
