@@ -42,6 +42,30 @@ namespace BriroTra.Tests
         }
 
         [Fact]
+        public void SplashCentresItsLabelsAlsoWithNoMainWindowPositionStored()
+        {
+            string position = Globals.strWinXYWH;
+            Globals.strWinXYWH = "";
+            SplashForm splash = new SplashForm();
+            try
+            {
+                splash.Show();
+                Application.DoEvents();
+                Control panel = splash.Controls.Find("m_pan1", true)[0];
+                foreach (string name in new[] { "m_lblTitle", "m_lblVersion", "m_lblCompany" })
+                {
+                    Control label = splash.Controls.Find(name, true)[0];
+                    Assert.Equal((panel.Width - label.Width) / 2, label.Left);
+                }
+            }
+            finally
+            {
+                splash.Close();
+                Globals.strWinXYWH = position;
+            }
+        }
+
+        [Fact]
         public void DialogHelpButtonHandsTheHelpFileAndTopicToTheHelpViewer()
         {
             string folder = TestPaths.NewTempFolder();

@@ -123,6 +123,14 @@ namespace BriroTra
 				AssemblyInfoGet();
 				m_timer1.Start();
 
+				m_lblCompany.Left = ( m_pan1.Width - m_lblCompany.Width ) / 2;
+				// The labels are AutoSize, so their widths already fit the texts set above, and
+				// each one is centred in the panel.
+				m_lblTitle.Left   = ( m_pan1.Width - m_lblTitle.Width ) / 2;
+				m_lblVersion.Left = ( m_pan1.Width - m_lblVersion.Width ) / 2;
+				Bitmap bitmap   = (Bitmap)m_pic1.Image;
+				bitmap.MakeTransparent( Color.White );
+
 				// The following code assures centering of the splash window within the main window.
 				//    It is only applicable if the main window is present to center on.
 				if ( Globals.strWinXYWH.Length < 1 )
@@ -145,13 +153,6 @@ namespace BriroTra
 				// With no overlap it becomes empty and the form goes to 0,0.
 				rectWin.Intersect( Globals.rectScreenViewable );  // If we are off-screen, incline ourselves
 															//  to be onscreen.
-				m_lblCompany.Left = ( m_pan1.Width - m_lblCompany.Width ) / 2;
-				// The labels are AutoSize, so their widths already fit the texts set above, and
-				// each one is centred in the panel.
-				m_lblTitle.Left   = ( m_pan1.Width - m_lblTitle.Width ) / 2;
-				m_lblVersion.Left = ( m_pan1.Width - m_lblVersion.Width ) / 2;
-				Bitmap bitmap   = (Bitmap)m_pic1.Image;
-				bitmap.MakeTransparent( Color.White );
 				BoundsSpecified bsLocationOnly = BoundsSpecified.Location;
 				// Only the location is applied; the zero width and height are ignored.
 				SetBounds( rectWin.X, rectWin.Y, 0, 0, bsLocationOnly );
