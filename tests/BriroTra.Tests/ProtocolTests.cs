@@ -288,6 +288,8 @@ namespace BriroTra.Tests
             runOverRoiFileAndReview(roiPositions(0, -15, -24), "two.roi");
             runOverRoiFileAndReview(roiPositions(0, -16, -19, -22), "three.roi");
             runOverRoiFileAndReview(roiPositions(3, -17, -20, -23), "three-other-ids.roi");
+            // ROI 1's row shows ROI 1 and not ROI 10 or 11.
+            runOverRoiFileAndReview(roiPositions(0, -14, -15, -16, -17, -18, -19, -20, -21, -22, -23, -24), "eleven.roi");
         }
 
         [Fact]

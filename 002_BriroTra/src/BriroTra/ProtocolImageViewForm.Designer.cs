@@ -490,7 +490,7 @@ namespace BriroTra
                         string specialFileNameLabel;
                         if (m_parentForm.ProtocolParameters.UseROIZPosition)
                         {
-                            specialFileNameLabel = "ROI-" + (wa.column+1) + m_parentForm.ProtocolParameters.ROIPositions.List[activeSequenceNumber].id;
+                            specialFileNameLabel = "ROI-" + (wa.column+1) + m_parentForm.ProtocolParameters.ROIPositions.List[wa.column].id;
                         }
                         else
                             specialFileNameLabel = "Well" + wa.ToString();
@@ -702,7 +702,7 @@ namespace BriroTra
                     {
                         foreach( string item in savedImages )
                         {
-                            if (item.Contains(activeSequenceNumber) && item.Contains(requestedLedColor) && item.Contains("ROI-" + (k + 1)) && !item.Contains("Slice"))
+                            if (item.Contains(activeSequenceNumber) && item.Contains(requestedLedColor) && item.Contains("ROI-" + (k + 1) + m_parentForm.ProtocolParameters.ROIPositions.List[k].id + "_") && !item.Contains("Slice"))
                             {
                                 string itemFileName = ImageFileNaming.createThumbnailPath(item);
                                 Image img = Image.FromFile(itemFileName);
@@ -1072,7 +1072,7 @@ namespace BriroTra
                         int activeSequenceNumber = int.Parse(seqNumComboBox.Text);
                         string specialFileNameLabel;
 
-                        if (m_parentForm.ProtocolParameters.UseROIZPosition)
+                        if (m_parentForm.ProtocolParameters.UseROIZPosition || m_parentForm.ProtocolParameters.imagingPositionBasis == ImagingPositionBasis.IMAGING_POS_BASIS_XYZ)
                         {
                             specialFileNameLabel = "ROI-" + (wa.column + 1) + m_parentForm.ProtocolParameters.ROIPositions.List[row].id;
                             Trace.WriteLine(String.Format("PIVF line 1211 specialFileNameLabel = {0}", specialFileNameLabel));
