@@ -63,6 +63,7 @@ namespace BriroTra
       //Add PictureBoxes
       for (int x = 0; x < thumbNailPictureBoxes.Count; x++)
       {
+        thumbNailPictureBoxes.ElementAt(x).Left = x * thumbNailPictureBoxes.ElementAt(x).Width;  // side by side
         imageSelectionPanel.Controls.Add(thumbNailPictureBoxes.ElementAt(x));                    // Used for adding an image
       }
       m_imageCounter = thumbNailPictureBoxes.Count;
@@ -85,6 +86,7 @@ namespace BriroTra
       {
         Image = thumbNailImages.ElementAt(m_imageCounter)
       });
+      thumbNailPictureBoxes.ElementAt(m_imageCounter).Left = m_imageCounter * thumbNailPictureBoxes.ElementAt(m_imageCounter).Width;
 
       imageSelectionPanel.Controls.Add(thumbNailPictureBoxes.ElementAt(m_imageCounter));                // Used for adding an image
       m_imageCounter++;
