@@ -773,7 +773,7 @@ namespace BriroTra
                 {
                     data[i] = tileWindow.tileElementList[i].alphaNumericDescription;                
                 }
-                string concatenatedStringOfSelectedTiles = String.Format("SPF.tileSelectionWindowButton_Click() line 756 concatenatedStringOfSelectedTiles = {0}", data);
+                string concatenatedStringOfSelectedTiles = String.Format("SPF.tileSelectionWindowButton_Click() line 756 concatenatedStringOfSelectedTiles = {0}", string.Join(",", data));
                 System.Diagnostics.Trace.WriteLine(concatenatedStringOfSelectedTiles);
 
                 // Place the selected tile descriptors into our local storage and the protocol parameters object
