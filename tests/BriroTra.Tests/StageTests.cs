@@ -285,10 +285,19 @@ namespace BriroTra.Tests
         }
 
         [Fact]
-        public void FocusSettingsThatDoNotAllFitTheDialogAreLoadedWithAWarning()
+        public void FocusSettingsTakeTheManualTimeoutAndWarnWhenStoredOnesDoNotFit()
         {
             LiveImageWindow window = newLitLiveImageWindow();
-            ProtocolParameters protocolParameters = new ProtocolParameters() { autoFocusTimeoutSeconds = 150 };
+            Directory.CreateDirectory(Globals.zMapFolder);
+            // The manual autofocus setup allows up to 1000 s; Use Manual Settings takes it.
+            window.manualMicroscopeParameters.maxAutoFocusTimeSeconds = 150;
+            StageAutoFocusSetting setting = new StageAutoFocusSetting(new ProtocolParameters(), window);
+            setting.Show();
+            button(setting, "Use Manual Settings").PerformClick();
+            Assert.Equal(150, setting.autoFocusTimeoutSeconds);
+            setting.Close();
+
+            ProtocolParameters protocolParameters = new ProtocolParameters() { autoFocusTimeoutSeconds = 1500 };
             string warning = null;
             EventHandler idle = null;
             idle = delegate
@@ -300,7 +309,7 @@ namespace BriroTra.Tests
                 box.Close();
             };
             Application.Idle += idle;
-            StageAutoFocusSetting setting = new StageAutoFocusSetting(protocolParameters, window);
+            setting = new StageAutoFocusSetting(protocolParameters, window);
             Application.Idle -= idle;
             setting.Close();
             window.Close();

@@ -113,8 +113,9 @@ namespace BriroTra.ProtocolStage
 
             InitializeComponent();
             // Only ArgumentOutOfRangeException is caught, e.g. a stored range above the 2000
-            // maximum or a timeout above the default 100 maximum. Everything after the failing
-            // line is then left at designer values, and a warning says so.
+            // maximum or a timeout above the 1000 maximum (the manual autofocus setup's limit).
+            // Everything after the failing line is then left at designer values, and a warning
+            // says so.
             try
             {
                 // init values
@@ -816,6 +817,11 @@ private void InitializeComponent()
             // maximumFocusTimeSecondsNumericUpDown
             // 
             this.maximumFocusTimeSecondsNumericUpDown.Location = new System.Drawing.Point(151, 76);
+            this.maximumFocusTimeSecondsNumericUpDown.Maximum = new decimal(new int[] {
+            1000,
+            0,
+            0,
+            0});
             this.maximumFocusTimeSecondsNumericUpDown.Name = "maximumFocusTimeSecondsNumericUpDown";
             this.maximumFocusTimeSecondsNumericUpDown.Size = new System.Drawing.Size(69, 20);
             this.maximumFocusTimeSecondsNumericUpDown.TabIndex = 2;
